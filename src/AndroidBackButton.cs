@@ -1,0 +1,19 @@
+/*
+ * Component with a public int priority, 0 by default, and hooks that run when it is enabled and
+ * disabled.
+ */
+using UnityEngine;
+
+public class AndroidBackButton : MonoBehaviour 
+{
+	public int priority = 0;
+	
+	
+	void OnEnable()
+	{
+	}
+	
+	void OnDisable()
+	{
+	}
+}

@@ -1,0 +1,20 @@
+/*
+ * Holds an object reference and a name, with a Start hook run once and an Update hook run every
+ * frame.
+ */
+using UnityEngine;
+
+
+public class AttachToCamera : MonoBehaviour
+{
+	public GameObject ObjToAttach;
+	public string Objname;
+	
+	void Start ()
+	{   
+	}
+	
+	void Update ()
+	{
+	}
+}

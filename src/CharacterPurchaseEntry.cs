@@ -1,0 +1,30 @@
+#pragma warning disable 414
+using System;
+using UnityEngine;
+#pragma warning disable 219, 414
+using P31;
+
+[Serializable]
+public class CharacterPurchaseEntry : ListEntryData 
+{
+	[DefaultNameField]
+	[RequireType(typeof(CharacterEntry))]
+	public ManagedEntryRef[] charactererEntries = null;
+
+	public override void Refresh(Transform t)
+	{
+	
+	}
+	
+
+	void CharacterClickedCallback(MUIElement element)
+	{
+	
+	}
+
+	void CharacterUpgradeClickedCallback(MUIElement element)
+	{
+	
+	}
+}
+#pragma warning restore 219, 414

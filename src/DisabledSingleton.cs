@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DisabledSingleton<T> where T : Component
+{
+	private static T sInstance;
+}

@@ -1,0 +1,6 @@
+using System;
+
+[AttributeUsage(AttributeTargets.Property)]
+public class ExposePropertyAttribute : Attribute
+{
+}

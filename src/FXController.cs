@@ -1,0 +1,33 @@
+/*
+ * Pairs a destroy-self flag and delay with a private countdown and a cached array of particle
+ * systems. Its hooks are Start, OnEnable and a per-frame Update.
+ */
+using UnityEngine;
+
+
+public class FXController : MonoBehaviour
+{
+	public bool destroySelf;
+	public float destroySelfTime;
+	
+	// Private data
+	private float destroySelfTimer ;
+	private ParticleSystem[] particleSystems;
+	
+	void Start ()
+	{
+	}
+	
+	public void FX_DestroySelf()
+	{
+	}
+	
+	void OnEnable ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+}

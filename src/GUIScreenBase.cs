@@ -1,0 +1,58 @@
+using UnityEngine;
+
+[SerializeField]
+public class GUIScreenBase : MonoBehaviour {
+
+    public GameObject[] lowEndOnlyElements;
+    public GameObject[] highEndOnlyElements;
+
+    public int depthOverride = 0;
+
+	/// <summary>
+	/// Occurs when on screen enabled.
+	/// </summary>
+	public virtual void OnScreenEnabled(bool on) {
+	}
+
+	/// <summary>
+	/// Sets the enabled.
+	/// </summary>
+	/// <param name="on">If set to <c>true</c> on.</param>
+	public virtual void SetEnabled(bool on) {
+	}
+
+    /// <summary>
+    /// setup for highend
+    /// </summary>
+    public virtual void OnEnable()
+    {
+        EnableQualityElements(true);
+    }
+
+    /// <summary>
+    /// setup for lowend
+    /// </summary>
+    public virtual void OnDisable()
+    {
+        EnableQualityElements(false);
+    }
+
+    /// <summary>
+    /// toggles the quality dependent elements
+    /// </summary>
+    /// <param name="isHighEnd"></param>
+    private void EnableQualityElements(bool isHighEnd)
+    {
+        foreach (GameObject gameObject in lowEndOnlyElements)
+        {
+            if (gameObject != null) 
+                gameObject.SetActive(!isHighEnd);
+        }
+
+        foreach (GameObject gameObject in highEndOnlyElements)
+        {
+            if (gameObject != null) 
+                gameObject.SetActive(isHighEnd);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+#pragma warning disable 219, 414
+[Serializable]
+public class HintData
+{
+	public HintEntry[] entries;
+}

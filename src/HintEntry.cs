@@ -1,0 +1,19 @@
+#pragma warning disable 414
+using System;
+using UnityEngine;
+#pragma warning disable 219, 414
+using P31;
+
+[Serializable]
+public class HintEntry : ListEntryData
+{
+	[DefaultNameField]
+	[RequireType(typeof(LocalizedStringEntry))]
+	public ManagedEntryRef hint;
+
+	public override void Refresh(Transform t)
+	{
+
+	}
+}
+#pragma warning restore 219, 414

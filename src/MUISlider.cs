@@ -1,0 +1,120 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[RequireComponent(typeof(BoxCollider))]
+public class MUISlider : MUIElement
+{
+	public GameObject Indicator;
+	public float width;
+	public float height;
+	public MUIListDirection direction;
+	private bool disabled;
+	public BoxCollider boxCollider;
+	private MUICallback slidingCallback;
+	private MUICallback mouseWheelUpCallback;
+	private MUICallback mouseWheelDownCallback;
+	public float sliderOffset;
+	internal bool dragging;
+	private float scrollValue;
+	public override void Start()
+	{
+		boxCollider = GetComponent<BoxCollider>();
+		Update();
+	}
+	private void Update()
+	{
+		if (!Application.isPlaying && MUISystem.simulateBuild)
+		{
+			return;
+		}
+		UpdateIndicatorPosition();
+		UpdateColliderSize();
+		if (elementState != State.Invisible && dragging)
+		{
+			Vector3 mousePosition = MUISystem.instance.mousePosition;
+			switch (direction)
+			{
+				case MUIListDirection.Horizontal:
+				{
+					float num = (width - Indicator.transform.localScale.x) / 2f;
+					float num2 = transform.localPosition.x + sliderOffset - num;
+					float num3 = transform.localPosition.x + sliderOffset + num;
+					float value = Mathf.InverseLerp(num3, num2, mousePosition.x);
+					SetScrollValue(Mathf.Clamp01(value));
+					break;
+				}
+				case MUIListDirection.Vertical:
+				{
+					float num = (height - Indicator.transform.localScale.y) / 2f;
+					float num2 = transform.localPosition.y + sliderOffset - num;
+					float num3 = transform.localPosition.y + sliderOffset + num;
+					float value = Mathf.InverseLerp(num2, num3, mousePosition.y);
+					SetScrollValue(Mathf.Clamp01(value));
+					break;
+				}
+			}
+		}
+	}
+	public void UpdateIndicatorPosition()
+	{
+		if (Indicator == null)
+		{
+			return;
+		}
+		switch (direction)
+		{
+			case MUIListDirection.Horizontal:
+				Indicator.transform.localPosition = new Vector3(Mathf.Lerp((0f - width + Indicator.transform.localScale.x) / 2f, (width - Indicator.transform.localScale.x) / 2f, scrollValue), 0f, 0f);
+				break;
+			case MUIListDirection.Vertical:
+				Indicator.transform.localPosition = new Vector3(0f, Mathf.Lerp((0f - height + Indicator.transform.localScale.y) / 2f, (height - Indicator.transform.localScale.y) / 2f, scrollValue), 0f);
+				break;
+		}
+	}
+	public void ScrollScrollValue(bool right)
+	{
+		scrollValue = Mathf.Clamp(scrollValue + (right ? 0.05f : (-0.05f)), 0f, 1f);
+		UpdateIndicatorPosition();
+	}
+	public void SetScrollValue(float ratio, bool doCallback = true)
+	{
+		scrollValue = ratio;
+		UpdateIndicatorPosition();
+		if (doCallback && slidingCallback != null)
+		{
+			slidingCallback(this, ratio);
+		}
+	}
+	public void UpdateColliderSize()
+	{
+		if (Indicator != null)
+		{
+			switch (direction)
+			{
+				case MUIListDirection.Horizontal:
+					boxCollider.size = new Vector3(width * 2f - Indicator.transform.localScale.x, height, 0.01f);
+					boxCollider.center = new Vector3(0f, 0f, 0f);
+					break;
+				case MUIListDirection.Vertical:
+					boxCollider.size = new Vector3(width, height * 2f - Indicator.transform.localScale.y, 0.01f);
+					boxCollider.center = new Vector3(0f, 0f, 0f);
+					break;
+			}
+		}
+	}
+	public void SetDisabled(bool disabled)
+	{
+	}
+	public void SetSlidingCallback(MUICallback callback)
+	{
+		slidingCallback = callback;
+	}
+	public void SetMouseWheelUpCallback(MUICallback callback)
+	{
+		mouseWheelUpCallback = callback;
+	}
+	public void SetMouseWheelDownCallback(MUICallback callback)
+	{
+		mouseWheelDownCallback = callback;
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[RequireComponent(typeof(BoxCollider))]
+[RequireComponent(typeof(MUIImage))]
+public class MUISpriteBounds : MonoBehaviour
+{
+	[HideInInspector]
+	public MUIImage muiimage;
+	[HideInInspector]
+	public BoxCollider boxCollider;
+	public float colliderScaleX;
+	public float colliderScaleY;
+	public void Start()
+	{
+		muiimage = GetComponent<MUIImage>();
+		boxCollider = GetComponent<BoxCollider>();
+		Update();
+	}
+	public void Update()
+	{
+		if (!(muiimage.MaterialDesc == null))
+		{
+			boxCollider.center = muiimage.Bounds.center;
+			Vector3 vector = muiimage.Bounds.size * 0.01f;
+			boxCollider.size = new Vector3(vector.x * colliderScaleX, vector.y * colliderScaleY, 0.01f);
+		}
+	}
+	public void OnDestroy()
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using P31;
+
+#pragma warning disable 219, 414
+[Serializable]
+public class ManufacturerEntry : ManagedEntry
+{
+	[RequireType(typeof(Texture2D))]	
+	public AssetManagerRef logo;
+	public string urlLink;
+}
+#pragma warning restore 219, 414

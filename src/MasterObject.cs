@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class MasterObject : MonoBehaviour 
+{
+	private static SystemLanguage currentLanguage;
+	public SystemLanguage debugLanguage;
+
+	public static bool localized = false;
+	
+	public static BuildSetting _build;
+	public static SynchedBuildData synchedBuild;
+
+	public int frameRate = 60;
+
+	public static bool initialized = false;
+	
+	public static void SetLanguage(SystemLanguage language)
+	{
+	}
+
+	// Use this for initialization
+	private void Start()
+	{
+	}
+
+	private void InitBuildSynched()
+	{
+	}
+}

@@ -1,0 +1,16 @@
+/*
+ * ExecuteInEditMode makes Unity run this Update in the editor as well as in play mode; the
+ * component also holds a Cubemap reference.
+ */
+using UnityEngine;
+
+
+[ExecuteInEditMode]
+public class MaterialTester : MonoBehaviour
+{
+	public Cubemap map;
+	
+	void Update()
+	{
+	}
+}

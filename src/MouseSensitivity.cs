@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MouseSensitivity : SliderBase
+{
+	private float maxSensitivity = 5;
+	private float minSensitivity = 1;
+	
+	public override void OnSliderUpdated(float val)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PreseedSnapshotWrapper : ScriptableObject
+{
+    public PreseedSnapshot snapshot;
+
+}

@@ -1,0 +1,221 @@
+using GameLogic;
+using UnityEngine;
+using System.Text;
+using System;
+using System.Collections.Generic;
+
+public class SaveDataInterface : MonoBehaviour {
+
+	public class DataEntry {
+
+		private object defaultData;
+		private object data;
+		private int encryptionKeyIndex;
+		private string encryptionCheck;
+		private string name;
+		private bool dirty;
+		 
+		public DataEntry(object dataIn, string nameIn) {
+			defaultData = dataIn;
+			data = dataIn;
+			encryptionKeyIndex = 0;
+			encryptionCheck = "";
+			name = nameIn;
+			dirty = true;
+		}
+
+		public void SetDefault() {
+			Set (defaultData);
+		}
+
+		public void Set(object o) {
+			Set ( o, true );
+		}
+		public void Set(object t, bool setDirty) {
+			data = t;
+			if(setDirty)
+			{
+				dirty = true;
+			}
+		}
+		public void SaveEncryption(object o) {
+			data = o;
+			Save ();
+		}
+		public void Save() {
+			Debug.Log ("~~~ SAVING ~~~ "+name);
+
+			Type objectType = data.GetType ();
+			if (objectType == typeof(int)) {
+				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
+				int valInt = (int)data;
+				PlayerPrefs.SetInt (name, MD5.TransformValueInt (valInt, encryptionKeyIndex, name) );
+			} else if (objectType == typeof(float)) {
+				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
+				float valFloat = (float)data;
+				PlayerPrefs.SetFloat (name, MD5.TransformValueFloat (valFloat, encryptionKeyIndex, name) );
+			} else if (objectType == typeof(string)) {
+				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
+				string valStr = (string)data;
+				PlayerPrefs.SetString (name, MD5.TransformValueString (valStr, encryptionKeyIndex, name) );
+			} else if (objectType == typeof(bool)) {
+				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
+				bool valBool = (bool)data;
+				PlayerPrefs.SetInt (name, MD5.TransformValueBool (valBool, encryptionKeyIndex, name) );
+			} else if (objectType == typeof(System.DateTime)) {
+				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
+				System.DateTime valDate = (System.DateTime)data;
+				PlayerPrefs.SetString (name, MD5.TransformValueString (valDate.ToString(), encryptionKeyIndex, name) );
+			} else  {
+				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
+				Debug.LogWarning("AAAA");
+			}
+			if (data is int) {
+				encryptionCheck = EncryptionMD5.Transform ((int)data);
+			}
+			PlayerPrefs.SetString (name+"check", encryptionCheck);
+			PlayerPrefs.SetInt (name+"key", encryptionKeyIndex);
+		}
+		public void Load() {
+			int keyIndex = PlayerPrefs.GetInt (name+"key");
+			int valInt;
+			float valFloat;
+			string valString;
+			bool valBool;
+			System.DateTime valDate;
+			Type objectType = defaultData.GetType ();
+			if(objectType == typeof(int)) {
+				valInt = (int)(MD5.ReverseTransformValueInt (PlayerPrefs.GetInt (name), keyIndex, name));
+				data = valInt;
+			}
+			else if (objectType == typeof(float)) {
+				valFloat = (float)(MD5.ReverseTransformValueFloat (PlayerPrefs.GetFloat (name), keyIndex, name));
+				data = valFloat;
+			}
+			else if (objectType == typeof(string)) {
+				valString = MD5.ReverseTransformValueString (PlayerPrefs.GetString (name), keyIndex, name);
+				data = valString;
+			}
+			else if (objectType == typeof(bool)) {
+				valBool = MD5.ReverseTransformValueBool (PlayerPrefs.GetInt (name), keyIndex, name);
+				data = valBool;
+			}
+			else if (objectType == typeof(System.DateTime)) {
+				string str = MD5.ReverseTransformValueString (PlayerPrefs.GetString (name), keyIndex, name);
+				valDate = System.DateTime.Parse (str);
+				data = valDate;
+			}
+			else {
+				Debug.LogWarning("BBBB");
+				data = 0;
+			}
+		}
+	}
+
+  // keys
+	public const string TIMESTAMP_IDENTIFIER = "SaveDataInterface_timestamp";
+	public const string SAVECOUNT_IDENTIFIER = "SaveDataInterface_savecount";
+  
+  // main entries
+  public static List<DataEntry> SaveEntries;
+  public static Dictionary<string, DataEntry> SaveEntriesDictionary;
+
+  	// classes that implement the save interface
+  	static List<Saveable> SaveableList;
+
+	protected int savecount = 0;
+
+  	public static void Initialize(GameObject o, bool deleteSaveData){
+  		((SaveDataInterface)FindObjectOfType (typeof(SaveDataInterface)))._Initialize (o, deleteSaveData);
+    }
+  	protected virtual void _Initialize(GameObject o, bool deleteSaveData){
+
+		DialogManager.Initialize();
+
+		if( deleteSaveData ) {
+			GlobalVariables.highscore = 0;
+			GlobalVariables.currentLabel = "";
+			GlobalVariables.highscoreLabel = "";
+			PlayerPrefs.DeleteAll();
+
+			Debug.LogError("Save data reset to: 0");
+		}
+
+		try {
+			GameObject gameManager = GameObject.FindGameObjectWithTag ("GameController");
+			if (gameManager != null) {
+				GameManager.messages.Add ("SaveDataInterface Game Manager Static Reference Established");
+			}
+		} catch {
+		}
+	}
+
+	public static void Save() {
+		((SaveDataInterface)FindObjectOfType (typeof(SaveDataInterface)))._Save ();
+	}
+
+	protected virtual void _Save() {
+		// update save count
+		savecount++;
+
+		// loop through all the saveable objects and save all their variables
+		if (SaveableList != null) {
+			foreach (Saveable saveable in SaveableList) {
+				saveable.Save ();
+			}
+		}
+
+		// update timestamp
+		PlayerPrefs.SetString (TIMESTAMP_IDENTIFIER, System.DateTime.UtcNow.ToString ());
+		PlayerPrefs.SetInt (SAVECOUNT_IDENTIFIER, savecount);
+		PlayerPrefs.Save ();
+	}
+
+	private static void SaveKVP(string s, object o) {
+		DataEntry dataEntry = SaveEntriesDictionary [s];
+		dataEntry.Set (o);
+		dataEntry.Save ();
+		SaveEntries.Add (dataEntry);
+	}
+
+	public static void Load() {
+		((SaveDataInterface)FindObjectOfType (typeof(SaveDataInterface)))._Load ();
+	}
+
+	protected virtual void _LoadInternal() {
+		// grab timestamp and saved games
+		if (PlayerPrefs.HasKey (TIMESTAMP_IDENTIFIER)) {
+			Debug.LogWarning ("Last played: " + PlayerPrefs.GetString (TIMESTAMP_IDENTIFIER));
+		}
+		if (PlayerPrefs.HasKey (SAVECOUNT_IDENTIFIER)) {
+			savecount = PlayerPrefs.GetInt (SAVECOUNT_IDENTIFIER);
+		}
+	}
+
+	protected virtual void _Load() {
+
+		// loop through all the saveable objects and load all their variables
+		if (SaveableList != null) {
+			foreach (Saveable saveable in SaveableList) {
+				saveable.Load ();
+			}
+		}
+	}
+
+	private static void LoadKVP(string s, object o) {
+		if(SaveEntriesDictionary.ContainsKey(s))
+		{
+			DataEntry dataEntry = SaveEntriesDictionary [s];
+			Debug.Log ("### LOAD AS VALUE : "+o+" "+s);
+			dataEntry.Load ();
+		}
+	}
+
+
+
+  	public static void Set (string key, object value) {
+    	if (SaveEntriesDictionary.ContainsKey (key)) {
+    	  SaveEntriesDictionary [key].Set (value);
+    	}
+  	}
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SimpleFPSCounter : QualityMonitor
+{
+	private const int MAX_FPS = 120;
+	private BitmapTextRenderer text;
+	private Dictionary<int, string> lookup;
+	private bool attachedToCamera;
+	public override void Start()
+	{
+		base.Start();
+		text = GetComponent<BitmapTextRenderer>();
+		lookup = new Dictionary<int, string>();
+		for (int i = 0; i <= MAX_FPS; i++)
+		{
+			lookup.Add(i, string.Format("{0}", i));
+		}
+	}
+	public override void Update()
+	{
+		base.Update();
+		if (!attachedToCamera)
+		{
+			AttachToCamera();
+		}
+		int key = (int)Mathf.Clamp(Mathf.RoundToInt(fps), 0f, MAX_FPS);
+		if (lookup.ContainsKey(key))
+		{
+			text.SetText(lookup[key]);
+		}
+	}
+	public void AttachToCamera()
+	{
+	}
+}

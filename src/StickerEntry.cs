@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using P31;
+
+#pragma warning disable 219, 414
+[Serializable]
+public class StickerEntry : EquippableEntry
+{
+	
+	public override void Refresh(Transform t)
+	{
+	}
+
+	void StickerClickedCallback(MUIElement element)
+	{
+
+	}
+}
+#pragma warning restore 219, 414

@@ -1,0 +1,8 @@
+using System;
+
+#pragma warning disable 219, 414
+[Serializable]
+public class StickerPurchaseData
+{
+	public StickerPurchaseEntry[] entries;
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using P31;
+
+#pragma warning disable 219, 414
+
+[Serializable]
+public class StickerPurchaseEntry : ListEntryData
+{
+	[DefaultNameField]
+	[RequireType(typeof(StickerEntry))]
+	public ManagedEntryRef[] stickerEntries = null;
+
+	public override void Refresh(Transform t)
+	{
+	}
+	
+
+	void StickerClickedCallback(MUIElement element)
+	{
+	
+	}
+}
+#pragma warning restore 219, 414

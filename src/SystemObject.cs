@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SystemObject : MonoBehaviour
+{
+    public static void RefreshAssets()
+    {
+
+    }
+
+    public static void SwitchToIphone()
+    {
+       
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class TSR : ScriptableObject
+{
+	public TSR()
+	{
+	}
+
+    public TSR(Vector3 position, Vector3 scale, Quaternion rotation)
+   {
+      pos = position;
+      scl = scale   ;
+      rot = rotation;
+   }
+}

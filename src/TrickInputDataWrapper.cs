@@ -1,0 +1,13 @@
+using UnityEngine;
+using System;
+
+// TrickInputData
+
+[System.Serializable]
+public class TrickInputDataWrapper : ScriptableObject
+{
+	[HideInInspector]
+	public string path;
+	
+	public TrickInputData data;
+}
