@@ -113,6 +113,11 @@ public class AnimMirrorData : MonoBehaviour
         ActiveBones  = new Transform[numPoses];
     } //SetBindingPoses()
 
+    public TSR[] GetBindingPoses()
+    {
+        return BindingPoses;
+    } //GetBindingPoses()
+
     public void SetBoneTable(BoneTable boneTable)
     {
         BoneTable = boneTable;

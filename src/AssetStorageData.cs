@@ -26,3 +26,15 @@ public class AssetStorageEntryUnlinked
     {
     }
 }
+
+[System.Serializable]
+public class AssetStorageData
+{
+    public AssetStorageEntry[] entries;
+}
+
+[System.Serializable]
+public class AssetStorageDataUnlinked
+{
+    public AssetStorageEntryUnlinked[] entries;
+}

@@ -17,6 +17,19 @@ public partial class BitmapFontCreationParams : IEquatable<BitmapFontCreationPar
 	public int distanceFieldFontSize;
 	public int distanceFieldTexScale;
 	public int distanceFieldPixelSpread;
+	// A style name identifies a font: BitmapFontCreationParams(styleName) is the lookup key.
+	public bool Equals(BitmapFontCreationParams other)
+	{
+		return other != null && styleName == other.styleName;
+	}
+	public override bool Equals(object obj)
+	{
+		return Equals(obj as BitmapFontCreationParams);
+	}
+	public override int GetHashCode()
+	{
+		return styleName == null ? 0 : styleName.GetHashCode();
+	}
 	public BitmapFontCreationParams(string styleName)
 	{
 		this.styleName = styleName;

@@ -8,6 +8,8 @@ public class BitmapTextRenderer : Replaceable
 	public const float DIST_FIELD_MAX = 0.54f;
 	private static bool firstFrame;
 	public string fontStyle = string.Empty;
+	// The style kit used when fontStyle names none.
+	public string defaultKitStyleName = string.Empty;
 	public bool preserveTinyPaddingError = false;
 	public bool preserveMaxHeightError = false;
 	public bool preserveFalseTextBounds = false;

@@ -43,6 +43,54 @@ public static class BoneTableGenerator
        "(.+[a-z|_| ]+)R$"      //11:BoneLeft
     };
 
+    /// <summary>
+    /// Refills the table's mappings with one BoneMap per left/right pair found among the paths, each
+    /// with its paths, transforms under data and binding poses; the table's MirrorAxis is kept.
+    /// </summary>
+    public static void Generate(string clipName, List<string> paths, BoneTable table, AnimMirrorData data)
+    {
+        table.BoneMappingTable.Clear();
+        Transform[] bones = data.GetComponentsInChildren<Transform>();
+        TSR[] poses = data.GetBindingPoses();
+
+        foreach (BonePair pair in GenerateBonePairs(paths, data.gameObject))
+        {
+            BoneMap map = new BoneMap();
+            for (int side = 0; side < 2; ++side)
+            {
+                int pathIndex = side == 0 ? pair.LeftBoneIndex : pair.RightBoneIndex;
+                string path = pathIndex < 0 ? null : paths[pathIndex];
+                Transform bone = path == null ? null : data.transform.Find(path);
+                int boneIndex = bone == null ? -1 : Array.IndexOf(bones, bone);
+
+                map.SetBonePath(side, path);
+                map.SetBindingPose(side, (poses != null && boneIndex >= 0 && boneIndex < poses.Length) ? poses[boneIndex] : null);
+                if (side == 0)
+                {
+                    map.BoneLeft = bone;
+                }
+                else
+                {
+                    map.BoneRight = bone;
+                } //if
+            } //for side
+
+            GenerateBoneMapEntry(clipName, table, map, data);
+            table.BoneMappingTable.Add(map);
+        } //foreach pair
+    } //Generate()
+
+    /// <summary>
+    /// Both sides of the map flip position and rotation along the table's mirror axis.
+    /// </summary>
+    public static void GenerateBoneMapEntry(string clipName, BoneTable table, BoneMap map, AnimMirrorData data)
+    {
+        map.LeftToRightFlipPosition = table.MirrorAxis;
+        map.LeftToRightFlipRotation = table.MirrorAxis;
+        map.RightToLeftFlipPosition = table.MirrorAxis;
+        map.RightToLeftFlipRotation = table.MirrorAxis;
+    } //GenerateBoneMapEntry()
+
     public static List<BonePair> GenerateBonePairs(List<string> animatedBones, GameObject targetObject)
     {
         List<BonePair>   pairs = new List<BonePair>();

@@ -23,6 +23,53 @@ public class ChallengeEntry : ListEntryData
 	[RequireType(typeof(LocalizedStringEntry))]
 	public ManagedEntryRef descriptionCompleteEntry;
 	
+	public int preConditionId;
+	public int currencyType;
+	public int currencyReward;
+	
+	[NonSerialized]
+	public int score;
+	
+	public ChallengeEntry()
+	{
+	}
+	
+	public ChallengeEntry( int idIn, string displayNameIn, int preConditionIdIn, int currencyTypeIn, int currencyRewardIn, int goal )
+	{
+		id = idIn;
+		displayName = displayNameIn;
+		preConditionId = preConditionIdIn;
+		currencyType = currencyTypeIn;
+		currencyReward = currencyRewardIn;
+		requiredScore = goal;
+	}
+	
+	// available once the precondition challenge is completed, or when there is none
+	public bool IsAvailable()
+	{
+		ChallengeEntry preCondition = ChallengeManager.GetChallenge( preConditionId );
+		return preCondition == null || preCondition.IsCompleted();
+	}
+	
+	public bool IsCompleted()
+	{
+		return score >= requiredScore;
+	}
+	
+	public void UpdateScore( int newScore )
+	{
+		score = Math.Min( newScore, requiredScore );
+		if( ChallengeManager.challengeSaveData != null )
+			ChallengeManager.challengeSaveData[id] = score;
+	}
+	
+	protected override Transform CreateIfValid()
+	{
+		if( !IsAvailable() )
+			return null;
+		return new GameObject( displayName ).transform;
+	}
+	
 	public override void Refresh(Transform t)
 	{
 	}
@@ -32,6 +79,14 @@ public class ChallengeEntry : ListEntryData
 public class ChallengeData
 {
 	public ChallengeEntry[] entries;
+	
+	// one challenge per ChallengeDataWrapper, as ChallengeManager.Init reads it
+	public int id;
+	public string displayName;
+	public int preConditionId;
+	public int currencyType;
+	public int currencyReward;
+	public int goal;
 }
 
 [Serializable]

@@ -37,6 +37,13 @@ public class ChallengeManager : Saveable
 		isInitialized = true;
 	}
 	
+	public static ChallengeEntry GetChallenge( int id )
+	{
+		ChallengeEntry challenge;
+		challenges.TryGetValue( id, out challenge );
+		return challenge;
+	}
+	
 	public void GetStatus( out int numberOfChallenges, out int numberComplete )
 	{
 		numberOfChallenges = 0;
@@ -56,7 +63,7 @@ public class ChallengeManager : Saveable
 	{
 		foreach( int key in challengeList )
 		{
-			if( challenges[key].displayName.text == displayName )
+			if( challenges[key].displayName == displayName )
 			{
 				AddScore( key, deltaScore );
 				return;
@@ -88,7 +95,7 @@ public class ChallengeManager : Saveable
 	{
 		foreach( int key in challengeList )
 		{
-			if( challenges[key].displayName.text == displayName )
+			if( challenges[key].displayName == displayName )
 			{
 				SetScore( key, newScore );
 				return;

@@ -1,7 +1,6 @@
 #pragma warning disable 414
 using System;
 using UnityEngine;
-using P31;
 
 #pragma warning disable 219, 414
 [Serializable]
@@ -11,6 +10,8 @@ public class CharacterEntry : EquippableEntry
 					
 	public bool isFemale;
 	public LevelProgressionValues[] levelProgression;
+	// the character's own data, named by data.name
+	public CharacterEntryDataWrapper character;
 	
 	public override void Refresh(Transform t)
 	{

@@ -4,5 +4,6 @@ using System;
 [Serializable]
 public class CharacterEntryData
 {
+	public string name;
 	public CharacterEntry[] entries;
 }

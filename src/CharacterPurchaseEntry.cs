@@ -2,7 +2,6 @@
 using System;
 using UnityEngine;
 #pragma warning disable 219, 414
-using P31;
 
 [Serializable]
 public class CharacterPurchaseEntry : ListEntryData 
@@ -11,6 +10,13 @@ public class CharacterPurchaseEntry : ListEntryData
 	[RequireType(typeof(CharacterEntry))]
 	public ManagedEntryRef[] charactererEntries = null;
 
+	protected override Transform CreateIfValid()
+	{
+		if (charactererEntries == null || charactererEntries.Length == 0)
+			return null;
+		return new GameObject(displayName).transform;
+	}
+	
 	public override void Refresh(Transform t)
 	{
 	

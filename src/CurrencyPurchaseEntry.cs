@@ -2,7 +2,6 @@
 using System;
 using UnityEngine;
 #pragma warning disable 219, 414
-using P31;
 
 [Serializable]
 public class CurrencyPurchaseEntry : ListEntryData
@@ -13,6 +12,13 @@ public class CurrencyPurchaseEntry : ListEntryData
 	
 	[RequireType(typeof(Transform))]
 	public AssetManagerRef prefab;
+	
+	protected override Transform CreateIfValid()
+	{
+		if (currencyEntries == null || currencyEntries.Length == 0)
+			return null;
+		return new GameObject(displayName).transform;
+	}
 	
 	public override void Refresh(Transform t)
 	{

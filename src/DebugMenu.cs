@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class DebugMenu : MonoBehaviour
 {
@@ -15,6 +16,8 @@ public class DebugMenu : MonoBehaviour
 	private MUIList _list;
 	private MUIButton _button;
 	internal bool initialized;
+	protected List<MUIActionCallback.CallbackData> debugActions;
+	protected BitmapTextRenderer debugText;
 	
 	public void Start()
 	{
@@ -54,5 +57,14 @@ public class DebugMenu : MonoBehaviour
 	
 	private void DisableHUDcallback(MUIElement element)
 	{
+	}
+	
+	// flips the named bool of the live tuning data
+	protected void ToggleTuningKey(MUIElement element, string key)
+	{
+		System.Reflection.FieldInfo field = typeof(TuningData).GetField(key);
+		TuningData tuning = TuningDataWrapper.Live;
+		field.SetValue(tuning, !(bool)field.GetValue(tuning));
+		Debug.Log(key + " = " + field.GetValue(tuning));
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using P31;
 
 #pragma warning disable 219, 414
 
@@ -20,6 +19,13 @@ public class DeckShopCategoryEntry : ListEntryData
 
 	int myPage = 0;
 
+	protected override Transform CreateIfValid()
+	{
+		if (collections == null || collections.Length == 0)
+			return null;
+		return new GameObject(displayName).transform;
+	}
+	
 	public override void Refresh(Transform t)
 	{
 	

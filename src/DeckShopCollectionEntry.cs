@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using P31;
 
 #pragma warning disable 219, 414
 
@@ -35,6 +34,13 @@ public class DeckShopCollectionEntry : ListEntryData
 	public void SetPage(int page)
 	{
 	
+	}
+	
+	protected override Transform CreateIfValid()
+	{
+		if (skateboards == null || skateboards.Length == 0)
+			return null;
+		return new GameObject(displayName).transform;
 	}
 	
 	public override void Refresh(Transform t)

@@ -26,6 +26,16 @@ public class DialogManager : DialogManagerBase
 	public override void OnInit()
 	{
 	}
+	
+	// sets up the scene's dialog manager, if it has one
+	public static void Initialize()
+	{
+		DialogManager manager = (DialogManager)FindObjectOfType(typeof(DialogManager));
+		if (manager != null)
+		{
+			manager.Init();
+		}
+	}
 
 	private void Update()
 	{

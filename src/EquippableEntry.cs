@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 #pragma warning disable 219, 414
-using P31;
 
 [Serializable]
 public class EquippableEntry : SimplePurchasableData
@@ -38,6 +37,11 @@ public class EquippableEntry : SimplePurchasableData
 	
 	public int levelRequired;
 
+	
+	protected override Transform CreateIfValid()
+	{
+		return new GameObject(displayName).transform;
+	}
 	
 	public override void Refresh(Transform t)
 	{

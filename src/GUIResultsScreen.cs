@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using System.Text;
 using System.Collections.Generic;
-using P31;
 
 public class GUIResultsScreen : GUIScreenBase
 {
@@ -196,6 +195,13 @@ public class GUIResultsScreen : GUIScreenBase
 		{
 			GameManager.flowManager.ExitGame();
 		}
+	}
+	
+	// leaving a run or a ranked map before the end counts as a loss
+	void LoseResult()
+	{
+		PlayerTracker.Event("Results Lose");
+		GameManager.flowManager.ExitGame();
 	}
 	
 	void OnBtnNextClicked( MUIElement elem )

@@ -1,5 +1,4 @@
 using UnityEngine;
-using P31;
 
 public class GUIShareScreen : GUIScreenBase
 {

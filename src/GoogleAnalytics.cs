@@ -10,10 +10,6 @@ using System;
 using Hashtable = Do.Universal.Hashtable_;
 using UnityEngine;
 
-public class GoogleBinding
-{
-}
-
 public class GALevel
 {
     private string _page_name;

@@ -2,7 +2,6 @@
 using System;
 using UnityEngine;
 #pragma warning disable 219, 414
-using P31;
 
 [Serializable]
 public class HintEntry : ListEntryData
@@ -11,6 +10,11 @@ public class HintEntry : ListEntryData
 	[RequireType(typeof(LocalizedStringEntry))]
 	public ManagedEntryRef hint;
 
+	protected override Transform CreateIfValid()
+	{
+		return new GameObject(displayName).transform;
+	}
+	
 	public override void Refresh(Transform t)
 	{
 

@@ -167,6 +167,11 @@ public class RemoteSyncFolderRef
     {
         path = pathIn;
     }
+
+    public static RemoteSyncFolderRef none
+    {
+        get { return new RemoteSyncFolderRef( "" ); }
+    }
 }
 
 public class JsonFolder : FolderReferencer
@@ -221,6 +226,18 @@ public class JsonManager
     private static Dictionary<string, object> _JsonData;
 
     public static Dictionary<Type, Dictionary<int, ManagedEntry>> _ManagedEntriesDictionary;
+
+    // the entry with this id among the catalogued entries of type t or of a type derived from it
+    public static ManagedEntry GetEntry( Type t, int id ) {
+        Load();
+        foreach ( KeyValuePair<Type, Dictionary<int, ManagedEntry>> pair in _ManagedEntriesDictionary ) {
+            ManagedEntry e;
+            if ( t.IsAssignableFrom( pair.Key ) && pair.Value.TryGetValue( id.GetHashCode(), out e ) ) {
+                return e;
+            }
+        }
+        return null;
+    }
 
     public static void CatalogEntry( Type type, ManagedEntry e ) {
         _CatalogEntry( type, e ); ;

@@ -54,6 +54,16 @@ public class MUIButton : MUIElement
     private      MUIButtonMode    lastButtonMode  = MUIButtonMode.Normal;
     private      bool                 lastToggledOn   = false;
     private MUIButtonMode buttonMode = MUIButtonMode.Normal;
+    
+    // One optional frame renderer per MUIButtonMode.
+    public Renderer[] frame = new Renderer[4];
+    // The mouse is over this button.
+    protected bool current = false;
+    // Pressed now, and pressed last frame.
+    protected bool _down = false;
+    protected bool wasDown = false;
+    // How long a press must last to count as press-and-hold; below zero uses MUISystem.pressAndHoldTime.
+    internal float pressAndHoldTime = -1f;
 
     public virtual void Awake()
     {
@@ -125,6 +135,11 @@ public class MUIButton : MUIElement
     
     public void SetMouseUpCallback(MUIMouseUpCallback callback)
     {
+    }
+    
+    public void SetPressAndHoldTime(float time)
+    {
+        pressAndHoldTime = time;
     }
 
     #endregion

@@ -17,4 +17,41 @@ public class MUIElement : Replaceable
     
     // Flags specifying which kind of input this element should pay attention to.
     public MUIInputFlags inputFlags=MUIInputFlags.Clickable;
+    
+    public enum State
+    {
+        Visible,
+        Invisible,
+        Disabled
+    }
+    
+    public State elementState=State.Visible;
+    
+    public State state
+    {
+        get { return elementState; }
+    }
+    
+    // This element as a child in the MUI hierarchy; its muiparent is the nearest MUIElement above it.
+    public MUIElement muichild
+    {
+        get { return this; }
+    }
+    
+    public MUIElement muiparent
+    {
+        get { return transform.parent == null ? null : transform.parent.GetComponentInParent<MUIElement>(); }
+    }
+    
+    // The element this one sits in, e.g. the menu or list holding a button.
+    public MUIElement firstParent
+    {
+        get { return muiparent; }
+    }
+    
+    // Closes the element: it is hidden until shown again.
+    public void HandleClose()
+    {
+        gameObject.SetActive(false);
+    }
 }

@@ -11,6 +11,7 @@ public class MUIImage : Replaceable
     public MeshRenderer mr;
     public MeshFilter mf;
     private Mesh mesh;
+    private MUISpriteMaterialDesc materialDesc;
     
     // Modify initialization parameters through design-time members, 
     // not Init() if they're going to affect the mesh / material
@@ -59,6 +60,41 @@ public class MUIImage : Replaceable
     {
         set
         {}
+    }
+    
+    public void MakeDirty()
+    {
+        _needsRebuild = true;
+    }
+    
+    // Frees the textures of the images on static objects; each loads its texture asset again when rebuilt.
+    public static void ReleaseStaticImages()
+    {
+        foreach (MUIImage image in FindObjectsOfType(typeof(MUIImage)))
+        {
+            if (image.gameObject.isStatic)
+            {
+                image.texture = null;
+                image._needsRebuild = true;
+            }
+        }
+    }
+    
+    public MUISpriteMaterialDesc MaterialDesc
+    {
+        get { return materialDesc; }
+    }
+    
+    // Local bounds of the sprite: centre in local units, placed by anchorFrom; size in UI pixels.
+    public Bounds Bounds
+    {
+        get
+        {
+            int column = (int)anchorFrom % 3;
+            int row = (int)anchorFrom / 3;
+            Vector3 center = new Vector3((1 - column) * width * 0.5f, (row - 1) * height * 0.5f, 0f) * MUISystem.UI_WORLD_SCALE;
+            return new Bounds(center, new Vector3(width, height, 0f));
+        }
     }
     
     public void SetImageTexture(MUITextureAsset textureAssetIn)

@@ -16,6 +16,15 @@ public class MUISlider : MUIElement
 	public float sliderOffset;
 	internal bool dragging;
 	private float scrollValue;
+	// Raised when the user lets go of the slider.
+	public event MUICallback onElementUpdated;
+	public float currentPercent
+	{
+		get
+		{
+			return scrollValue;
+		}
+	}
 	public override void Start()
 	{
 		boxCollider = GetComponent<BoxCollider>();
@@ -82,7 +91,7 @@ public class MUISlider : MUIElement
 		UpdateIndicatorPosition();
 		if (doCallback && slidingCallback != null)
 		{
-			slidingCallback(this, ratio);
+			slidingCallback(this);
 		}
 	}
 	public void UpdateColliderSize()

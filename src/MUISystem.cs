@@ -43,10 +43,17 @@ public class MUISystem : MonoBehaviour
 	private float pressAndHoldTimer;
 	private List<MUIElement> mouseElements;
 	private static Comparison<MUIElement> mouseElementComparison;
+	// The mouse in the UI camera's local space.
+	internal Vector3 mousePosition;
 	public static MUISystem instance
 	{
+		get
+		{
+			return _instance;
+		}
 		set
 		{
+			_instance = value;
 		}
 	}
 	public void UpdateData()

@@ -2,7 +2,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using P31;
 
 #pragma warning disable 219, 414
 
@@ -104,6 +103,13 @@ public class MapEntry : ListEntryData
 	bool gettingPlayerLeadderboardScore = false;
 	bool gettingGlobalLeaderboard = false;
 	bool gettingFriendsLeaderboard = false;
+	
+	protected override Transform CreateIfValid()
+	{
+		if (isImpossible)
+			return null;
+		return new GameObject(displayName).transform;
+	}
 	
 	public override void Refresh(Transform t)
 	{

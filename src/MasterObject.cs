@@ -13,6 +13,8 @@ public class MasterObject : MonoBehaviour
 	public int frameRate = 60;
 
 	public static bool initialized = false;
+
+	public bool validResize = true;
 	
 	public static void SetLanguage(SystemLanguage language)
 	{
@@ -25,5 +27,15 @@ public class MasterObject : MonoBehaviour
 
 	private void InitBuildSynched()
 	{
+	}
+
+	// show the blur cameras over the start-up, then allow resizing again
+	public void StartupBlur()
+	{
+		foreach (Camera blurCam in EffectManager.EffectManagerInstance.blurCameras)
+		{
+			blurCam.enabled = true;
+		}
+		validResize = true;
 	}
 }

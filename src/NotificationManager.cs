@@ -22,6 +22,17 @@ public class NotificationManager : DialogManagerBase
 	/// </summary>
 	private float currentNotificationTime = 0;
 	
+	/// <summary>
+	/// Queues a notification showing the given message on the scene's notification manager.
+	/// </summary>
+	public static void RequestNotification(string message)
+	{
+		DialogData data = new DialogData();
+		data.replacementData = new System.Collections.Generic.Dictionary<string, object>();
+		data.replacementData["message"] = message;
+		((NotificationManager)FindObjectOfType(typeof(NotificationManager))).OpenDialog(data);
+	}
+	
 	// Update is called once per frame
 	private void Update()
 	{

@@ -1,7 +1,7 @@
 #pragma warning disable 414
 using System;
+using System.Collections.Generic;
 using UnityEngine;
-using P31;
 
 #pragma warning disable 219, 414
 [Serializable]
@@ -16,6 +16,11 @@ public class PurchasableCountEntry : SimplePurchasableData
 	[RequireType(typeof(Texture2D))]
 	public AssetManagerRef icon = null;
 	
+	protected override Transform CreateIfValid()
+	{
+		return new GameObject(displayName).transform;
+	}
+	
 	public override void Refresh(Transform t)
 	{
 	}
@@ -29,6 +34,20 @@ public class PurchasableCountEntry : SimplePurchasableData
 [Serializable]
 public abstract class InGamePurchasableData: ListEntryData
 {
+	// the items this row offers, gathered again on each Refresh
+	[NonSerialized]
+	protected List<ManagedEntryRef> itemRefs = new List<ManagedEntryRef>();
+	
+	public override void Refresh(Transform t)
+	{
+		itemRefs.Clear();
+	}
+	
+	protected void AddItemRef(ManagedEntryRef item)
+	{
+		itemRefs.Add(item);
+	}
+	
 	public static void PurchaseFailure()
 	{
 	}

@@ -2,7 +2,6 @@
 using System;
 using UnityEngine;
 #pragma warning disable 219, 414
-using P31;
 
 [Serializable]
 public class RealCurrencyPurchaseEntry : ListEntryData
@@ -28,6 +27,17 @@ public class RealCurrencyPurchaseEntry : ListEntryData
 	public ItemListing[] items = null;
 	
 	internal string localizedCurrencyString = "$1.99";
+	
+	// listed only when the product has an id on the current store
+	protected override Transform CreateIfValid()
+	{
+		string productIdentifier = appleProductIdentifier;
+		if (Application.platform == RuntimePlatform.Android)
+			productIdentifier = MasterObject._build.amazonIAP ? amazonProductIdentifier : androidProductIdentifier;
+		if (string.IsNullOrEmpty(productIdentifier))
+			return null;
+		return new GameObject(displayName).transform;
+	}
 	
 	public override void Refresh(Transform t)
 	{

@@ -28,6 +28,10 @@ public class SaveDataInterface : MonoBehaviour {
 			Set (defaultData);
 		}
 
+		public object Get() {
+			return data;
+		}
+
 		public void Set(object o) {
 			Set ( o, true );
 		}

@@ -1,4 +1,7 @@
 using UnityEngine;
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 
 /// <summary>
 /// This is the Saveable base class.
@@ -10,6 +13,11 @@ public abstract class Saveable : MonoBehaviour {
 	/// </summary>
 	private string _className;
 	delegate void UpdateDictionary(string name, object val);
+
+	/// <summary>
+	/// The player's data properties, shared by every Saveable
+	/// </summary>
+	protected static Dictionary<string, object> playerDataProps = new Dictionary<string, object>();
 
 	/// <summary>
 	/// Sets the dictionary reference for save/load purposes
@@ -40,5 +48,29 @@ public abstract class Saveable : MonoBehaviour {
 	public virtual void Save() {
 	}
 	public virtual void Load() {
+	}
+
+	/// <summary>
+	/// Sets a player data property
+	/// </summary>
+	protected void SetProperty(string key, object value) {
+		playerDataProps[key] = value;
+	}
+
+	/// <summary>
+	/// Calls methodName on every live object whose type is named targetTypeName, then the callback
+	/// </summary>
+	protected void MessageAll(string targetTypeName, string methodName, Action callback) {
+		foreach (UnityEngine.Object target in FindObjectsOfType(typeof(MonoBehaviour))) {
+			if (target.GetType().Name == targetTypeName) {
+				MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (method != null) {
+					method.Invoke(target, null);
+				}
+			}
+		}
+		if (callback != null) {
+			callback();
+		}
 	}
 }

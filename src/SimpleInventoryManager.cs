@@ -29,6 +29,10 @@ public class SimpleInventoryManager :  InventoryManager
 	
 	internal override int baseCurrency
 	{
+		get
+		{
+			return (int)_baseCurrency.Get();
+		}
 		set 
 		{
 		}
@@ -36,6 +40,10 @@ public class SimpleInventoryManager :  InventoryManager
 	
 	internal override int premiumCurrency
 	{
+		get
+		{
+			return (int)_premiumCurrency.Get();
+		}
 		set 
 		{
 		}
@@ -53,6 +61,123 @@ public class SimpleInventoryManager :  InventoryManager
 	{
 	}
 
+	internal override bool AttemptPurchase(int baseCurrencyCost, int premiumCurrencyCost, ItemListing[] items, bool addItem)
+	{
+		if (baseCurrency < baseCurrencyCost || premiumCurrency < premiumCurrencyCost)
+			return false;
+		baseCurrency -= baseCurrencyCost;
+		premiumCurrency -= premiumCurrencyCost;
+		if (addItem)
+			AddItemListing(items);
+		return true;
+	}
+	
+	internal override int GetItemCount(int item)
+	{
+		using (InventoryAccesor accesor = new InventoryAccesor(_inventory))
+		{
+			return accesor.Get(item);
+		}
+	}
+	
+	internal override ManagedEntry GetItem(int item)
+	{
+		return JsonManager.GetEntry(typeof(Item), item);
+	}
+	
+	internal override int GetNumberOfItemsForSlot(int slot)
+	{
+		int count = 0;
+		using (InventoryAccesor accesor = new InventoryAccesor(_inventory))
+		{
+			foreach (int item in accesor.Items)
+			{
+				EquippableItem equippable = GetItem(item) as EquippableItem;
+				if (accesor.Get(item) > 0 && equippable != null && equippable.slot.id == slot)
+					count++;
+			}
+		}
+		return count;
+	}
+	
+	internal override int GetCountItemCost(int item)
+	{
+		foreach (PurchasableCountEntry entry in CatalogEntries<PurchasableCountEntry>())
+		{
+			if (entry.item.id == item)
+				return entry.baseCurrencyCost;
+		}
+		return -1;
+	}
+	
+	#region Upgradable item methods
+	internal override UpgradableItemEntry GetUpgradableItemEntry(int item)
+	{
+		foreach (UpgradableItemEntry entry in CatalogEntries<UpgradableItemEntry>())
+		{
+			foreach (UpgradableItemPartialEntry partial in entry.individualItems)
+			{
+				if (partial.item.id == item)
+					return entry;
+			}
+		}
+		return null;
+	}
+	
+	// the number of the upgrade's partial items already owned
+	internal override int GetUpgradableItemLevel(int item)
+	{
+		UpgradableItemEntry entry = GetUpgradableItemEntry(item);
+		int level = 0;
+		if (entry != null)
+		{
+			foreach (UpgradableItemPartialEntry partial in entry.individualItems)
+			{
+				if (GetItemCount(partial.item.id) > 0)
+					level++;
+			}
+		}
+		return level;
+	}
+	
+	// -1 when fully upgraded
+	internal override int GetNextUpgradeCost(int id)
+	{
+		UpgradableItemEntry entry = GetUpgradableItemEntry(id);
+		int level = GetUpgradableItemLevel(id);
+		if (entry == null || level >= entry.individualItems.Length)
+			return -1;
+		return entry.individualItems[level].baseCurrencyCost;
+	}
+	
+	// the lowest level across all upgradable items
+	internal override int GetMinimumItemLevel()
+	{
+		int minimum = int.MaxValue;
+		foreach (UpgradableItemEntry entry in CatalogEntries<UpgradableItemEntry>())
+		{
+			if (entry.individualItems.Length > 0)
+				minimum = Math.Min(minimum, GetUpgradableItemLevel(entry.individualItems[0].item.id));
+		}
+		return minimum == int.MaxValue ? 0 : minimum;
+	}
+	#endregion
+	
+	private static List<T> CatalogEntries<T>() where T : ManagedEntry
+	{
+		JsonManager.Load();
+		List<T> entries = new List<T>();
+		foreach (Dictionary<int, ManagedEntry> catalog in JsonManager._ManagedEntriesDictionary.Values)
+		{
+			foreach (ManagedEntry entry in catalog.Values)
+			{
+				if (entry is T && !entries.Contains((T)entry))
+					entries.Add((T)entry);
+			}
+		}
+		return entries;
+	}
+	
 	#region Saveable methods
 	public override void AddDefaults()
 	{
@@ -82,6 +207,21 @@ public class SimpleInventoryManager :  InventoryManager
 		
 		public void Set(int key, int value)
 		{
+		}
+		
+		public int Get(int key)
+		{
+			int value;
+			inventoryDict.TryGetValue(key, out value);
+			return value;
+		}
+		
+		public IEnumerable<int> Items
+		{
+			get
+			{
+				return inventoryDict.Keys;
+			}
 		}
 	}
 }

@@ -50,15 +50,64 @@ public class SoundEvent : MonoBehaviour
 		public List<float> soundVolumes = new List<float>();
 		public Transform FXprefab = null;
 		public bool followCamera = false;
+		/// <summary>
+		/// Cumulative pick threshold: a random pick plays the first sub-event whose randChance exceeds a random 0..1 value.
+		/// </summary>
+		public float randChance = 1.0f;
+		/// <summary>
+		/// When this sub-event starts, as a 0..1 fraction of the event's Duration.
+		/// </summary>
+		public float timeStart = 0.0f;
+
+		[NonSerialized] private AudioClip _clip;
+		[NonSerialized] private int _clipFrame = -1;
+
+		/// <summary>
+		/// One of sounds, picked at random once a frame, so that every read during one play gets the same clip.
+		/// </summary>
+		public AudioClip clip
+		{
+			get
+			{
+				if (_clipFrame != Time.frameCount)
+				{
+					_clip = sounds[UnityEngine.Random.Range(0, sounds.Length)];
+					_clipFrame = Time.frameCount;
+				}
+				return _clip;
+			}
+		}
 	}
 
-	public SubEvent[] subEvents;
+	public List<SubEvent> subEvents;
 	public Type type;
 	public bool looping = false;
 	public bool overrideLength = false;
 	public float length = 0f;
 	
 	private SoundEventManager.ActiveSoundEvent _previewEvent;
+	
+	/// <summary>
+	/// Length in seconds: the override length when set, otherwise the longest clip of any sub-event.
+	/// </summary>
+	public float Duration
+	{
+		get
+		{
+			if (overrideLength)
+				return length;
+			float longest = 0f;
+			foreach (SubEvent subEvent in subEvents)
+			{
+				foreach (AudioClip sound in subEvent.sounds)
+				{
+					if (sound != null && sound.length > longest)
+						longest = sound.length;
+				}
+			}
+			return longest;
+		}
+	}
 	
 	public void Preview()
 	{

@@ -200,6 +200,14 @@ public class SoundEventManager : MonoBehaviour
     public float impactStrengthVolumeModifier;
     public float slideBaseVolume;
     public float slideStrengthVolumeModifier;
+    private static SoundEventManager _instance;
+
+    public static SoundEventManager GetInstance()
+    {
+        if (_instance == null)
+            _instance = FindObjectOfType<SoundEventManager>();
+        return _instance;
+    }
 
 
     public static void Trigger(string eventName, Vector3 pos, float volumeMultiplier = 1f, int subEventNumber = -1)

@@ -5,4 +5,5 @@ using System;
 public class StatsData
 {
 	public StatsEntry[] entries;
+	public DateTime lastDayUsed;
 }

@@ -14,6 +14,11 @@ public class StatsEntry : ListEntryData
 	[RequireType(typeof(LocalizedStringEntry))]	
 	public ManagedEntryRef right_headingEntry;
 	
+	protected override Transform CreateIfValid()
+	{
+		return new GameObject(displayName).transform;
+	}
+	
 	public override void Refresh(Transform t)
 	{
 

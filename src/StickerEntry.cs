@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using P31;
 
 #pragma warning disable 219, 414
 [Serializable]

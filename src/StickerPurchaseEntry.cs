@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using P31;
 
 #pragma warning disable 219, 414
 
@@ -11,6 +10,13 @@ public class StickerPurchaseEntry : ListEntryData
 	[RequireType(typeof(StickerEntry))]
 	public ManagedEntryRef[] stickerEntries = null;
 
+	protected override Transform CreateIfValid()
+	{
+		if (stickerEntries == null || stickerEntries.Length == 0)
+			return null;
+		return new GameObject(displayName).transform;
+	}
+	
 	public override void Refresh(Transform t)
 	{
 	}

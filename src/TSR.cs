@@ -3,6 +3,10 @@ using UnityEngine;
 [System.Serializable]
 public partial class TSR : ScriptableObject
 {
+	public Vector3 pos;
+	public Vector3 scl;
+	public Quaternion rot;
+
 	public TSR()
 	{
 	}

@@ -10,4 +10,10 @@ public class TuningDataWrapper : ScriptableObject
 	public string path;
 	
 	public TuningData data;
+	
+	// the game's live tuning values (Resources/TuningData)
+	public static TuningData Live
+	{
+		get { return Resources.Load<TuningDataWrapper>("TuningData").data; }
+	}
 }

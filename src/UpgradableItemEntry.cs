@@ -38,6 +38,30 @@ public class UpgradableItemEntry : InGamePurchasableData
 	
 	#endregion
 	
+	// buys the next partial item of this upgrade
+	void OnClicked()
+	{
+		InventoryManager inventory = (InventoryManager)UnityEngine.Object.FindObjectOfType( typeof( InventoryManager ) );
+		int level = inventory.GetUpgradableItemLevel( itemRefs[0].id );
+		if( level >= itemRefs.Count )
+			return;
+		ItemListing[] nextItem = { new ItemListing( itemRefs[level].id, 1 ) };
+		if( inventory.AttemptPurchase( inventory.GetNextUpgradeCost( itemRefs[0].id ), 0, nextItem, true ) )
+		{
+			if( UpgradableItemPurchased != null )
+				UpgradableItemPurchased();
+		}
+		else
+			PurchaseFailure();
+	}
+	
+	protected override Transform CreateIfValid()
+	{
+		if( individualItems == null || individualItems.Length == 0 )
+			return null;
+		return new GameObject( displayName ).transform;
+	}
+	
 	public UpgradableItemPartialEntry[] individualItems;
 	
 	[DefaultNameField]

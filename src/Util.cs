@@ -166,6 +166,11 @@ public class Util
     public class DrawArea3D : DrawArea
     {
         public Matrix4x4 matrix;
+
+        public DrawArea3D(Vector3 min, Vector3 max, Matrix4x4 matrix) : base(min, max)
+        {
+            this.matrix = matrix;
+        }
     }
 
 	public class SmoothFollower

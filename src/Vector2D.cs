@@ -18,6 +18,16 @@ public partial struct Vector2d
 		this.y = y;
 	}
 
+	public static Vector2d zero
+	{
+		get { return new Vector2d(0, 0); }
+	}
+
+	public double Magnitude
+	{
+		get { return System.Math.Sqrt(x * x + y * y); }
+	}
+
 	/// <summary>
 	/// Index 0 sets x and 1 sets y; any other index throws IndexOutOfRangeException.
 	/// </summary>

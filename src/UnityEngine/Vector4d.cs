@@ -29,6 +29,16 @@ namespace UnityEngine
             this.w = w;
         }
 
+        public static Vector4d zero
+        {
+            get { return new Vector4d(0, 0, 0, 0); }
+        }
+
+        public double Magnitude
+        {
+            get { return System.Math.Sqrt(x * x + y * y + z * z + w * w); }
+        }
+
         /// <summary>
         /// w is set to 0.
         /// </summary>

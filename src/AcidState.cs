@@ -1,0 +1,7 @@
+/// <summary>
+/// The stage AcidManager is in.
+/// </summary>
+public enum AcidState
+{
+	INTRO
+}

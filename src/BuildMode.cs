@@ -1,0 +1,8 @@
+/*
+ * Kind of build recorded in GeneratedBuildData.type.
+ */
+public enum BuildMode
+{
+	Debug,
+	Release
+}

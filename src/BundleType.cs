@@ -1,0 +1,8 @@
+/*
+ * What an asset bundle holds: assets to load, or a level.
+ */
+public enum BundleType
+{
+	Asset,
+	Level
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The deck shop's screens.
+/// </summary>
+public static class DeckShopManager
+{
+	public const string ScanDecisionScreen = "ScanDecisionScreen";
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The button layout of a popup dialog.
+/// </summary>
+public enum DialogStyle
+{
+	TwoButtons
+}

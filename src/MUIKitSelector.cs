@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Switches the MUIImage on this object between named looks ("kits"), one texture asset each.
+/// </summary>
+[RequireComponent(typeof(MUIImage))]
+public class MUIKitSelector : MonoBehaviour
+{
+	public MUITextureAsset[] kits = new MUITextureAsset[0];
+	public string currentKit;
+
+	public void SelectKitByName(string kitName)
+	{
+		foreach (MUITextureAsset kit in kits)
+		{
+			if (kit != null && kit.name == kitName)
+			{
+				currentKit = kitName;
+				GetComponent<MUIImage>().SetImageTexture(kit);
+				return;
+			}
+		}
+	}
+}

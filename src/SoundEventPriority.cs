@@ -1,0 +1,7 @@
+/// <summary>
+/// Priority of a sound event (SoundEventEntry.priority).
+/// </summary>
+public enum SoundEventPriority
+{
+	NORMAL
+}

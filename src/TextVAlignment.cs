@@ -1,0 +1,7 @@
+// Vertical placement of bitmap text inside its box.
+public enum TextVAlignment
+{
+	Top,
+	Middle,
+	Bottom
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// The weekly ladder: whether it is being played, and its next event.
+/// </summary>
+public static class WeeklyLadderManager
+{
+	public static bool inWeeklyLadderMode;
+	public static int eventNumber;
+
+	public static bool IsInWeeklyLadderMode()
+	{
+		return inWeeklyLadderMode;
+	}
+
+	public static void StartNextEvent()
+	{
+		eventNumber++;
+		GameManager.flowManager.StartNextLadderGame();
+	}
+}

@@ -1,0 +1,9 @@
+/*
+ * The screen aspect ratios a SelectedCameraView preview can take.
+ */
+public enum aspectRatioEnum
+{
+	FourByThree,
+	SixteenByNine,
+	SixteenByTen
+}

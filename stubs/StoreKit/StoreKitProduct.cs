@@ -1,0 +1,14 @@
+// Stand-in for the StoreKit billing plugin's product description (iOS in-app purchase).
+namespace Prime31
+{
+	public class StoreKitProduct
+	{
+		public string productIdentifier;
+		public string title;
+		public string description;
+		public string price;
+		public string currencySymbol;
+		public string currencyCode;
+		public string formattedPrice;
+	}
+}

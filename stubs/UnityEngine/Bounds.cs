@@ -1,0 +1,16 @@
+// Part of the engine stand-in (stands in for UnityEngine.Bounds): an axis-aligned box given by its
+// centre and size.
+namespace UnityEngine
+{
+	public struct Bounds
+	{
+		public Vector3 center;
+		public Vector3 size;
+
+		public Bounds(Vector3 center, Vector3 size)
+		{
+			this.center = center;
+			this.size = size;
+		}
+	}
+}

@@ -1,0 +1,281 @@
+// Engine stand-in: the frame loop that the host (the example or a test) drives, the message dispatch by
+// name, coroutines and the clock. Each Step is one frame: Start for new components, Update, coroutines,
+// LateUpdate, then the destroys of the frame take effect.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class Engine
+	{
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
+		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
+
+		// Runs a number of frames.
+		public static void Run(int frames) { for (int i = 0; i < frames; i++) Step(); }
+
+		public static void Step()
+		{
+			Time.Advance();
+			foreach (Component c in Live()) if (!c.started) { c.started = true; StartComponent(c); }
+			foreach (Component c in Live()) Send(c, "Update", null);
+			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray())
+				foreach (Coroutine co in c.coroutines.ToArray()) if (c.go.activeInHierarchy) co.Resume();
+			foreach (Component c in Live()) Send(c, "LateUpdate", null);
+			foreach (Component c in Live()) Send(c, "OnGUI", null);
+			float now = Time.time;
+			foreach (var d in pendingDestroys.Where(p => p.Value <= now).ToArray())
+			{
+				pendingDestroys.Remove(d);
+				DestroyNow(d.Key);
+			}
+			foreach (Component c in objects.ToArray().SelectMany(g => g.components)) c.coroutines.RemoveAll(co => co.finished);
+			Input.EndFrame();
+		}
+
+		// The host's application events.
+		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
+		public static void Focus(bool focused) { Broadcast("OnApplicationFocus", focused); }
+		public static void Quit() { Broadcast("OnApplicationQuit", null); }
+
+		// Destroys every object and clears the clock, the input and the loaded resources (a fresh world).
+		public static void Reset()
+		{
+			foreach (GameObject g in objects.ToArray()) if (g.transform.parent == null) DestroyNow(g);
+			objects.Clear();
+			pendingDestroys.Clear();
+			Time.Reset();
+			Input.Reset();
+			Resources.cache.Clear();
+		}
+
+		static void Broadcast(string message, object arg)
+		{
+			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray()) Send(c, message, arg);
+		}
+
+		static IEnumerable<Component> Live()
+		{
+			return objects.ToArray().Where(g => g.activeInHierarchy).SelectMany(g => g.components.ToArray())
+				.Where(c => c && c.awoken && (!(c is Behaviour b) || b.enabled)).ToArray();
+		}
+
+		static void StartComponent(Component c)
+		{
+			object r = Call(c, "Start", null);
+			if (r is IEnumerator e && c is MonoBehaviour m) m.StartCoroutine(e);
+		}
+
+		// Awake, then OnEnable, when a component first finds itself in an active object.
+		internal static void Wake(Component c)
+		{
+			if (!c.awoken)
+			{
+				c.awoken = true;
+				Send(c, "Awake", null);
+			}
+			if (c && (!(c is Behaviour b) || b.enabled)) Send(c, "OnEnable", null);
+		}
+
+		internal static void ActiveChanged(GameObject g, bool nowActive)
+		{
+			foreach (Component c in g.components.ToArray())
+			{
+				if (nowActive) Wake(c);
+				else
+				{
+					if (c.awoken && (!(c is Behaviour b) || b.enabled)) Send(c, "OnDisable", null);
+					foreach (Coroutine co in c.coroutines) co.finished = true;
+				}
+			}
+			foreach (Transform child in g.transform.children.ToArray())
+				if (child.gameObject.activeSelf) ActiveChanged(child.gameObject, nowActive);
+		}
+
+		internal static void ScheduleDestroy(Object o, float when) { pendingDestroys.Add(new KeyValuePair<Object, float>(o, when)); }
+
+		internal static void DestroyNow(Object o)
+		{
+			if (!o) return;
+			if (o is GameObject g)
+			{
+				foreach (Transform child in g.transform.children.ToArray()) DestroyNow(child.gameObject);
+				bool active = g.activeInHierarchy;
+				foreach (Component c in g.components.ToArray()) EndComponent(c, active);
+				g.transform.SetParent(null, false);
+				g.destroyed = true;
+				objects.Remove(g);
+			}
+			else if (o is Component c)
+			{
+				if (c is Transform) { DestroyNow(c.go); return; }
+				EndComponent(c, c.go.activeInHierarchy);
+				c.go.components.Remove(c);
+			}
+			else o.destroyed = true;
+		}
+
+		static void EndComponent(Component c, bool active)
+		{
+			if (active && c.awoken && (!(c is Behaviour b) || b.enabled)) Send(c, "OnDisable", null);
+			foreach (Coroutine co in c.coroutines) co.finished = true;
+			if (c.awoken) Send(c, "OnDestroy", null);
+			c.destroyed = true;
+		}
+
+		internal static MethodInfo Find(Type type, string name)
+		{
+			var key = Tuple.Create(type, name);
+			if (!methods.TryGetValue(key, out MethodInfo m))
+			{
+				for (Type t = type; t != null && m == null; t = t.BaseType)
+					m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Where(x => x.Name == name && x.GetParameters().Length <= 1).OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
+				methods[key] = m;
+			}
+			return m;
+		}
+
+		// Calls a message on an object, as the engine does: any access level, with or without its argument.
+		// An exception thrown by the message is logged, and the frame goes on.
+		internal static object Call(Object target, string name, object arg)
+		{
+			MethodInfo m = Find(target.GetType(), name);
+			if (m == null) return null;
+			try
+			{
+				return m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg });
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogException(e.InnerException);
+				return null;
+			}
+		}
+
+		internal static bool Send(Object target, string name, object arg)
+		{
+			if (Find(target.GetType(), name) == null) return false;
+			Call(target, name, arg);
+			return true;
+		}
+
+		internal static Type FindType(string name)
+		{
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+				foreach (Type t in a.GetTypes()) if (t.FullName == name || t.Name == name) return t;
+			return null;
+		}
+	}
+
+	public class YieldInstruction { }
+
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+
+	public abstract class CustomYieldInstruction : IEnumerator
+	{
+		public abstract bool keepWaiting { get; }
+		public object Current { get { return null; } }
+		public bool MoveNext() { return keepWaiting; }
+		public void Reset() { }
+	}
+
+	public class AsyncOperation : YieldInstruction
+	{
+		public bool isDone = true;
+		public float progress = 1f;
+		public bool allowSceneActivation = true;
+		public int priority;
+	}
+
+	// A running coroutine: a stack of enumerators and what the top one waits for.
+	public sealed class Coroutine : YieldInstruction
+	{
+		readonly MonoBehaviour owner;
+		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		object waitFor;
+		float resumeAt;
+		int steppedFrame = -1;
+		internal bool finished;
+		internal string methodName, invokeName;
+
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+		{
+			this.owner = owner;
+			if (routine == null) finished = true;
+			else stack.Push(routine);
+		}
+
+		internal bool Runs(IEnumerator routine) { return stack.Contains(routine); }
+
+		internal void Resume()
+		{
+			if (finished || steppedFrame == Time.frameCount) return;
+			if (waitFor is WaitForSeconds && Time.time < resumeAt) return;
+			if (waitFor is Coroutine c && !c.finished) return;
+			if (waitFor is AsyncOperation a && !a.isDone) return;
+			Step();
+		}
+
+		internal void Step()
+		{
+			steppedFrame = Time.frameCount;
+			waitFor = null;
+			while (!finished && stack.Count > 0)
+			{
+				IEnumerator top = stack.Peek();
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e) { Debug.LogException(e); finished = true; return; }
+				if (finished) return;
+				if (!more) { stack.Pop(); continue; }
+				object y = top.Current;
+				if (y is IEnumerator inner) { stack.Push(inner); continue; }
+				waitFor = y;
+				if (y is WaitForSeconds w) resumeAt = Time.time + w.seconds;
+				if (y is Coroutine c && c.finished) continue;
+				return;
+			}
+			finished = true;
+		}
+	}
+
+	public static class Time
+	{
+		public static float fixedStep = 1f / 60f;
+		static float scale = 1f;
+		public static float time { get; private set; }
+		public static float deltaTime { get; private set; }
+		public static float unscaledDeltaTime { get { return fixedStep; } }
+		public static float realtimeSinceStartup { get; private set; }
+		public static float unscaledTime { get { return realtimeSinceStartup; } }
+		public static int frameCount { get; private set; }
+		public static float fixedDeltaTime = 0.02f;
+		public static float timeScale { get { return scale; } set { scale = value; } }
+		public static float timeSinceLevelLoad { get { return time; } }
+
+		internal static void Advance()
+		{
+			frameCount++;
+			deltaTime = fixedStep * scale;
+			time += deltaTime;
+			realtimeSinceStartup += fixedStep;
+		}
+		internal static void Reset()
+		{
+			time = deltaTime = realtimeSinceStartup = 0f;
+			frameCount = 0;
+			scale = 1f;
+		}
+	}
+}
