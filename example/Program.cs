@@ -4,9 +4,9 @@
 using System;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
-	static void Main(string[] args)
+	public static void Main(string[] args)
 	{
 		int frames = args.Length > 0 ? int.Parse(args[0]) : 120;
 
