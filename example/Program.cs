@@ -14,7 +14,7 @@ public static class Program
 		var camera = new GameObject("Main Camera");
 		camera.SetActive(false);
 		camera.tag = "MainCamera";
-		foreach (Type t in new[] { typeof(Camera), typeof(AudioListener), typeof(MasterObject), typeof(SaveDataInterface),
+		foreach (Type t in new[] { typeof(Camera), typeof(AudioListener), typeof(TechDeckSystemIdentifier), typeof(MasterObject), typeof(SaveDataInterface),
 			typeof(SimpleInventoryManager), typeof(EquipmentManager), typeof(ChallengeManager), typeof(DayCounter),
 			typeof(AnalyticsManager), typeof(SocialManager), typeof(MusicManager), typeof(InterstitialManager),
 			typeof(LocalNotificationManager), typeof(ReviewManager), typeof(SimpleBundleManager), typeof(AssetManager),

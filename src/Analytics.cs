@@ -56,6 +56,8 @@ public class Analytics
     /// </summary>
     public static void SetClosed()
     {
+        PlayerPrefs.SetInt(SuccessfullyClosed, 1);
+        PlayerPrefs.Save();
     }
 
     /// <summary>
@@ -63,6 +65,8 @@ public class Analytics
     /// </summary>
     public static void SetOpen()
     {
+        PlayerPrefs.SetInt(SuccessfullyClosed, 0);
+        PlayerPrefs.Save();
     }
 
     /// <summary>
@@ -71,6 +75,13 @@ public class Analytics
     /// </summary>
     public static void DetectCrash()
     {
+        // The marker is 0 while a run is open, so a last run that never closed left it at 0.
+        if (PlayerPrefs.GetInt(SuccessfullyClosed, 1) == 0)
+        {
+            PlayerPrefs.SetInt(crashCount, PlayerPrefs.GetInt(crashCount) + 1);
+            Event("Crash");
+        }
+        SetOpen();
     }
 
     /// <summary>
@@ -78,6 +89,7 @@ public class Analytics
     /// </summary>
     public static void StartLocalytics()
     {
+        LocalyticsSession.Open(Debug.isDebugBuild ? MasterObject._build.debugLocalyticsID : MasterObject._build.localyticsID);
     }
 
     /// <summary>
@@ -85,6 +97,8 @@ public class Analytics
     /// </summary>
     public static void StartGoogle()
     {
+        google = new GoogleBinding();
+        google.StartSession(MasterObject._build.googleID, MasterObject._build.googleDomainName);
     }
 
     /// <summary>
@@ -92,6 +106,8 @@ public class Analytics
     /// </summary>
     private static void SessionStartReceived()
     {
+        fuseStarted = true;
+        FuseAPI.CheckAdAvailable();
     }
 
     /// <summary>
@@ -105,6 +121,7 @@ public class Analytics
     /// </param>
     private static void AdAvailabilityResponse(int available, int error)
     {
+        fuseAddAvailable = (available == 1 && error == 0);
     }
 
 
@@ -113,6 +130,9 @@ public class Analytics
     /// </summary>
     public static void StartFuse()
     {
+        FuseAPI.SessionStartReceived += SessionStartReceived;
+        FuseAPI.AdAvailabilityResponse += AdAvailabilityResponse;
+        FuseAPI.StartSession(Debug.isDebugBuild ? MasterObject._build.fuseAPIKeyDebug : MasterObject._build.fuseAPIKeyRelease);
     }
 
     /// <summary>
@@ -120,6 +140,8 @@ public class Analytics
     /// </summary>
     public static void PauseOrExit()
     {
+        LocalyticsSession.Close();
+        SetClosed();
     }
 
     /// <summary>
@@ -127,6 +149,8 @@ public class Analytics
     /// </summary>
     public static void Resume()
     {
+        StartLocalytics();
+        SetOpen();
     }
 
     #region Events for analytic trackers
@@ -137,10 +161,21 @@ public class Analytics
     /// <param name="eventName">Event.</param> 
     public static void Event(string eventName)
     {
+        Event(eventName, new Dictionary<string, object>());
     }
     
     public static void Event(string eventName, Dictionary<string, object> parameters )
     {
+        if (eventName.Length > 255)
+        {
+            eventName = eventName.Substring(0, 255);
+        }
+        FlurryAgent.LogEvent(eventName, parameters);
+        LocalyticsSession.TagEvent(eventName, parameters);
+        if (google != null)
+        {
+            google.TagEventWithAttributes(eventName, parameters);
+        }
     }
 
 
@@ -178,6 +213,10 @@ public class Analytics
     
     public static void FuseEvent(string eventName, Dictionary<string, object> parameters)
     {
+        if (fuseStarted)
+        {
+            FuseAPI.RegisterEvent(eventName, parameters);
+        }
     }
     
     /// <summary>
@@ -189,6 +228,9 @@ public class Analytics
     /// <param name="variables">Variables.</param>
     public static void FuseEvent(string eventName, string paramName, string paramValue, Dictionary<string, object> variables)
     {
+        Dictionary<string, object> parameters = new Dictionary<string, object>(variables);
+        parameters[paramName] = paramValue;
+        FuseEvent(eventName, parameters);
     }
     
     /// <summary>
@@ -201,6 +243,10 @@ public class Analytics
     /// <param name="variableValue">Variable value.</param>
     public static void FuseEvent(string eventName, string paramName, string paramValue, string variableName, double variableValue)
     {
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        parameters[paramName] = paramValue;
+        parameters[variableName] = variableValue;
+        FuseEvent(eventName, parameters);
     }
 
 
@@ -211,6 +257,9 @@ public class Analytics
     /// <param name="dataStuff">Data stuff.</param>
     public static void Event(string eventName, string dataStuff)
     {
+        data = new Dictionary<string, object>();
+        data["Data"] = dataStuff;
+        Event(eventName, data);
     }
     
     /// <summary>
@@ -219,6 +268,7 @@ public class Analytics
     /// <param name="screenName">Screen name.</param>
     public static void Screen(string screenName)
     {
+        LocalyticsSession.TagScreen(screenName);
     }
 
     #endregion
@@ -230,17 +280,41 @@ public class Analytics
 	internal static void HandleLog(string logString, string stackTrace,
 									LogType type)
 	{
+		if (Squelch || (type != LogType.Error && type != LogType.Exception))
+		{
+			return;
+		}
+		// Each message is sent the first time only; later repeats are counted.
+		int repeats;
+		bool seen = LogThrottler.TryGetValue(logString, out repeats);
+		LogThrottler[logString] = repeats + 1;
+		if (seen)
+		{
+			return;
+		}
+		logCount++;
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters["Message"] = logString;
+		parameters["StackTrace"] = stackTrace;
+		parameters["Count"] = logCount;
+		Event("Error", parameters);
 	}
 	
     public static void SetGoogleCookieFromPlayerPrefs(int numPlays, long firstTimePlayed, long lastTimePlayed)
     {
+        google.NumPlays = numPlays;
+        google.TimeFirstPlayed = firstTimePlayed;
+        google.TimeLastPlayed = lastTimePlayed;
     }
     
     public static void ErrorDialogOK(MUIElement element)
     {
+        DialogManager.Close(element);
     }
     
     public static void ErrorDialogCancel(MUIElement element)
     {
+        Squelch = true;
+        DialogManager.Close(element);
     }
 }

@@ -48,8 +48,7 @@ public class AnalyticsManager : Saveable
 	private static Dictionary<string,string> fuseLevelParameterData;
 
 	/// <summary>
-	/// FuseLevelEvent adds to this with Add, so the dictionary must exist before that call, and
-	/// each key may go in only once until the dictionary is cleared or replaced.
+	/// FuseLevelEvent sets keys in this; Start makes it and each level's start clears it.
 	/// </summary>
 	private static Dictionary<string, object> fuseLevelData;
 	/// <summary>
@@ -87,8 +86,50 @@ public class AnalyticsManager : Saveable
     /// </summary>
     private static AnalyticsSettingsData analyticsSettingsData = null;
 
+    /// <summary>
+    /// Time.realtimeSinceStartup when the application was last paused.
+    /// </summary>
+    private float pauseTime;
+
     public void Start()
     {
+        if (initted)
+        {
+            return;
+        }
+        initted = true;
+
+        Analytics.DetectCrash();
+        Analytics.StartLocalytics();
+        Analytics.StartGoogle();
+        Analytics.StartFuse();
+        Application.logMessageReceived += Analytics.HandleLog;
+
+        sessionData = new Dictionary<string, object>();
+        sessionCounterData = new Dictionary<string, int>();
+        sessionCounterDataNoBuckets = new Dictionary<string, int>();
+        levelData = new Dictionary<string, object>();
+        levelCounterData = new Dictionary<string, int>();
+        levelCounterDataNoBuckets = new Dictionary<string, int>();
+        fuseLevelData = new Dictionary<string, object>();
+        fuseLevelParameterData = new Dictionary<string, string>();
+
+        counterBuckets = new Dictionary<string, int[]>();
+        analyticsSettingsData = JsonManager.GetData<AnalyticsSettingsDataWrapper>("AnalyticsSettingsData").data;
+        foreach (BucketData bucket in analyticsSettingsData.buckets)
+        {
+            counterBuckets[bucket.Name] = bucket.buckets;
+        }
+        SessionStart();
+        LevelStart();
+    }
+
+    /// <summary>
+    /// Start registered the log handler; a destroyed manager takes it back.
+    /// </summary>
+    private void OnDestroy()
+    {
+        Application.logMessageReceived -= Analytics.HandleLog;
     }
 
     /// <summary>
@@ -116,14 +157,23 @@ public class AnalyticsManager : Saveable
     /// <param name="key">Key.</param>
     public static void IncrementKey( string key )
     {
+        LevelAndSessionCounter(key);
     }
 	
 	public static void SessionStart()
 	{
+		sessionData.Clear();
+		sessionCounterData.Clear();
+		sessionCounterDataNoBuckets.Clear();
 	}
 	
 	public static void LevelStart()
 	{
+		levelData.Clear();
+		levelCounterData.Clear();
+		levelCounterDataNoBuckets.Clear();
+		fuseLevelData.Clear();
+		fuseLevelParameterData.Clear();
 	}
 	
 	/// <summary>
@@ -133,6 +183,8 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Data associated with the session event, e.g. from which menu were we opened?</param>
 	public static void GlobalAndSessionEvent( string key, string value )
 	{
+		GlobalEvent(key, value);
+		SessionEvent(key, value);
     }
 	
     /// <summary>
@@ -142,6 +194,8 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Value.</param>
 	public static void LevelAndSessionEvent( string key, string value )
 	{
+		LevelEvent(key, value);
+		SessionEvent(key, value);
     }
 
     /// <summary>
@@ -150,6 +204,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">Key.</param>
 	public static void LevelAndSessionCounter( string key )
 	{
+		LevelAndSessionCounter(key, 1);
     }
 	
     /// <summary>
@@ -159,6 +214,8 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Value.</param>
 	public static void LevelAndSessionCounter( string key, int value )
 	{
+		LevelCounter(key, value);
+		SessionCounter(key, value);
     }
 
     /// <summary>
@@ -169,6 +226,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">Key.</param>
     public static void LevelAndSessionCounterNoBuckets(string key)
     {
+        LevelAndSessionCounterNoBuckets(key, 1);
     }
     
     /// <summary>
@@ -180,6 +238,8 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Value.</param>
 	public static void LevelAndSessionCounterNoBuckets( string key, int value )
 	{
+		LevelCounterNoBuckets(key, value);
+		SessionCounterNoBuckets(key, value);
     }
 	
 	/// <summary>
@@ -188,6 +248,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">The event to track, e.g. OpenMenu</param>
 	public static void GlobalEvent( string key )
 	{
+		Analytics.Event(key);
     }
 
     /// <summary>
@@ -197,6 +258,7 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Value.</param>
     public static void GlobalEvent(string key, string value)
     {
+        Analytics.Event(key, value);
     }
 
     /// <summary>
@@ -206,6 +268,7 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Value.</param>
     public static void GlobalEvent(string key, Dictionary<string, object> value)
     {
+        Analytics.Event(key, value);
     }
 	
 	/// <summary>
@@ -214,6 +277,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">The event to track, e.g. OpenMenu</param>
 	public static void LevelCounter( string key )
     {
+		LevelCounter(key, 1);
     }
 	
     /// <summary>
@@ -221,6 +285,7 @@ public class AnalyticsManager : Saveable
     /// </summary>
 	public static void LevelCounter( string key, int value )
     {
+		AddToCounter(levelCounterData, key, value);
     }
 	
     /// <summary>
@@ -229,6 +294,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">The event to track, e.g. OpenMenu</param>
     public static void SessionCounter( string key )
     {
+        SessionCounter(key, 1);
     }
 
     /// <summary>
@@ -238,6 +304,7 @@ public class AnalyticsManager : Saveable
     /// <param name="value"></param>
     public static void SessionCounter( string key, int value )
     {
+        AddToCounter(sessionCounterData, key, value);
     }
 
     /// <summary>
@@ -247,6 +314,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">The event to track, e.g. OpenMenu</param>
     public static void LevelCounterNoBuckets(string key)
     {
+        LevelCounterNoBuckets(key, 1);
     }
 
     /// <summary>
@@ -257,6 +325,7 @@ public class AnalyticsManager : Saveable
     /// <param name="value"></param>
 	public static void LevelCounterNoBuckets( string key, int value )
     {
+		AddToCounter(levelCounterDataNoBuckets, key, value);
     }
 
     /// <summary>
@@ -266,6 +335,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">The event to track, e.g. OpenMenu</param>
     public static void SessionCounterNoBuckets(string key)
     {
+        SessionCounterNoBuckets(key, 1);
     }
 
     /// <summary>
@@ -276,6 +346,14 @@ public class AnalyticsManager : Saveable
     /// <param name="value"></param>
     public static void SessionCounterNoBuckets(string key, int value)
     {
+        AddToCounter(sessionCounterDataNoBuckets, key, value);
+    }
+
+    private static void AddToCounter(Dictionary<string, int> counters, string key, int value)
+    {
+        int count;
+        counters.TryGetValue(key, out count);
+        counters[key] = count + value;
     }
 
     /// <summary>
@@ -285,6 +363,7 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Data associated with the session event, e.g. from which menu were we opened?</param>
 	public static void LevelEvent( string key, string value )
     {
+		levelData[key] = value;
     }
 	
     /// <summary>
@@ -294,6 +373,7 @@ public class AnalyticsManager : Saveable
     /// <param name="value">Data associated with the session event, e.g. from which menu were we opened?</param>
 	public static void SessionEvent( string key, string value )
     {
+		sessionData[key] = value;
     }
 
     /// <summary>
@@ -302,6 +382,7 @@ public class AnalyticsManager : Saveable
     /// <param name="key">Key.</param>
     public static void FuseParameter( string key, string val )
     {
+		fuseLevelParameterData[key] = val;
 	}
 
     /// <summary>
@@ -311,11 +392,9 @@ public class AnalyticsManager : Saveable
     /// <param name="val">Value.</param>
 	public static void FuseLevelEvent(string key, object val)
 	{
-        // Dictionary.Add throws ArgumentException for a key already present and
-        // NullReferenceException if fuseLevelData is still null. So FuseLevelEvent("Score", 10)
-        // followed by FuseLevelEvent("Score", 20) throws on the second call. val may be any object
-        // and is boxed if it is a value type.
-        fuseLevelData.Add(key, val);
+        // fuseLevelData is made by Start and cleared at each level's start; a key repeated within a
+        // level keeps the latest value. val may be any object and is boxed if it is a value type.
+        fuseLevelData[key] = val;
     }
 
     /// <summary>
@@ -329,6 +408,51 @@ public class AnalyticsManager : Saveable
 
     public static void ReportSession( bool StartSessionImmediately )
     {
+		Analytics.Event("Session", Summary(sessionData, sessionCounterData, sessionCounterDataNoBuckets));
+		if (StartSessionImmediately)
+		{
+			SessionStart();
+		}
+    }
+
+    /// <summary>
+    /// The events, then each bucketed counter as the label of its bucket (e.g. "100-200"), then the exact counters.
+    /// </summary>
+    private static Dictionary<string, object> Summary(Dictionary<string, object> events, Dictionary<string, int> counters, Dictionary<string, int> exactCounters)
+    {
+        Dictionary<string, object> summary = new Dictionary<string, object>(events);
+        foreach (KeyValuePair<string, int> counter in counters)
+        {
+            int[] buckets;
+            if (!counterBuckets.TryGetValue(counter.Key, out buckets))
+            {
+                buckets = defaultBuckets;
+            }
+            summary[counter.Key] = BucketLabel(counter.Value, buckets);
+        }
+        foreach (KeyValuePair<string, int> counter in exactCounters)
+        {
+            summary[counter.Key] = counter.Value;
+        }
+        return summary;
+    }
+
+    /// <summary>
+    /// The ascending thresholds the count lies between ("100-200" for 150), or the last and up ("10000+").
+    /// </summary>
+    private static string BucketLabel(
+int count, int[] buckets)
+    {
+        int low = 0;
+        foreach (int bucket in buckets)
+        {
+            if (count < bucket)
+            {
+                return low + "-" + bucket;
+            }
+            low = bucket;
+        }
+        return low + "+";
     }
     
     /// <summary>
@@ -337,6 +461,13 @@ public class AnalyticsManager : Saveable
     /// <param name="suffix">Suffix.</param>
 	public static void ReportLevelDelayed(string suffix)
 	{
+		Analytics.Event("Level" + suffix, Summary(levelData, levelCounterData, levelCounterDataNoBuckets));
+		Dictionary<string, object> fuseData = new Dictionary<string, object>(fuseLevelData);
+		foreach (KeyValuePair<string, string> parameter in fuseLevelParameterData)
+		{
+			fuseData[parameter.Key] = parameter.Value;
+		}
+		Analytics.FuseEvent("Level" + suffix, fuseData);
     }
 
     /// <summary>
@@ -354,6 +485,8 @@ public class AnalyticsManager : Saveable
     /// <param name="suffix">Suffix.</param>
     public static void ReportLevel(string suffix)
     {
+        ReportLevelDelayed(suffix);
+        LevelStart();
     }
 
     /// <summary>
@@ -361,6 +494,9 @@ public class AnalyticsManager : Saveable
     /// </summary>
     public void OnApplicationQuit()
     {
+        ReportLevel("DidQuit");
+        ReportSession(false);
+        Analytics.PauseOrExit();
     }
 	
 	/// <summary>
@@ -372,6 +508,21 @@ public class AnalyticsManager : Saveable
 	/// <param name="paused">If set to <c>true</c> paused.</param>
 	private void OnApplicationPause(bool paused)
 	{
+		if (paused)
+		{
+			ReportLevelDelayed("DidPause");
+			ReportSession(false);
+			Analytics.PauseOrExit();
+			pauseTime = Time.realtimeSinceStartup;
+		}
+		else
+		{
+			Analytics.Resume();
+			if (Time.realtimeSinceStartup - pauseTime > sessionIdleTimeLimit)
+			{
+				SessionStart();
+			}
+		}
 	}
 
     /// <summary>
@@ -382,6 +533,7 @@ public class AnalyticsManager : Saveable
     /// <param name="val">additional data about the event</param>
     public static void SendSocialEvent(SocialEventType t, string key, string val)
     {
+        SendSocialEvent(t.ToString() + key, val);
     }
 
     /// <summary>
@@ -389,10 +541,18 @@ public class AnalyticsManager : Saveable
     /// </summary>
     private static void SendSocialEvent(string key, string val)
     {
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        parameters[key] = val;
+        Analytics.Event("Social", parameters);
     }
 	
 	public void ShowFuseAd()
 	{
+		if (Analytics.fuseAddAvailable)
+		{
+			FuseAPI.ShowAd();
+			Analytics.addShown = true;
+		}
 	}
     #endregion
 }

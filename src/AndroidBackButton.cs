@@ -11,9 +11,15 @@ public class AndroidBackButton : MonoBehaviour
 	
 	void OnEnable()
 	{
+		AndroidBackButtonManager manager = (AndroidBackButtonManager)FindObjectOfType(typeof(AndroidBackButtonManager));
+		if (manager != null)
+			manager.AddButton(this);
 	}
 	
 	void OnDisable()
 	{
+		AndroidBackButtonManager manager = (AndroidBackButtonManager)FindObjectOfType(typeof(AndroidBackButtonManager));
+		if (manager != null)
+			manager.RemoveButton(this);
 	}
 }

@@ -40,6 +40,11 @@ public class AndroidBackButtonManager : MonoBehaviour
 	/// <param name="button">The android back button</param>
 	public void AddButton(AndroidBackButton button)
 	{
+		if (buttonList == null)
+			buttonList = new List<AndroidBackButton>();
+		if (!buttonList.Contains(button))
+			buttonList.Add(button);
+		buttonList.Sort(priorityComparison);
 	}
 	
 	/// <summary>
@@ -48,6 +53,8 @@ public class AndroidBackButtonManager : MonoBehaviour
 	/// <param name="button">The android back button</param>
 	public void RemoveButton(AndroidBackButton button)
     {
+		if (buttonList != null)
+			buttonList.Remove(button);
 	}	
 	
 	private void Start()
@@ -56,6 +63,17 @@ public class AndroidBackButtonManager : MonoBehaviour
 	
 	public void Update()
 	{
+		if (!Input.GetKeyDown(KeyCode.Escape) || dialogHandle != 0)
+			return;
+		if (buttonList != null && buttonList.Count > 0)
+		{
+			buttonList[0].GetComponent<MUIButton>().SimulateClick();
+			return;
+		}
+		if (PauseCallback != null && PauseCallback())
+			return;
+		dialogHandle = DialogManager.Open("TwoButton", CommonLocalizedStrings.instance.TitleExitGame.GetData<LocalizedStringEntry>(),
+			CommonLocalizedStrings.instance.MessageExitGame.GetData<LocalizedStringEntry>(), dialogOKCallback, dialogCanceledCallback);
 	}
 	
 	/// <summary>
@@ -69,9 +87,13 @@ public class AndroidBackButtonManager : MonoBehaviour
 	
 	public void dialogOKCallback(MUIElement element)
 	{
+		DialogManager.instance.CloseDialog(dialogHandle);
+		Application.Quit();
 	}
 	
 	public void dialogCanceledCallback(MUIElement element)
 	{
+		DialogManager.instance.CloseDialog(dialogHandle);
+		dialogHandle = 0;
 	}
 }

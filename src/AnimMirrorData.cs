@@ -64,9 +64,11 @@ public class AnimMirrorData : MonoBehaviour
         {
             var transform = list[ind];
             BindingPoses[ind] = new TSR(transform.localPosition, transform.localScale, transform.localRotation);
+            BindingPoses[ind].name = transform.name;
         } //for ind
 
         Clear();
+        ActiveBones = GetComponentsInChildren<Transform>();
         IsLoaded = true;
     } //Load()
 

@@ -17,5 +17,13 @@ public class Animating_Texture_Script : MonoBehaviour
 
 	private void Update()
 	{
+		int tiles = (int)(uvAnimationTileX * uvAnimationTileY);
+		int index = (int)(Time.time * framesPerSecond + startFrame) % tiles;
+		if (reverse)
+			index = tiles - 1 - index;
+		int uIndex = index % (int)uvAnimationTileX;
+		int vIndex = index / (int)uvAnimationTileX;
+		renderer.material.SetTextureScale("_MainTex", new Vector2(1.0f / uvAnimationTileX, 1.0f / uvAnimationTileY));
+		renderer.material.SetTextureOffset("_MainTex", new Vector2(uIndex / uvAnimationTileX, 1.0f - 1.0f / uvAnimationTileY - vIndex / uvAnimationTileY));
 	}
 }

@@ -90,10 +90,25 @@ public class AnimationControllerInterface : MonoBehaviour
 	
 	void Start()
 	{
+		animator = GetComponentInChildren<Animator>();
+		if (bail_forward == null)
+		{
+			bail_forward = "Bail";
+			bail_left = "Bail_Left";
+			bail_right = "Bail_Right";
+		}
 	}
 	
 	public void Reset()
 	{
+		foreach (System.Reflection.FieldInfo field in GetType().GetFields())
+		{
+			if (field.FieldType == typeof(bool))
+				field.SetValue(this, false);
+			else if (field.FieldType == typeof(float))
+				field.SetValue(this, 0.0f);
+		}
+		reset = true;
 	}
 	
 	/// <summary>
@@ -102,69 +117,138 @@ public class AnimationControllerInterface : MonoBehaviour
 	/// </summary>
 	private void SetAndResetBool(string field, ref bool variable)
 	{
+		animator.SetBool(field, variable);
+		if (variable)
+			variable = false;
 	}
 	
 	void Update()
 	{
+		if (animator == null)
+			return;
+		
+		animator.SetFloat("Speed", Speed);
+		animator.SetFloat("Y_Speed", Y_Speed);
+		animator.SetFloat("Direction", Direction);
+		animator.SetFloat("TurnAngle", TurnAngle);
+		animator.SetFloat("CrouchAmount", CrouchAmount);
+		
+		animator.SetBool("Grounded", Grounded);
+		animator.SetBool("TurnLeft", TurnLeft);
+		animator.SetBool("TurnRight", TurnRight);
+		animator.SetBool("Crouch", Crouch);
+		
+		SetAndResetBool(bail_forward, ref Bail);
+		SetAndResetBool(bail_left, ref Bail_Left);
+		SetAndResetBool(bail_right, ref Bail_Right);
+		SetAndResetBool("Begin", ref Begin);
+		SetAndResetBool("Kick", ref Kick);
+		SetAndResetBool("Carve", ref Carve);
+		SetAndResetBool("Brake", ref Brake);
+		SetAndResetBool("Stop", ref Stop);
+		SetAndResetBool("Ollie", ref Ollie);
+		SetAndResetBool("CurbPop", ref CurbPop);
+		SetAndResetBool("KickFlip", ref KickFlip);
+		SetAndResetBool("HeelFlip", ref HeelFlip);
+		SetAndResetBool("PopShuvIt", ref PopShuvIt);
+		SetAndResetBool("HardFlip", ref HardFlip);
+		SetAndResetBool("Varial", ref Varial);
+		SetAndResetBool("LandPrep", ref LandPrep);
+		
+		SetAndResetBool("ChinatownStreet", ref ChinatownStreet);
+		SetAndResetBool("ChinatownBanks", ref ChinatownBanks);
+		SetAndResetBool("ChinatownHalfPipe", ref ChinatownHalfPipe);
+		SetAndResetBool("ChinatownStreetAdvanced", ref ChinatownStreetAdvanced);
+		SetAndResetBool("ChinatownTutorial", ref ChinatownTutorial);
+		SetAndResetBool("DowntownSpot2", ref DowntownSpot2);
+		
+		SetAndResetBool("Shell_Landing", ref Shell_Landing);
+		SetAndResetBool("Shell_MainMenu", ref Shell_MainMenu);
+		SetAndResetBool("Shell_Options", ref Shell_Options);
+		SetAndResetBool("Shell_Character", ref Shell_Character);
+		SetAndResetBool("Shell_Stats", ref Shell_Stats);
+		SetAndResetBool("Shell_Customize", ref Shell_Customize);
+		SetAndResetBool("Shell_DeckShop", ref Shell_DeckShop);
+		SetAndResetBool("Shell_DeckPurchase", ref Shell_DeckPurchase);
+		SetAndResetBool("Shell_Currency", ref Shell_Currency);
+		SetAndResetBool("Shell_CurrencyList", ref Shell_CurrencyList);
+		SetAndResetBool("Shell_Purchase_Character", ref Shell_Purchase_Character);
+		SetAndResetBool("Shell_Purchase_Board", ref Shell_Purchase_Board);
+		SetAndResetBool("Shell_Purchase_Sticker", ref Shell_Purchase_Sticker);
 	}
 	
 	public void Toggle_Begin(float on)
 	{
+		Begin = on > 0;
 	}
 	
 	public void Toggle_Kick(float on)
 	{
+		Kick = on > 0;
 	}
 	
 	public void Toggle_Carve (float on)
 	{
+		Carve = on > 0;
 	}
 	
 	public void Toggle_Brake(float on)
 	{
+		Brake = on > 0;
 	}
 	
 	public void Toggle_Stop (float on)
 	{
+		Stop = on > 0;
 	}
 	
 	public void Toggle_Bail_Left(float on)
 	{
+		Bail_Left = on > 0;
 	}
 	
 	public void Toggle_Bail_Right( float on)
 	{
+		Bail_Right = on > 0;
 	}
 	
 	public void Toggle_ChinatownBanks( float on )
 	{
+		ChinatownBanks = on > 0;
 	}
 	
 	public void Toggle_ChinatownHalfPipe( float on )
 	{
+		ChinatownHalfPipe = on > 0;
 	}
 
     public void Toggle_ChinatownStreetAdvanced(float on)
     {
+        ChinatownStreetAdvanced = on > 0;
     }
 
     public void Toggle_ChinatownTutorial(float on)
     {
+        ChinatownTutorial = on > 0;
     }
 
 	public void Toggle_ChinatownStreet( float on )
 	{
+		ChinatownStreet = on > 0;
 	}
 
     public void Toggle_DowntownSpot2( float on )
     {
+        DowntownSpot2 = on > 0;
     }
 	
 	public void RequestOllieTrick()
 	{
+		Ollie = true;
 	}
 	
 	public void ClearOllieTrick()
 	{
+		Ollie = false;
 	}
 }

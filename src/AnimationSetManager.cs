@@ -30,19 +30,28 @@ public class AnimationSetManager : MonoBehaviour
 
 	private void Awake()
 	{
+		Init();
 	}
 
 	public void Init()
     {
+		if (isInitialized) return;
+		LoadAnimationSets(animationSets);
+		isInitialized = true;
     }
 
     // Standardized routine that can let you load as many as three animation sets, returns the animation structure.
     public void LoadAnimationSets(List<AnimationSet> animSets)
 	{
+		foreach (AnimationSet animSet in animSets)
+		{
+			if (animSet != null) LoadAnimationSet(animSet);
+		}
 	}
 	
 	public void LoadAnimationSet(AnimationSet animSet)
 	{
+		LoadAnimationSet(animation, animSet);
 	}
 	
 	/// <summary>
@@ -50,6 +59,13 @@ public class AnimationSetManager : MonoBehaviour
 	/// </summary>
 	public static void LoadAnimationSet(Animation anim, AnimationSet animSet)
 	{
-		 
+		AnimationSetWithData withData = animSet as AnimationSetWithData;
+		for (int i = 0; i < animSet.animationClips.Count; i++)
+		{
+			AnimationClip clip = animSet.animationClips[i];
+			if (anim[clip.name] != null) continue;
+			anim.AddClip(clip, clip.name);
+			if (withData != null && withData.animData[i].looping) anim[clip.name].wrapMode = WrapMode.Loop;
+		}
 	}
 }

@@ -33,6 +33,13 @@ public class ApplifierImpactTest : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
+		ApplifierImpact.campaignsAvailable += ApplifierImpactCampaignsAvailable;
+		ApplifierImpact.campaignsFetchFailed += ApplifierImpactCampaignsFetchFailed;
+		ApplifierImpact.open += ApplifierImpactOpen;
+		ApplifierImpact.close += ApplifierImpactClose;
+		ApplifierImpact.videoStarted += ApplifierImpactVideoStarted;
+		ApplifierImpact.videoCompleted += ApplifierImpactVideoCompleted;
+		ApplifierImpact.Init(MasterObject._build.applifierId);
 	}
 
 	/// <summary>
@@ -42,6 +49,8 @@ public class ApplifierImpactTest : MonoBehaviour
 	/// </summary>
 	public void ApplifierImpactCampaignsAvailable()
 	{
+		_campaignsAvailable = true;
+		Debug.Log("Impact: campaigns available");
 	}
 
 	/// <summary>
@@ -50,6 +59,8 @@ public class ApplifierImpactTest : MonoBehaviour
 	/// </summary>
 	public void ApplifierImpactCampaignsFetchFailed()
 	{
+		_campaignsAvailable = false;
+		Debug.Log("Impact: campaigns fetch failed");
 	}
 
 	/// <summary>
@@ -58,10 +69,12 @@ public class ApplifierImpactTest : MonoBehaviour
 	/// </summary>
 	public void ApplifierImpactOpen()
 	{
+		Debug.Log("Impact: open");
 	}
 
 	public void ApplifierImpactClose()
 	{
+		Debug.Log("Impact: close");
 	}
 
 	/// <summary>
@@ -69,6 +82,7 @@ public class ApplifierImpactTest : MonoBehaviour
 	/// </summary>
 	public void ApplifierImpactVideoCompleted(string rewardItemKey, bool skipped)
 	{
+		Debug.Log("Impact: video completed, reward '" + rewardItemKey + "', skipped " + skipped);
 	}
 	
 	/// <summary>
@@ -76,9 +90,14 @@ public class ApplifierImpactTest : MonoBehaviour
 	/// </summary>
 	public void ApplifierImpactVideoStarted()
 	{
+		Debug.Log("Impact: video started");
 	}
 
 	void OnGUI()
 	{
+		if (_campaignsAvailable && GUI.Button(new Rect(10, 10, 200, 60), "Show Impact"))
+		{
+			ApplifierImpact.ShowImpact();
+		}
 	}
 }

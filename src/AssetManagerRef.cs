@@ -10,5 +10,16 @@ public class AssetManagerRef
 
     public AssetManagerRef(string nameIn)
     {
+        name = nameIn;
+    }
+
+    // the registered asset with this name, found once and kept
+    public T Get<T>() where T : UnityEngine.Object
+    {
+        if (_object == null)
+        {
+            _object = AssetManager.GetAsset(name);
+        }
+        return _object as T;
     }
 }

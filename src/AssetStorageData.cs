@@ -10,6 +10,8 @@ public class AssetStorageEntry
     }
     public AssetStorageEntry(UnityEngine.Object oIn)
     {
+        o = oIn;
+        type = oIn.GetType().ToString();
     }
 }
 
@@ -24,6 +26,8 @@ public class AssetStorageEntryUnlinked
     }
     public AssetStorageEntryUnlinked(UnityEngine.Object oIn)
     {
+        o = oIn;
+        type = oIn.GetType().ToString();
     }
 }
 

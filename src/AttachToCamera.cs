@@ -12,9 +12,14 @@ public class AttachToCamera : MonoBehaviour
 	
 	void Start ()
 	{   
+		if (ObjToAttach == null)
+			ObjToAttach = GameObject.Find(Objname);
 	}
 	
 	void Update ()
 	{
+		Camera cam = Camera.main;
+		if (cam != null && ObjToAttach != null && ObjToAttach.transform.parent != cam.transform)
+			ObjToAttach.transform.parent = cam.transform;
 	}
 }

@@ -11,10 +11,14 @@ public class AudioInterface
 	public void UpdateMusicVolume()
 	{
 		MusicManager.MaxVolume = mMusicPercent;
+		if (SoundEventManager.GetInstance() != null)
+			SoundEventManager.GetInstance().SetMusicVolume(mMusicPercent);
 	}
 
 	public void UpdateSFXVolume()
 	{
 		SoundManager.SetSFXVolume(mSoundPercent);
+		if (SoundEventManager.GetInstance() != null)
+			SoundEventManager.GetInstance().SetSFXVolume(mSoundPercent);
 	}
 }

@@ -9,5 +9,6 @@ public class AudioSourcePlayOnEnable : MonoBehaviour
 {
 	private void OnEnable()
 	{
+		SoundManager.PlayAudioSource(GetComponent<AudioSource>());
 	}
 }

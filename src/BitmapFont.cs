@@ -29,6 +29,7 @@ public class BitmapFont
 	}
 	public void Reload()
 	{
+		Init(fontData, textures, controlTextures, (int)texScale, originalFontSize);
 	}
 	public void GetOffsets(char character, out int xOffset, out int yOffset, out int xAdvance)
 	{
@@ -46,8 +47,39 @@ public class BitmapFont
 			xAdvance = 0;
 		}
 	}
+	// The font's metrics, and each character's region with its place on its page (v upwards) and kerning.
 	private void Init(BitmapFontData fontData, Texture2D[] fontTextures, Texture2D[] controlTextures, int texScale, int originalFontSize)
 	{
+		this.fontData = fontData;
+		fontFace = fontData.fontFace;
+		fontSize = fontData.fontSize;
+		baseLine = fontData.baseLine;
+		lineSpacing = fontData.lineSpacing;
+		padding = fontData.padding;
+		numPages = fontData.numPages;
+		textures = fontTextures;
+		this.controlTextures = controlTextures;
+		this.texScale = texScale;
+		this.originalFontSize = originalFontSize;
+		charInfos = new Dictionary<char, BitmapCharInfo>();
+		maxHeight = 0f;
+		foreach (SerializableBitmapCharInfo c in fontData.charInfos)
+		{
+			Texture2D page = fontTextures[c.Page];
+			Rect r = c.Region;
+			BitmapCharInfo info = new BitmapCharInfo();
+			info.Character = (char)c.Character;
+			info.Region = r;
+			info.UVRegion = new Rect(r.x / page.width, 1f - (r.y + r.height) / page.height, r.width / page.width, r.height / page.height);
+			info.XOffset = c.XOffset;
+			info.YOffset = c.YOffset;
+			info.XAdvance = c.XAdvance;
+			info.Page = c.Page;
+			info.KerningPairs = Array.ConvertAll(c.KerningPairs ?? new SerializableKerningPair[0], k => new KerningPair((char)k.LeftChar, (char)k.RightChar, k.Amount));
+			charInfos[info.Character] = info;
+			maxHeight = Math.Max(maxHeight, c.YOffset + r.height);
+		}
+		characters = new List<char>(charInfos.Keys).ToArray();
 	}
 }
 public class BitmapCharInfo

@@ -193,7 +193,7 @@ public static class BoneTableGenerator
                         MatchCollection pmA = Regex.Matches(currentNameAtPath, pattern);
                         foreach (Match matchA in pmA)
                         {
-                            IEnumerable<string> currentNameAtPathGroupA = matchA.Groups.Cast<Group>().Select(x => x.Value);
+                            IEnumerable<string> currentNameAtPathGroupA = matchA.Groups.Cast<Group>().Skip(1).Select(x => x.Value);
                             {
                                 if (currentIndex == 156)
                                 {
@@ -202,9 +202,9 @@ public static class BoneTableGenerator
 
                                 foreach (string patternB in patternListB)
                                 {
-                                    string nameAtPath = string.Concat(currentPath.Split('/').Take(currentPath.Split('/').Length - 1));
+                                    string nameAtPath = currentPath.Substring(0, currentPath.Length - currentNameAtPath.Length);
                                     IEnumerable<string>  nameAtPathGroup = currentNameAtPathGroupA.Select(x => Regex.IsMatch(x, patternB) ?
-                                                                Regex.Replace(x, patternB, patternListB[patternListB.FindIndex(y => y == patternB) + 1]) :
+                                                                Regex.Replace(x, patternB, PartnerReplacement(patternListB, patternB)) :
                                                                 x);
 
                                     string matchNameAtPath = nameAtPath + nameAtPathGroup.Aggregate((i, j) => i + j);
@@ -214,7 +214,7 @@ public static class BoneTableGenerator
                                         Debug.Log("currentPath: " + currentPath + "  pat: " + patternB + "  GroupB: " + nameAtPathGroup.Aggregate((i, j) => i + "(.+)" + j));
                                     }
 
-                                    if (animatedBones.Any(y => y.Contains(matchNameAtPath)))
+                                    if (matchNameAtPath != currentPath && animatedBones.Any(y => y.Contains(matchNameAtPath)))
                                     {
                                         return animatedBones.First(y => y.Contains(matchNameAtPath));
                                     }
@@ -225,6 +225,14 @@ public static class BoneTableGenerator
 
                     return null;
     } //GetFirstMatchingBonePath()
+
+    // The other side's pattern (L <-> R) as replacement text: its groups become ${1}, ${2} and its end anchor goes.
+    private static string PartnerReplacement(List<String> patternListB, String patternB)
+    {
+        int group = 0;
+        string partner = patternListB[patternListB.IndexOf(patternB) ^ 1];
+        return Regex.Replace(partner.TrimEnd('$'), @"\([^)]*\)", m => "${" + (++group) + "}");
+    }
 
        public static string FindBonePath(GameObject gameObject, int boneTableIndex)
        {
@@ -243,8 +251,6 @@ public static class BoneTableGenerator
              return aTarget.transform.name;
           }
 
-          string path = aParent.name;
-
           foreach(Transform t in aParent)
           {
              string curPath = FindBonePath(t, aTarget);
@@ -252,7 +258,7 @@ public static class BoneTableGenerator
              {
                 continue;
              }
-             return path + "/" + curPath;
+             return t.name + "/" + curPath;
           }
           return null;
        }

@@ -24,16 +24,43 @@ public class CameraFX : MonoBehaviour
 	/// </summary>
 	private float bloomTime = BLOOM_TIME_BLINK;		// time we settled on to count up to
 
+	// no bloom or fisheye effect is on the camera here, so their amounts are kept as they are set
+	private const float BLOOM_MAX = 1.0f;
+	private const float FISHEYE_MAX = 1.0f;
+	private const float FOV_EXTRA = 20.0f;		// degrees added at full FOV
+	private float bloomAmount;
+	private float fisheyeAmount;
+	private float bloomScale = 1.0f;		// how big the current blink gets
+	private bool isDoingSlowmo;
+	private float defaultFOV = 60.0f;
+
 	public void Reset()
 	{
+		isDoingBloom = isDoingBloomColor = isDoingCrazyBloom = isDoingSlowmo = false;
+		bloomTimer = 0;
+		bloomTime = BLOOM_TIME_BLINK;
+		bloomAmount = fisheyeAmount = 0;
+		camera.fieldOfView = defaultFOV;
 	}
 
 	public void Enable()
 	{
+		defaultFOV = camera.fieldOfView;
+		enabled = true;
 	}
 	
 	public void Disable()
 	{
+		Reset();
+		enabled = false;
+	}
+
+	private void StartBlink(float scale, float time)
+	{
+		isDoingBloom = true;
+		bloomTimer = 0;
+		bloomScale = scale;
+		bloomTime = isDoingCrazyBloom ? BLOOM_TIME_WARMUP : time;
 	}
 
 	/**
@@ -43,16 +70,23 @@ public class CameraFX : MonoBehaviour
 	 */
 	public void ActivateWarmupBloom()
 	{
+		isDoingCrazyBloom = true;
+		bloomTime = BLOOM_TIME_WARMUP;
+		SetBloomPct(1.0f, true);
 	}
 
 	public void DeactivateWarmupBloom()
 	{
+		isDoingCrazyBloom = false;
+		bloomTime = BLOOM_TIME_BLINK;
+		SetBloomPct(0.0f, true);
 	}
 
 
 	/** standard bloom */
 	public void DoStandardBloom()
 	{
+		StartBlink(0.5f, BLOOM_TIME_BLINK);
 	}
 
 	// tempted to just call these from animation keys rather than writing them here
@@ -60,21 +94,26 @@ public class CameraFX : MonoBehaviour
 	/** quick blurp looking at something good, e.g. cash */
 	public void DoCashBloom()
 	{
+		StartBlink(0.5f, BLOOM_TIME_BLINK);
+		isDoingBloomColor = true;
 	}
 
 	/** bigger, slower bloom for holds */
 	public void DoHoldBloom()
 	{
+		StartBlink(1.0f, BLOOM_TIME_BLINK * 2);
 	}
 
 	/** bigger, slower bloom for bails */
 	public void DoBailBloom()
 	{
+		StartBlink(1.0f, BLOOM_TIME_BLINK * 2);
 	}
 
 	public void StartSlowmo()
 	{
-		
+		StartBlink(1.0f, BLOOM_TIME_WARMUP);
+		isDoingSlowmo = true;
 	}
 
 	/// <summary>
@@ -82,22 +121,44 @@ public class CameraFX : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
+		if (!isDoingBloom)
+			return;
+		// rises to full at half the time, then falls back
+		bloomTimer += Time.deltaTime;
+		float pct = 1 - Mathf.Abs(2 * bloomTimer / bloomTime - 1);
+		if (bloomTimer >= bloomTime)
+		{
+			pct = 0;
+			isDoingBloom = isDoingBloomColor = false;
+		}
+		if (!isDoingCrazyBloom)
+			SetBloomPct(pct * bloomScale, true);
+		if (isDoingSlowmo)
+		{
+			SetFisheyePct(pct, true);
+			SetFOVPct(pct, true);
+			isDoingSlowmo = isDoingBloom;
+		}
 	}
 
 	/** small bloom between combined + welldone */
 	public void DoInterimBloom()
 	{
+		StartBlink(0.25f, BLOOM_TIME_BLINK);
 	}
 
 	public void SetBloomPct(float pct, bool lerpFromZero)
 	{
+		bloomAmount = Mathf.Lerp(lerpFromZero ? 0 : bloomAmount, BLOOM_MAX, pct);
 	}
 
 	public void SetFisheyePct(float pct, bool lerpFromZero)
 	{
+		fisheyeAmount = Mathf.Lerp(lerpFromZero ? 0 : fisheyeAmount, FISHEYE_MAX, pct);
 	}
 
 	public void SetFOVPct(float pct, bool lerpFromZero)
 	{
+		camera.fieldOfView = Mathf.Lerp(lerpFromZero ? defaultFOV : camera.fieldOfView, defaultFOV + FOV_EXTRA, pct);
 	}
 }

@@ -72,6 +72,10 @@ public class ChallengeEntry : ListEntryData
 	
 	public override void Refresh(Transform t)
 	{
+		Util.DoReplacements( t, new System.Collections.Generic.Dictionary<string, object> {
+			{ "heading", headingEntry.GetData<LocalizedStringEntry>() }, { "icon", icon.Get<Texture2D>() },
+			{ "progress", score + "/" + requiredScore }, { "completed", IsCompleted() },
+			{ "description", ( IsCompleted() ? descriptionCompleteEntry : descriptionIncompleteEntry ).GetData<LocalizedStringEntry>() } } );
 	}
 }
 

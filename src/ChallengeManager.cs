@@ -79,11 +79,12 @@ public class ChallengeManager : Saveable
 			{
 				if( challenges[key].IsAvailable() )
 				{
+					bool wasCompleted = challenges[key].IsCompleted();
 					challenges[key].UpdateScore( challenges[key].score + deltaScore );
 					MessageAll( "PlayerProfile", "SyncChallenges", RemoteSyncCallback );
 					if( challengeUpdated != null )
 						challengeUpdated( challenges[key], challenges[key].score );
-					if( challenges[key].IsCompleted() && challengeCompleted != null )
+					if( !wasCompleted && challenges[key].IsCompleted() && challengeCompleted != null )
 						challengeCompleted( challenges[key] );
 				}
 				return;
@@ -111,11 +112,12 @@ public class ChallengeManager : Saveable
 			{
 				if( challenges[key].IsAvailable() )
 				{
+					bool wasCompleted = challenges[key].IsCompleted();
 					challenges[key].UpdateScore( newScore );
 					MessageAll( "PlayerProfile", "SyncChallenges", RemoteSyncCallback );
 					if( challengeUpdated != null )
 						challengeUpdated( challenges[key], challenges[key].score );
-					if( challenges[key].IsCompleted() && challengeCompleted != null )
+					if( !wasCompleted && challenges[key].IsCompleted() && challengeCompleted != null )
 						challengeCompleted( challenges[key] );
 				}
 				return;
@@ -142,8 +144,8 @@ public class ChallengeManager : Saveable
 	
 	public override void Load()
 	{
-		if( !isInitialized )
-			Init();
+		if( challengeSaveData == null )
+			AddDefaults();
 		
 		if( playerDataProps.ContainsKey( SAVE_DATA_KEY ) )
 		{
@@ -159,5 +161,6 @@ public class ChallengeManager : Saveable
 	
 	void RemoteSyncCallback()
 	{
+		Debug.Log( "Challenges synced" );
 	}
 }

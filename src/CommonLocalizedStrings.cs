@@ -39,4 +39,17 @@ public class CommonLocalizedStrings
 
     static CommonLocalizedStrings _instance = null;
 
+    public static CommonLocalizedStrings instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                CommonLocalizedStringsWrapper wrapper = JsonManager.GetData<CommonLocalizedStringsWrapper>("CommonLocalizedStrings");
+                _instance = wrapper == null ? null : wrapper.data;
+            }
+            return _instance;
+        }
+    }
+
 }

@@ -12,6 +12,14 @@ public class CustomProgressionSpawner : ProgressionSpawner
 	
 	public MUIImage[] billboards;
 	
+	protected override void Start()
+	{
+		base.Start();
+		foreach( var element in enableTheseOnStart )
+			element.SetActive( true );
+		EnableQualityElements( !GlobalDeviceInfo.Instance().hasOptedForLowGraphics );
+	}
+	
 	void EnableQualityElements( bool isHighEnd )
 	{
 		if( lowEndOnlyElements != null )

@@ -113,9 +113,9 @@ public class CustomizableDebugMenu : DebugMenu
 		
 		foreach( EquippableMetaData emd in dataList )
 		{
-			if( emd.assetId / 10000 == collectionId )
+			if( emd != null )
 			{
-				if( emd != null )
+				if( emd.assetId / 10000 == collectionId )
 				{
 					playerProfile.boardUnlockManager.PurchaseDeck( emd );
 					playerProfile.boardUnlockManager.EquipDeck( emd );
@@ -158,10 +158,10 @@ public class CustomizableDebugMenu : DebugMenu
 	
 	void DumpProgression( MUIElement elem )
 	{
-		ManagedEntry[] entries = AssetManager.Instance().FindObjectsOfType( typeof( ProgressionDataWrapper ) ) as ManagedEntry[];
 		System.Text.StringBuilder txt = new System.Text.StringBuilder();
-		foreach( ManagedEntry entry in entries )
+		foreach( ProgressionDataWrapper wrapper in AssetManager.Instance().FindObjectsOfType( typeof( ProgressionDataWrapper ) ) )
 		{
+			ManagedEntry entry = wrapper.data;
 			ManagedEntry meta = CharacterManager.Instance().GetCharacterData( entry );
 			if( meta != null )
 			{

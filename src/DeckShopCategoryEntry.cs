@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using System.Collections.Generic;
 
 #pragma warning disable 219, 414
 
@@ -28,23 +29,32 @@ public class DeckShopCategoryEntry : ListEntryData
 	
 	public override void Refresh(Transform t)
 	{
-	
+		Util.DoReplacements(t, new Dictionary<string, object> {
+			{ "name", name.GetData<LocalizedStringEntry>() }, { "icon", icon.Get<Texture2D>() },
+			{ "button", new MUIButton.ButtonReplacementData(CategoryClicked, this) } });
 		if (map != null)
 		{
 			
 			var cat = map.GetData<MapEntry>() as MapEntry;
 			if( cat != null )
 			{
-
+				Util.DoReplacements(t, new Dictionary<string, object> { { "locked", !MapEntry.IsUnlocked(cat.unlock) }, { "comingSoon", cat.comingSoon } });
 			}
-			else
-				map = null;
 		}
 	}	
 	
+	// the list shows this category's collections in place of the categories
 	public static void CategoryClicked(MUIElement element)
 	{
-
+		DeckShopCategoryEntry category = (DeckShopCategoryEntry)element.customData;
+		MUIList list = element.GetComponentInParent<MUIList>();
+		list.Clear(true);
+		foreach (ManagedEntryRef collection in category.collections)
+		{
+			Transform row = collection.GetData<DeckShopCollectionEntry>().Create();
+			if (row != null)
+				list.AddListElement(row.gameObject);
+		}
 	}
 }
 #pragma warning restore 219, 414

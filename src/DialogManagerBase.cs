@@ -59,6 +59,17 @@ public class DialogManagerBase : MonoBehaviour
 	
 	public void Init()
 	{
+		if (isInitialized)
+			return;
+		isInitialized = true;
+		dialogList = new List<DialogData>();
+		stringToPrefabDict = new Dictionary<string, Transform>();
+		if (additionalDialogPrefabs != null)
+		{
+			foreach (Transform prefab in additionalDialogPrefabs)
+				stringToPrefabDict[prefab.name] = prefab;
+		}
+		OnInit();
 	}
 	
 	public virtual void OnInit()
@@ -71,6 +82,9 @@ public class DialogManagerBase : MonoBehaviour
 	/// <param name="id">The id of the dialog to close.  Only works if the manager still has this dialog</param>
 	public void CloseDialog(int id)
 	{
+		DialogData dialog = dialogList.Find(d => d.id == id);
+		if (dialog != null)
+			CloseDialog(dialog, false);
 	}
 	
 	/// <summary>
@@ -78,6 +92,12 @@ public class DialogManagerBase : MonoBehaviour
 	/// </summary>
 	public void SendDialogToBack()
 	{
+		if (activeDialog == null)
+			return;
+		dialogList.Remove(activeDialog);
+		dialogList.Add(activeDialog);
+		activeDialog.transform.gameObject.SetActive(false);
+		OpenNextDialog();
 	}
 	
 	/// <summary>
@@ -87,6 +107,9 @@ public class DialogManagerBase : MonoBehaviour
 	/// <param name="pct">The pct we're at, between 0 and 1</param>
 	public void UpdateLoadingBar(int id, float pct)
 	{
+		DialogData dialog = dialogList.Find(d => d.id == id);
+		if (dialog != null && dialog.progressBar != null)
+			dialog.progressBar.SetProgress(pct);
 	}
 	
 	/// <summary>
@@ -98,6 +121,12 @@ public class DialogManagerBase : MonoBehaviour
 	/// <param name="val">New value to replace the old one</param>
 	public void UpdateDialogData(int id, string key, object val)
 	{
+		DialogData dialog = dialogList.Find(d => d.id == id);
+		if (dialog == null)
+			return;
+		dialog.replacementData[key] = val;
+		if (dialog == activeDialog)
+			DoReplacementsDialog(dialog.transform, dialog.replacementData);
 	}
 	
 	/// <summary>
@@ -106,6 +135,8 @@ public class DialogManagerBase : MonoBehaviour
 	/// <param name="closeForever">Closes forever</param>
 	public void CloseDialog(bool closeForever)
 	{
+		if (activeDialog != null)
+			CloseDialog(activeDialog, closeForever);
 	}
 	
 	/// <summary>
@@ -113,6 +144,7 @@ public class DialogManagerBase : MonoBehaviour
 	/// </summary>
 	public void Refresh()
 	{
+		OpenNextDialog();
 	}
 	
 	/// <summary>
@@ -120,6 +152,14 @@ public class DialogManagerBase : MonoBehaviour
 	/// </summary>
 	private void CloseDialog(DialogData dialog, bool closeForever)
 	{
+		dialogList.Remove(dialog);
+		Destroy(dialog.transform.gameObject);
+		if (dialog == activeDialog)
+		{
+			activeDialog = null;
+			if (!closeForever)
+				OpenNextDialog();
+		}
 	}
 	
 	/// <summary>
@@ -128,6 +168,38 @@ public class DialogManagerBase : MonoBehaviour
 	/// <param name="data">The DialogData struct to use when this gets opened from the queue</param>
 	protected void OpenDialog(DialogData data)
 	{
+		Init();
+		if (dialogList.Count >= MAX_NUMBER_OF_DIALOGS)
+		{
+			Debug.LogWarning("Too many dialogs open");
+			return;
+		}
+		if (data.id == 0)
+			data.id = ++lastId;
+		if (data.replacementData == null)
+			data.replacementData = new Dictionary<string, object>();
+		data.transform = (Transform)Instantiate(data.transform);
+		data.transform.gameObject.SetActive(false);
+		data.transform.parent = transform;
+		data.animation = data.transform.GetComponent<Animation>();
+		data.progressBar = data.transform.GetComponentInChildren<MUIProgressBar>(true);
+		dialogList.Add(data);
+		if (dialogList.Count == 1)
+			OpenNextDialog();
+	}
+	
+	/// <summary>
+	/// Opens the dialog prefab registered under this name (see stringToPrefabDict) with these replacements.
+	/// </summary>
+	/// <returns>The id of the dialog, for CloseDialog, UpdateDialogData and UpdateLoadingBar</returns>
+	public int OpenDialogByName(string prefabName, Dictionary<string, object> replacementData)
+	{
+		Init();
+		DialogData data = new DialogData();
+		data.transform = stringToPrefabDict[prefabName];
+		data.replacementData = replacementData;
+		OpenDialog(data);
+		return data.id;
 	}
 	
 	/// <summary>
@@ -135,6 +207,13 @@ public class DialogManagerBase : MonoBehaviour
 	/// </summary>
 	protected void OpenNextDialog()
 	{
+		activeDialog = dialogList.Count > 0 ? dialogList[0] : null;
+		if (activeDialog == null)
+			return;
+		activeDialog.transform.gameObject.SetActive(true);
+		DoReplacementsDialog(activeDialog.transform, activeDialog.replacementData);
+		if (activeDialog.animation != null)
+			activeDialog.animation.Play();
 	}
 	
 	/// <summary>
@@ -144,5 +223,10 @@ public class DialogManagerBase : MonoBehaviour
 	/// <param name="replacements">The replacement dictionary</param>
 	public static void DoReplacementsDialog(Transform t, Dictionary<string, object> replacements)
 	{
+		foreach (Replaceable r in t.GetComponentsInChildren<Replaceable>(true))
+		{
+			if (r.replacementKey != null && replacements.ContainsKey(r.replacementKey))
+				r.Replace(r.replacementKey, replacements[r.replacementKey]);
+		}
 	}
 }

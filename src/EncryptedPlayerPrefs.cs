@@ -20,27 +20,50 @@ public class EncryptedPlayerPrefs
 	/// </summary>
 	public static string privateKey = null; //make it unique! at the very least for your game......
 
+	/// <summary>
+	/// Stores, beside the key's value, the MD5 hash of the type, privateKey, one of the keys and the
+	/// value (under key_encryption_check) and which of the keys it took (under key_used_key).
+	/// </summary>
 	public static void SaveEncryption(string key, string type, string value)
 	{
+		int keyIndex = Random.Range(0, keys.Length);
+		byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(type + "_" + privateKey + "_" + keys[keyIndex] + "_" + value));
+		PlayerPrefs.SetString(key + "_encryption_check", System.Convert.ToHexString(hash).ToLowerInvariant());
+		PlayerPrefs.SetInt(key + "_used_key", keyIndex);
 	}
 	
 	public static void SetInt(string key, int value)
 	{
+		PlayerPrefs.SetInt(key, value);
+		SaveEncryption(key, "int", value.ToString());
 	}
 	
 	public static void SetFloat(string key, float value)
 	{
+		PlayerPrefs.SetFloat(key, value);
+		SaveEncryption(key, "float", value.ToString());
 	}
 
 	public static void SetString(string key, string value)
 	{
+		PlayerPrefs.SetString(key, value);
+		SaveEncryption(key, "string", value);
 	}
 	
 	public static void SetBool(string key, bool value)
 	{
+		PlayerPrefs.SetInt(key, value ? 1 : 0);
+		SaveEncryption(key, "bool", value ? "1" : "0");
 	}
 	
+	// Stored as a string of key=value; pairs.
 	public static void SetDictionary(string key, Hashtable value)
 	{
+		string text = "";
+		foreach (DictionaryEntry entry in value)
+		{
+			text += entry.Key + "=" + entry.Value + ";";
+		}
+		SetString(key, text);
 	}
 }

@@ -31,6 +31,9 @@ public class EquipmentManager : Saveable
 	/// <param name="item">The item to set</param>
 	public void SetSlot(int slot, int item)
 	{
+		equipmentSlots[slot].Set(item);
+		if (EquipmentUpdated != null)
+			EquipmentUpdated();
 	}
 	
 	#region Saveable methods
@@ -39,6 +42,13 @@ public class EquipmentManager : Saveable
 	/// </summary>
 	public override void AddDefaults()
 	{
+		equipmentSlots = new Dictionary<int, SaveDataInterface.DataEntry>();
+		foreach (EquipmentDataWrapper wrapper in AssetManager.Instance().FindObjectsOfType(typeof(EquipmentDataWrapper)))
+		{
+			_equipmentSlotsData = wrapper.data.entries;
+			foreach (EquippableSlot slot in _equipmentSlotsData)
+				equipmentSlots[slot.id] = new SaveDataInterface.DataEntry(slot.defaultItem.id, "Equip_" + slot.id);
+		}
 	}
 	
 	/// <summary>
@@ -46,6 +56,10 @@ public class EquipmentManager : Saveable
 	/// </summary>
 	public override void Load()
 	{
+		foreach (SaveDataInterface.DataEntry entry in equipmentSlots.Values)
+			entry.Load();
+		if (EquipmentUpdated != null)
+			EquipmentUpdated();
 	}
 	
 	/// <summary>
@@ -53,6 +67,8 @@ public class EquipmentManager : Saveable
 	/// </summary>
 	public override void Save()
 	{
+		foreach (SaveDataInterface.DataEntry entry in equipmentSlots.Values)
+			entry.Save();
 	}
 	
 	#endregion

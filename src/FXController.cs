@@ -16,18 +16,27 @@ public class FXController : MonoBehaviour
 	
 	void Start ()
 	{
+		particleSystems = GetComponentsInChildren<ParticleSystem>();
 	}
 	
 	public void FX_DestroySelf()
 	{
+		Destroy(gameObject);
 	}
 	
 	void OnEnable ()
 	{
+		destroySelfTimer = 0;
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
+		if (destroySelf)
+		{
+			destroySelfTimer += Time.deltaTime;
+			if (destroySelfTimer >= destroySelfTime)
+				FX_DestroySelf();
+		}
 	}
 }

@@ -14,14 +14,22 @@ public class FXLegacyParticleController : MonoBehaviour
 	
 	void Start ()
 	{
+		emitter = particleEmitter;
 	}
 	
 	void OnEnable ()
 	{
+		timer = 0;
+		// the first OnEnable comes before Start, while the emitter still emits
+		if (emitter != null)
+			emitter.emit = true;
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
+		timer += Time.deltaTime;
+		if (timer >= lifetime)
+			emitter.emit = false;
 	}
 }

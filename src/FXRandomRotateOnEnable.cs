@@ -13,5 +13,10 @@ public class FXRandomRotateOnEnable : MonoBehaviour
 
 	void OnEnable ()
 	{
+		Vector3 angles = transform.localEulerAngles;
+		if (x) angles.x = Random.Range(0.0f, 360.0f);
+		if (y) angles.y = Random.Range(0.0f, 360.0f);
+		if (z) angles.z = Random.Range(0.0f, 360.0f);
+		transform.localEulerAngles = angles;
 	}
 }

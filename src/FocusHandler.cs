@@ -18,9 +18,13 @@ public class FocusHandler : MonoBehaviour
 
 	private void Awake()
 	{
+		instance = this;
 	}
 
 	private void OnApplicationFocus(bool focus)
 	{
+		_focused = focus;
+		if (muteAudioListener)
+			AudioListener.pause = !focus;
 	}
 }

@@ -54,6 +54,10 @@ public class GUIAnimateOnEnable : MonoBehaviour {
 	/// Unity OnDisable function
 	/// </summary>
 	void OnDisable () {
+		if (anim) {
+			anim.Stop ();
+			anim.enabled = false;
+		}
 	}
 
 	/// <summary>

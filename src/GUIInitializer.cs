@@ -12,10 +12,23 @@ public class GUIInitializer : MonoBehaviour {
 	
 	// Use this for initialization
 	public void Start () {
-		
+		screens = new List<Transform>();
+		for( int i=0; i<transform.childCount; i++ ) {
+			if( transform.GetChild(i).GetComponent<GUIScreenBase>() != null ) {
+				screens.Add( transform.GetChild(i) );
+			}
+		}
 	}
 	
 	// Update is called once per frame
 	void Update () {
+		if( GUIManager.curScreen == null ) {
+			return;
+		}
+		for( int i=0; i<screens.Count; i++ ) {
+			if( screens[i] != GUIManager.curScreen.transform && screens[i].gameObject.activeSelf ) {
+				screens[i].gameObject.SetActive( false );
+			}
+		}
 	}
 }

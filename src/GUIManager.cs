@@ -9,7 +9,7 @@ public class GUIManager : MonoBehaviour {
     public List<Transform> permanentScreens;
 	List<Transform> loadedScreens; 
 	static List<GUIScreenBase> backButtonData;
-	static GUIScreenBase curScreen;
+	internal static GUIScreenBase curScreen;
 	static bool canGoBackToCurScreen = false;
 	internal static GUIScreenBase lastScreen;
 
@@ -20,8 +20,13 @@ public class GUIManager : MonoBehaviour {
 	// set this to true the very first frame the game is turned on and it is ready for UI to appear
 	internal static bool areScreensInitialized = false;
 
-	void Start() {
-
+	IEnumerator Start() {
+		loadedScreens = new List<Transform>();
+		for( int i=0; i<transform.childCount; i++ ) {
+			loadedScreens.Add( transform.GetChild(i) );
+		}
+		yield return StartCoroutine( SetupScreens( loadedScreens ) );
+		areScreensInitialized = true;
 	}
 
 	/// <summary>
@@ -38,9 +43,17 @@ public class GUIManager : MonoBehaviour {
 	}
 
 	public void ClearBackStack() {
+		if( backButtonData != null ) {
+			backButtonData.Clear();
+		}
+		canGoBackToCurScreen = false;
+		if( UpdateBackButton != null ) {
+			UpdateBackButton();
+		}
 	}
 
 	public void LoadShellUI() {
+		LoadShellUI( -1 );
 	}
 
 	public void LoadShellUI(int dialogId) {
@@ -48,6 +61,7 @@ public class GUIManager : MonoBehaviour {
 	}
 
 	public void LoadInGameUI() {
+		LoadInGameUI( -1 );
 	}
 
 	public void LoadInGameUI(int dialogId) {
@@ -69,8 +83,9 @@ public class GUIManager : MonoBehaviour {
 		}
 		float totalProgressTimeBeforeTransition = 2.0f;
 		float progressValue = 0f;
+		float startTime = Time.time;
 		while( progressValue < 1.0f ) {
-			progressValue = (Time.time/totalProgressTimeBeforeTransition);
+			progressValue = ((Time.time - startTime)/totalProgressTimeBeforeTransition);
 			yield return null;
 		}
 		yield return null;
@@ -96,7 +111,7 @@ public class GUIManager : MonoBehaviour {
 		}
 		for( int i=0; i<screens.Count; i++ ) {
             GUIScreenBase newScreen = screens[i].GetComponent<GUIScreenBase>();
-			if( newScreen != screens[i].GetComponent(typeof(BoxCollider)) ) {	// these screens (arrows) are NOT wanted in the all screens stack
+			if( newScreen != null && screens[i].GetComponent(typeof(BoxCollider)) == null ) {	// these screens (arrows) are NOT wanted in the all screens stack
 				newScreen.SetEnabled(false);
 			}
 			canGoBackToCurScreen = false;
@@ -116,8 +131,8 @@ public class GUIManager : MonoBehaviour {
 
 	public static void ExitScreen(){
 		curScreen.SetEnabled(false);
-		backButtonData.RemoveAt(backButtonData.Count-1);
 		ChangeScreen(backButtonData[backButtonData.Count-1], true, true);
+		backButtonData.RemoveAt(backButtonData.Count-1);
 	}
 
 	public static void BlinkScreen(){

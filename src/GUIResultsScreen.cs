@@ -65,13 +65,27 @@ public class GUIResultsScreen : GUIScreenBase
 	}
 	
 	
+	// the screen's "exit" and "gameCenter" buttons have no fields: they are wired by their replacement keys
 	protected void Start()
 	{
-		
+		button_retry.SetClickCallback(OnBtnRetryClicked);
+		button_next.SetClickCallback(OnBtnNextClicked);
+		button_share.SetClickCallback(ShareClicked);
+		button_suckLess_ok.SetClickCallback(StartDownload);
+		button_suckLess_cancel.SetClickCallback(delegate(MUIElement elem) { screen_suckLess.SetActive(false); });
+		Dictionary<string, object> buttons = new Dictionary<string, object>();
+		buttons["exit"] = (MUICallback)OnBtnExitClicked;
+		buttons["gameCenter"] = (MUICallback)OnBtnGameCenterClicked;
+		DialogManagerBase.DoReplacementsDialog(transform, buttons);
 	}
 	
+	// the share screen is one of the screens beside this one
 	void ShareClicked(MUIElement elem)
 	{
+		GUIShareScreen share = transform.parent.GetComponentInChildren<GUIShareScreen>(true);
+		string message = StringTableManager.GetString("key_share_score") + " " + text_score.text;
+		share.Setup(text_score.text, message, message);
+		GUIManager.ChangeScreen(share, true, false);
 	}
 	
 	

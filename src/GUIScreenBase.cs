@@ -19,6 +19,8 @@ public class GUIScreenBase : MonoBehaviour {
 	/// </summary>
 	/// <param name="on">If set to <c>true</c> on.</param>
 	public virtual void SetEnabled(bool on) {
+		gameObject.SetActive( on );
+		OnScreenEnabled( on );
 	}
 
     /// <summary>

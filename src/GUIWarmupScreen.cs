@@ -39,24 +39,41 @@ public class GUIWarmupScreen : GUIScreenBase
 
 	protected void Start()
 	{
-
+		button_continue.SetClickCallback(ExitTutorial);
 	}
 
 
 
     void ExitTutorial(MUIElement elem)
 	{
-	
+		isTutorialA = false;
+		isTutorialB = false;
+		screen_tutorial.SetActive(false);
+		SetEnabled(false);
 	}
 	
+	// tutorial A shows the standard panel; tutorial B shows the next panels one by one as tutorialBCount counts up
 	void Update()
 	{
-
+		GameObject[] panels = { screen_tutorial_standard, screen_tutorial_directional, screen_tutorial_optional,
+			screen_tutorial_bail, screen_tutorial_cash, screen_tutorial_long, screen_tutorial_combo };
+		int shown = isTutorialA ? 0 : (isTutorialB ? 1 + tutorialBCount : -1);
+		for (int i = 0; i < panels.Length; i++)
+			panels[i].SetActive(i == shown);
 	}
 	
 	public override void OnScreenEnabled( bool on )
 	{
-		
+		if (!on)
+			return;
+		text_title.SetText(title);
+		text_score.SetText(score);
+		image_icon.SetImageTexture(icon);
+		screen_logo.SetActive(logo != null);
+		if (logo != null)
+			image_logo.SetImageTexture(logo);
+		screen_tutorial.SetActive(isTutorialA || isTutorialB);
+		screen_normal.SetActive(!isTutorialA && !isTutorialB);
 	}
 #pragma warning restore 414
 

@@ -8,6 +8,7 @@ public class GameCenterParent : MonoBehaviour
 {
     void Start()
     {
+        DontDestroyOnLoad(gameObject);
     }
     void Update()
     {

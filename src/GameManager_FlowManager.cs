@@ -12,6 +12,7 @@ public class GameManager_FlowManager
 
 	public IEnumerator RestartWorld()
 	{
+		gamesStarted++;
 		yield return Application.LoadLevelAsync(Application.loadedLevelName);
 	}
 

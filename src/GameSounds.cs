@@ -30,5 +30,11 @@ public class GameSounds : MonoBehaviour
 	
 	public static void PlayClip(AudioClip clip)
 	{
+		if (clip == null)
+			return;
+		AudioSource source = new GameObject("GameSound").AddComponent<AudioSource>();
+		source.clip = clip;
+		SoundManager.PlayAudioSource(source);
+		SoundManager.KillBunny(source.gameObject, clip);
 	}
 }

@@ -13,4 +13,16 @@ public class GeneratedBuildData : ScriptableObject
 	public double oaDate;
 	
 	static GeneratedBuildData _instance;
+
+	public static GeneratedBuildData instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				_instance = Resources.Load<GeneratedBuildData>(assetName);
+			}
+			return _instance;
+		}
+	}
 }

@@ -20,12 +20,14 @@ public class GALevel
 
     public GALevel(string levelName)
     {
+        _page_name = levelName;
     }
 
     public string Level
     {
         set
         {
+            _page_name = value;
         }
     }
 }
@@ -43,20 +45,30 @@ public class GAEvent
     /// </summary>
     public GAEvent(string category, string action)
     {
+        _category = category;
+        _action = action;
     }
 
     public GAEvent(string category, string action, string label)
     {
+        _category = category;
+        _action = action;
+        _opt_label = label;
     }
 
     public GAEvent(string category, string action, string label, int opt_value)
     {
+        _category = category;
+        _action = action;
+        _opt_label = label;
+        _opt_value = opt_value;
     }
 
     public string Category
     {
         set
         {
+            _category = value;
         }
     }
 
@@ -64,6 +76,7 @@ public class GAEvent
     {
         set
         {
+            _action = value;
         }
     }
 
@@ -71,6 +84,7 @@ public class GAEvent
     {
         set
         {
+            _opt_label = value;
         }
     }
 
@@ -78,6 +92,7 @@ public class GAEvent
     {
         set
         {
+            _opt_value = value;
         }
     }
 
@@ -85,6 +100,7 @@ public class GAEvent
     {
         set
         {
+            _opt_noninteraction = value;
         }
     }
 }
@@ -103,16 +119,22 @@ public class GAUserTimer
     
     public GAUserTimer(string category, string variable)
     {
+        _category = category;
+        _variable = variable;
     }
 
     public GAUserTimer(string category, string variable, string label)
     {
+        _category = category;
+        _variable = variable;
+        _label = label;
     }
 
     public string Category
     {
         set
         {
+            _category = value;
         }
     }
 
@@ -120,6 +142,7 @@ public class GAUserTimer
     {
         set
         {
+            _variable = value;
         }
     }
 
@@ -127,15 +150,23 @@ public class GAUserTimer
     {
         set
         {
+            _label = value;
         }
     }
 
     public void Start()
     {
+        _startTime = EpochMilliseconds();
     }
 
     public void Stop()
     {
+        _stopTime = EpochMilliseconds();
+    }
+
+    private static long EpochMilliseconds()
+    {
+        return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
     }
 }
 
@@ -155,17 +186,35 @@ public class GAPurchaseItem
     /// </summary>
     public GAPurchaseItem(string sku, string productName, decimal price)
     {
+        _sku = sku;
+        _productName = productName;
+        _price = price;
+        _quantity = 1;
     }
 
     public GAPurchaseItem(string sku, string productName, decimal price, int quantity)
     {
+        _sku = sku;
+        _productName = productName;
+        _price = price;
+        _quantity = quantity;
     }
 
     public GAPurchaseItem(string sku, string productName, string category, decimal price)
     {
+        _sku = sku;
+        _productName = productName;
+        _category = category;
+        _price = price;
+        _quantity = 1;
     }
 
     public GAPurchaseItem(string sku, string productName, string category, decimal price, int quantity)
     {
+        _sku = sku;
+        _productName = productName;
+        _category = category;
+        _price = price;
+        _quantity = quantity;
     }
 }

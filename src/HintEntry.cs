@@ -17,7 +17,7 @@ public class HintEntry : ListEntryData
 	
 	public override void Refresh(Transform t)
 	{
-
+		Util.DoReplacements(t, "hint", hint.GetData<LocalizedStringEntry>());
 	}
 }
 #pragma warning restore 219, 414

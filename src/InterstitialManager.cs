@@ -22,6 +22,14 @@ public class InterstitialManager : Saveable
 	
 	public override void Init()
 	{
+		cachedInterstitialLocations = new List<string>();
+		cachedInterstitialCallbacks = new Dictionary<string, System.Action>();
+		ChartboostManager.didCacheInterstitialEvent += DidCacheInterstitial;
+		ChartboostManager.didFailToLoadInterstitialEvent += FailedToLoadInterstitial;
+		if (cacheInterstitialOnStartup)
+		{
+			CacheInterstitial(defaultLocation);
+		}
 	}
 
 	/// <summary>
@@ -29,6 +37,7 @@ public class InterstitialManager : Saveable
 	/// </summary>
 	public void ShowInterstitial()
 	{
+		ShowInterstitial(defaultLocation, null);
 	}
 
 	/// <summary>
@@ -37,6 +46,7 @@ public class InterstitialManager : Saveable
 	/// <param name="callback">Callback when finished.  If no interstial is cached, this will be called immediately.</param>
 	public void ShowInterstitial(System.Action callback)
 	{
+		ShowInterstitial(defaultLocation, callback);
 	}
 	
 	/// <summary>
@@ -45,18 +55,58 @@ public class InterstitialManager : Saveable
 	/// <param name="location">Location.</param>
 	public void ShowInterstitial(string location, System.Action callback)
 	{
+		if (!cachedInterstitialLocations.Contains(location))
+		{
+			if (callback != null)
+			{
+				callback();
+			}
+			return;
+		}
+		cachedInterstitialCallbacks[location] = callback;
+		ToggleShowInterstitialEvents(true);
+		// uncached before it shows, as the ad may finish (and be cached again) at once
+		cachedInterstitialLocations.Remove(location);
+		ChartboostBinding.showInterstitial(location);
 	}
 	
 	private void ToggleShowInterstitialEvents(bool on)
 	{
+		if (on)
+		{
+			ChartboostManager.didFinishInterstitialEvent += FinishedInterstitial;
+		}
+		else
+		{
+			ChartboostManager.didFinishInterstitialEvent -= FinishedInterstitial;
+		}
 	}
 
 	private void FinishedInterstitial(string location)
 	{
+		ToggleShowInterstitialEvents(false);
+		CallBack(location);
+		CacheInterstitial(location);
 	}
 
 	private void FailedToLoadInterstitial(string location)
 	{
+		cachedInterstitialLocations.Remove(location);
+		CallBack(location);
+	}
+	
+	// calls and forgets the callback waiting on this location
+	private void CallBack(string location)
+	{
+		System.Action callback;
+		if (cachedInterstitialCallbacks.TryGetValue(location, out callback))
+		{
+			cachedInterstitialCallbacks.Remove(location);
+			if (callback != null)
+			{
+				callback();
+			}
+		}
 	}
 
 	/// <summary>
@@ -65,9 +115,14 @@ public class InterstitialManager : Saveable
 	/// <param name="location">Location.</param>
 	public void CacheInterstitial(string location)
 	{
+		ChartboostBinding.cacheInterstitial(location);
 	}
 	
 	private void DidCacheInterstitial(string location)
 	{
+		if (!cachedInterstitialLocations.Contains(location))
+		{
+			cachedInterstitialLocations.Add(location);
+		}
 	}
 }

@@ -172,6 +172,12 @@ public class RemoteSyncFolderRef
     {
         get { return new RemoteSyncFolderRef( "" ); }
     }
+
+    // the loaded data asset of type T named like the file at path
+    public T GetData<T>() where T : UnityEngine.Object
+    {
+        return JsonManager.GetData<T>( System.IO.Path.GetFileNameWithoutExtension( path ) );
+    }
 }
 
 public class JsonFolder : FolderReferencer
@@ -208,6 +214,28 @@ public class JsonManager
 
         _JsonData = new Dictionary<string, object>();
         _ManagedEntriesDictionary = new Dictionary<Type, Dictionary<int, ManagedEntry>>();
+
+        foreach ( UnityEngine.Object asset in Resources.LoadAll( "Json" ) ) {
+            AddAsset( asset );
+        }
+    }
+
+    // keeps a data asset and catalogs the ManagedEntry items of its data.entries
+    public static void AddAsset( UnityEngine.Object asset ) {
+        RemoteSyncData.Add( asset );
+        PutJsonAssetInDictionary( asset );
+
+        System.Reflection.FieldInfo dataField = asset.GetType().GetField( "data" );
+        object data = dataField == null ? null : dataField.GetValue( asset );
+        System.Reflection.FieldInfo entriesField = data == null ? null : data.GetType().GetField( "entries" );
+        System.Collections.IEnumerable entries = entriesField == null ? null : entriesField.GetValue( data ) as System.Collections.IEnumerable;
+        if ( entries != null ) {
+            foreach ( object e in entries ) {
+                if ( e is ManagedEntry ) {
+                    CatalogEntry( e.GetType(), (ManagedEntry)e );
+                }
+            }
+        }
     }
 
     public static void Clear() {
@@ -220,7 +248,15 @@ public class JsonManager
     }
 
     internal static void PutJsonAssetInDictionary( UnityEngine.Object asset ) {
-        _JsonData.Add( asset.GetType().ToString() + asset.name, asset );
+        _JsonData[ asset.GetType().ToString() + asset.name ] = asset;
+    }
+
+    // the loaded data asset of type T with this name, or null
+    public static T GetData<T>( string name ) where T : UnityEngine.Object {
+        Load();
+        object asset;
+        _JsonData.TryGetValue( typeof( T ).ToString() + name, out asset );
+        return asset as T;
     }
 
     private static Dictionary<string, object> _JsonData;
@@ -237,6 +273,15 @@ public class JsonManager
             }
         }
         return null;
+    }
+
+    public static T GetEntry<T>( int id ) where T : ManagedEntry {
+        return GetEntry( typeof( T ), id ) as T;
+    }
+
+    // the entry whose identifier (display name) is this
+    public static T GetEntry<T>( string identifier ) where T : ManagedEntry {
+        return GetEntry( typeof( T ), identifier.GetHashCode() ) as T;
     }
 
     public static void CatalogEntry( Type type, ManagedEntry e ) {

@@ -9,7 +9,29 @@ public class LocalizedStringEntry : ManagedEntry
     {}
     
     public LocalizedStringEntry( string stringIn )
-    {}
+    {
+        English = stringIn;
+        displayName = stringIn;
+    }
+
+    // the text in MasterObject's current language, English where that is empty
+    public string text
+    {
+        get
+        {
+            SystemLanguage language = MasterObject.language;
+            string s = null;
+            if ( language == SystemLanguage.Hungarian ) {
+                s = string.IsNullOrEmpty( Hungarian ) ? Hugarian : Hungarian;
+            } else {
+                System.Reflection.FieldInfo f = typeof( LocalizedStringEntry ).GetField( language.ToString() );
+                if ( f != null ) {
+                    s = (string)f.GetValue( this );
+                }
+            }
+            return string.IsNullOrEmpty( s ) ? English : s;
+        }
+    }
     
     [DefaultNameField]
     public string	English;

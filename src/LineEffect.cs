@@ -193,44 +193,207 @@ public class LineEffect : MonoBehaviour
 
 	private bool tracing;
 	
+	protected List<Vector3> basePositions = new List<Vector3>();	// the points given (or dropped by the trail)
+	protected List<Vector3> linePositions = new List<Vector3>();	// the points shaped and drawn this frame
+	protected Color startColor = Color.white;
+	protected Color endColor = Color.white;
+	protected AudioSource lineAudio;
+	
 	/// <summary>
 	/// Unity calls Awake once when the component loads, before OnEnable and Start.
 	/// </summary>
 	public void Awake()
 	{
+		lineChild = new GameObject(name + " line");
+		lineChild.transform.parent = transform;
+		lineChild.transform.localPosition = Vector3.zero;
+		line = lineChild.AddComponent<LineRendererWrapper>();
+		line.Initialize(useTubeRenderer ? LineRendererWrapper.LineRenderType.Tube : LineRendererWrapper.LineRenderType.Flat);
+		tempMat = new Material(mat);
+		line.material = tempMat;
+		line.castShadows = false;
+		line.receiveShadows = false;
+		line.useWorldSpace = useWorldSpace;
+		line.SetWidth(lineStartWidth, lineEndWidth);
+		if (tubeRadialSegments > 0)
+			line.SetRadialSegmentCount(tubeRadialSegments);
+		noise = new PerlinC();
+		oneOverZigs = 1.0f / numZigs;
+		trailTimes = new List<float>();
 	}
 	
 	public void Init()
 	{
+		timer = 0;
+		isDone = false;
+		isFirstFrame = true;
+		totalLength = 0;
+		skippedTrailLength = 0;
+		skippedTrailTime = 0;
+		trailTimes.Clear();
+		initializedTrailTracer = false;
+		forceTrailFade = false;
+		trailPaused = false;
+		tracing = false;
+		startTurn = Random.Range(0.0f, 360.0f);
+		SetAlphaScale(1.0f);
 	}
 			
 	public void Update()
 	{
+		if (isDone)
+			return;
+		timer += Time.deltaTime;
+		if (isTrail)
+			UpdateTrail();
+		linePositions = new List<Vector3>(basePositions);
+		if (isTracer)
+			UpdateTracer();
+		
+		if (particlesPreZigAndCurve) UpdateParticles();
+		if (zigThenCurve) ApplyZigs(); else ApplyCurve();
+		if (particlesBetweenZigAndCurve) UpdateParticles();
+		if (zigThenCurve) ApplyCurve(); else ApplyZigs();
+		if (particlesPostZigAndCurve) UpdateParticles();
+		
+		DrawLine();
+		ScrollTexture();
+		AnimateTexture();
+		isFirstFrame = false;
+		
+		if (duration > 0)
+		{
+			float remaining = duration - timer;
+			if (remaining <= 0)
+			{
+				isDone = true;
+				CleanLine();
+			}
+			else if (remaining < fadeTime)
+			{
+				SetAlphaScale(remaining / fadeTime);
+			}
+		}
 	}
 	
 	public void HideParticles()
 	{
-		
+		if (particleEmitter != null)
+			particleEmitter.ClearParticles();
 	}
 	
 	public void CleanLine()
 	{
+		line.SetVertexCount(0);
+		linePositions.Clear();
 	}
 	
+	/** splits each segment into numZigs pieces and pushes the inner points off to alternate sides of it */
 	public void ApplyZigs()
 	{
+		if (numZigs < 2 || linePositions.Count < 2)
+			return;
+		Camera cam = Camera.main;
+		List<Vector3> zigged = new List<Vector3>();
+		int k = 0;
+		for (int s = 0; s < linePositions.Count - 1; s++)
+		{
+			Vector3 a = linePositions[s];
+			Vector3 d = linePositions[s + 1] - a;
+			Vector3 axis = Vector3.Cross(d, (camRelativeZigAxis && cam != null) ? cam.transform.forward : Vector3.up).normalized;
+			zigged.Add(a);
+			for (int i = 1; i < numZigs; i++, k++)
+			{
+				Vector3 p = a + d * (i * oneOverZigs);
+				float amp = zigRandom ? Random.Range(minZigAmp, maxZigAmp) : Mathf.Lerp(minZigAmp, maxZigAmp, noise.Noise(k + 0.5f, timer * scatterSpeed + 0.5f) * 0.5f + 0.5f);
+				float size = (zigsScaleWithScreenSpace && cam != null) ? (p - cam.transform.position).magnitude : d.magnitude * oneOverZigs;
+				Vector3 dir = Quaternion.AngleAxis(startTurn + turnPerZig * k + turnPerSecond * timer, d) * axis;
+				zigged.Add(p + dir * (amp * size * Random.Range(minZigScale, maxZigScale) * zigPM));
+				zigPM = -zigPM;
+			}
+		}
+		zigged.Add(linePositions[linePositions.Count - 1]);
+		linePositions = zigged;
 	}
 	
+	/** resamples the points along a curve through them: curvePoints per segment, per meter or per screen unit */
 	public void ApplyCurve()
 	{
+		int n = linePositions.Count;
+		if (n < 3)
+			return;
+		Camera cam = Camera.main;
+		List<Vector3> curved = new List<Vector3>();
+		for (int s = 0; s < n - 1; s++)
+		{
+			Vector3 p1 = linePositions[s];
+			Vector3 p2 = linePositions[s + 1];
+			Vector3 m1 = (p2 - linePositions[Mathf.Max(s - 1, 0)]) * smoothPointBracketingRange;
+			Vector3 m2 = (linePositions[Mathf.Min(s + 2, n - 1)] - p1) * smoothPointBracketingRange;
+			float count = curvePoints;
+			if (bCurvePointsPerMeter)
+				count *= (p2 - p1).magnitude;
+			else if (bCurvePointsScreenSpacePerUnit && cam != null)
+				count *= (cam.WorldToViewportPoint(p2) - cam.WorldToViewportPoint(p1)).magnitude;
+			int steps = Mathf.Max(1, Mathf.RoundToInt(count));
+			for (int i = 0; i < steps; i++)
+			{
+				float t = (float)i / steps;
+				float t2 = t * t, t3 = t2 * t;
+				if (curveType == CurveType.NewCatmullRom)
+					curved.Add(p1 * (2 * t3 - 3 * t2 + 1) + m1 * (t3 - 2 * t2 + t) + p2 * (-2 * t3 + 3 * t2) + m2 * (t3 - t2));
+				else
+				{
+					float u = 1 - t;
+					curved.Add(p1 * (u * u * u) + (p1 + m1 * 0.5f) * (3 * u * u * t) + (p2 - m2 * 0.5f) * (3 * u * t2) + p2 * t3);
+				}
+			}
+		}
+		curved.Add(linePositions[n - 1]);
+		linePositions = curved;
 	}
 	
 	public void UpdateParticles()
 	{
+		ParticleEmitter emitter = particleEmitter;
+		if (!manageParticles || emitter == null)
+			return;
+		particles = new Particle[linePositions.Count / pointsPerParticle];
+		for (int i = 0; i < particles.Length; i++)
+		{
+			particles[i].position = linePositions[i * pointsPerParticle];
+			particles[i].energy = particles[i].startEnergy = emitter.maxEnergy;
+			particles[i].size = emitter.maxSize;
+			particles[i].color = startColor;
+		}
+		emitter.particles = particles;
 	}
 	
 	public void DrawLine()
 	{
+		Camera cam = Camera.main;
+		List<Vector3> drawn = new List<Vector3>();
+		totalLength = 0;
+		for (int i = 0; i < linePositions.Count; i++)
+		{
+			Vector3 p = linePositions[i];
+			if (drawn.Count > 0)
+			{
+				Vector3 last = drawn[drawn.Count - 1];
+				if (cam != null && i < linePositions.Count - 1)
+				{
+					Vector3 a = cam.WorldToViewportPoint(useWorldSpace ? p : transform.TransformPoint(p));
+					Vector3 b = cam.WorldToViewportPoint(useWorldSpace ? last : transform.TransformPoint(last));
+					if (new Vector3(a.x - b.x, a.y - b.y, 0).magnitude < minScreenSpaceBetweenPoints)
+						continue;
+				}
+				totalLength += (p - last).magnitude;
+			}
+			drawn.Add(p);
+		}
+		line.SetVertexCount(drawn.Count);
+		for (int i = 0; i < drawn.Count; i++)
+			line.SetPosition(i, drawn[i]);
 	}	
 	
 	/** we drop the actual points in here - this function sets the number of points to drop.
@@ -238,26 +401,106 @@ public class LineEffect : MonoBehaviour
 	 */
 	public void SetVertices(Vector3[] verts)
 	{
+		basePositions = new List<Vector3>(verts);
 	}
 	
 	public void AddVertices(Vector3[] verts)
 	{
+		basePositions.AddRange(verts);
 	}
 	
 	public void AddVert(Vector3 vert)
 	{
+		basePositions.Add(vert);
 	}
 	
 	public void ClearVertices()
 	{
+		basePositions.Clear();
+		trailTimes.Clear();
 	}
 	
+	/** drops this object's position as it moves; after trailDelay the tail is eaten at a speed that clears the trail's length within maxTrailTime (trailMinVel at least) */
 	public void UpdateTrail()
 	{
+		if (trailPauseTime > 0)
+		{
+			trailPaused = true;
+			trailPauseTime -= Time.deltaTime;
+			return;
+		}
+		trailPaused = false;
+		
+		Vector3 pos = transform.position;
+		int last = basePositions.Count - 1;
+		if (!forceTrailFade && (last < 0 || (pos - basePositions[last]).magnitude >= minTrailSegment || timer - trailTimes[last] >= minTrailPeriod))
+		{
+			basePositions.Add(pos);
+			trailTimes.Add(timer);
+			if (basePositions.Count > maxTrailPoints)
+			{
+				basePositions.RemoveAt(0);
+				trailTimes.RemoveAt(0);
+			}
+		}
+		
+		if (timer < trailDelay && !forceTrailFade)
+			return;
+		float length = 0;
+		for (int i = 1; i < basePositions.Count; i++)
+			length += (basePositions[i] - basePositions[i - 1]).magnitude;
+		float eat = Mathf.Max(length / maxTrailTime, trailMinVel) * Time.deltaTime;
+		while (basePositions.Count > 1)
+		{
+			Vector3 seg = basePositions[1] - basePositions[0];
+			if (seg.magnitude > eat)
+			{
+				basePositions[0] += seg.normalized * eat;
+				break;
+			}
+			eat -= seg.magnitude;
+			basePositions.RemoveAt(0);
+			trailTimes.RemoveAt(0);
+		}
+		if (forceTrailFade && basePositions.Count == 1)
+			ClearVertices();
 	}
 	
+	/** shows the part of the path between a head moving at speed and a tail maxTrace behind it */
 	public void UpdateTracer()
 	{
+		if (!initializedTrailTracer)
+		{
+			maxTrace = Random.Range(minTracerLength, maxTracerLength);
+			initializedTrailTracer = true;
+			tracing = true;
+		}
+		float head = speed * timer;
+		float tail = head - maxTrace;
+		List<Vector3> traced = new List<Vector3>();
+		float along = 0;
+		for (int i = 0; i < linePositions.Count - 1; i++)
+		{
+			Vector3 a = linePositions[i];
+			Vector3 d = linePositions[i + 1] - a;
+			float seg = d.magnitude;
+			if (traced.Count == 0 && along + seg >= tail)
+				traced.Add(a + d * Mathf.Clamp01((tail - along) / seg));
+			if (traced.Count > 0 && along + seg > head)
+			{
+				traced.Add(a + d * Mathf.Clamp01((head - along) / seg));
+				break;
+			}
+			if (traced.Count > 0)
+				traced.Add(a + d);
+			along += seg;
+		}
+		if (traced.Count == 0)
+		{
+			tracing = false;
+			isDone = true;
+		}
+		linePositions = traced;
 	}
 	
 	/// <summary>
@@ -266,21 +509,58 @@ public class LineEffect : MonoBehaviour
 	/// </summary>
 	public void OnEnable()
 	{
+		Init();
+		lineChild.SetActive(true);
+		if (lineSound != null)
+		{
+			if (lineAudio == null)
+				lineAudio = gameObject.AddComponent<AudioSource>();
+			lineAudio.clip = lineSound;
+			lineAudio.volume = lineVolume;
+			lineAudio.pitch = Random.Range(minPitch, maxPitch);
+			lineAudio.loop = loopingSound;
+			lineAudio.minDistance = minDistance;
+			lineAudio.maxDistance = maxDistance;
+			lineAudio.Play();
+		}
 	}
 	
 	public void OnDisable()
 	{
+		CleanLine();
+		HideParticles();
+		if (lineAudio != null)
+			lineAudio.Stop();
+		lineChild.SetActive(false);
 	}
 	
 	public void ScrollTexture()
 	{
+		Vector2 offset = tempMat.mainTextureOffset;
+		if (scrollU)
+			offset.x += scrollSpeed * Time.deltaTime;
+		if (scrollV)
+			offset.y += scrollSpeed * Time.deltaTime;
+		tempMat.mainTextureOffset = offset;
+		if (textureLength > 0)
+			tempMat.mainTextureScale = new Vector2(totalLength / textureLength, tempMat.mainTextureScale.y);
 	}
 	
+	/** a sheet of more than one tile sets the texture's scale and offset itself, over any scrolling */
 	public void AnimateTexture()
 	{
+		int tiles = animationTileX * animationTileY;
+		if (tiles <= 1)
+			return;
+		int frame = (int)(timer * animationFPS + animationStartFrame) % tiles;
+		if (animationReverse)
+			frame = tiles - 1 - frame;
+		tempMat.mainTextureScale = new Vector2(1.0f / animationTileX, 1.0f / animationTileY);
+		tempMat.mainTextureOffset = new Vector2((float)(frame % animationTileX) / animationTileX, 1.0f - 1.0f / animationTileY - (float)(frame / animationTileX) / animationTileY);
 	}
 
 	public void SetAlphaScale(float scale)
 	{
+		line.ScaleAlpha(scale, startColor, endColor);
 	}
 }

@@ -21,10 +21,22 @@ public class LineRendererWrapper : MonoBehaviour
 	private LineRenderer lineRenderer;		
 	private TubeRenderer tubeRenderer;
 		
+	private bool IsTube
+	{
+		get { return selectedRenderType == LineRenderType.Tube; }
+	}
+	
+	// The tube's shadows are its MeshRenderer's.
+	private Renderer ActiveRenderer
+	{
+		get { return IsTube ? (Renderer)tubeRenderer.GetComponent<MeshRenderer>() : lineRenderer; }
+	}
+	
 	public bool castShadows
 	{
 		set
 		{
+			ActiveRenderer.castShadows = value;
 		}
 	}
 	
@@ -32,6 +44,7 @@ public class LineRendererWrapper : MonoBehaviour
 	{
 		set
 		{
+			ActiveRenderer.receiveShadows = value;
 		}
 	}
 	
@@ -39,7 +52,8 @@ public class LineRendererWrapper : MonoBehaviour
 	{
 		set
 		{
-			
+			if (IsTube) tubeRenderer.material = value;
+			else lineRenderer.material = value;
 		}
 	}
 	
@@ -47,6 +61,8 @@ public class LineRendererWrapper : MonoBehaviour
 	{
 		set
 		{
+			if (IsTube) tubeRenderer.useWorldSpace = value;
+			else lineRenderer.useWorldSpace = value;
 		}
 	}	
 			
@@ -55,6 +71,7 @@ public class LineRendererWrapper : MonoBehaviour
 	/// </summary>
 	public void Initialize(LineRenderType type)
 	{
+		SwitchRendererType(type);
 	}
 	
 	/// <summary>
@@ -63,6 +80,27 @@ public class LineRendererWrapper : MonoBehaviour
 	/// <param name="type">Type.</param>
 	public void SwitchRendererType(LineRenderType type)
 	{
+		if (selectedRenderType == type)
+			return;
+		
+		bool tube = type == LineRenderType.Tube;
+		if (tube && tubeRenderer == null)
+			tubeRenderer = GetComponent<TubeRenderer>();
+		if (tube && tubeRenderer == null)
+			tubeRenderer = gameObject.AddComponent<TubeRenderer>();
+		if (!tube && lineRenderer == null)
+			lineRenderer = GetComponent<LineRenderer>();
+		if (!tube && lineRenderer == null)
+			lineRenderer = gameObject.AddComponent<LineRenderer>();
+		
+		if (tubeRenderer != null)
+		{
+			tubeRenderer.enabled = tube;
+			tubeRenderer.GetComponent<MeshRenderer>().enabled = tube;
+		}
+		if (lineRenderer != null)
+			lineRenderer.enabled = !tube;
+		selectedRenderType = type;
 	}
 	
 	/// <summary>
@@ -72,6 +110,8 @@ public class LineRendererWrapper : MonoBehaviour
 	/// <param name="end">End.</param>
 	public void SetWidth(float start, float end)
 	{
+		if (IsTube) tubeRenderer.SetRadius(start, end);
+		else lineRenderer.SetWidth(start, end);
 	}
 	
 	/// <summary>
@@ -81,6 +121,8 @@ public class LineRendererWrapper : MonoBehaviour
 	/// <param name="end">End.</param>
 	public void SetColors(Color start, Color end)
 	{
+		if (IsTube) tubeRenderer.SetColors(start, end);
+		else lineRenderer.SetColors(start, end);
 	}
 	
 	/// <summary>
@@ -91,6 +133,15 @@ public class LineRendererWrapper : MonoBehaviour
 	/// <param name="end">End.</param>
 	public void ScaleAlpha(float a, Color start, Color end)
 	{
+		if (IsTube)
+		{
+			tubeRenderer.SetColors(start, end);
+			tubeRenderer.ScaleAlpha(a);
+			return;
+		}
+		start.a *= a;
+		end.a *= a;
+		lineRenderer.SetColors(start, end);
 	}		
 	
 	/// <summary>
@@ -99,6 +150,8 @@ public class LineRendererWrapper : MonoBehaviour
 	/// <param name="count">Count.</param>
 	public void SetVertexCount(int count)
 	{
+		if (IsTube) tubeRenderer.SetVertexCount(count);
+		else lineRenderer.SetVertexCount(count);
 	}
 	
 	/// <summary>
@@ -109,6 +162,7 @@ public class LineRendererWrapper : MonoBehaviour
 	/// <param name="count">Count.</param>
 	public void SetRadialSegmentCount(int count)
 	{
+		if (IsTube) tubeRenderer.SetRadialSegmentCount(count);
 	}
 	
 	/// <summary>
@@ -118,5 +172,7 @@ public class LineRendererWrapper : MonoBehaviour
 	/// <param name="position">Position.</param>
 	public void SetPosition(int index, Vector3 position)
 	{
+		if (IsTube) tubeRenderer.SetPosition(index, position);
+		else lineRenderer.SetPosition(index, position);
 	}	
 }

@@ -2,9 +2,11 @@ using UnityEngine;
 
 public partial class ListHeadingEntry
 {
-	// A heading is always listed: a row named after the entry, which Refresh fills with the header text.
+	// A heading is always listed: a copy of its prefab (a blank row named after the entry when it has none),
+	// which Refresh fills with the header text.
 	protected override Transform CreateIfValid()
 	{
-		return new GameObject(displayName).transform;
+		GameObject row = prefab == null ? null : prefab.Get<GameObject>();
+		return row != null ? ((GameObject)Object.Instantiate(row)).transform : new GameObject(displayName).transform;
 	}
 }

@@ -31,16 +31,37 @@ public class ListInitializer : MonoBehaviour
 	private bool needToLateUpdate = false;
 
 	#region Core
+    // A row for each entry of the list data that is to be listed, in the list or under this object.
     private void Start()
 	{
+		list = GetComponent<MUIList>();
+		foreach (ManagedEntryRef entryRef in listDataPath.GetData<ListDataWrapper>().data.entries)
+		{
+			ListEntryData entry = entryRef.GetData<ListEntryData>();
+			Transform row = entry == null ? null : entry.Create();
+			if (row == null)
+				continue;
+			row.gameObject.SetActive(true);
+			if (UseMUIList)
+				list.AddListElement(row.gameObject);
+			else
+				row.SetParent(transform, false);
+		}
 	}
 	
 	public void OnEnable()
     {        
+		needToLateUpdate = true;
     }
 	#endregion
 	
 	public void LateUpdate()
 	{		
+		if (needToLateUpdate && UseMUIList)
+		{
+			ListEntryData.RefreshEntries(list);
+			list.RefreshItems();
+		}
+		needToLateUpdate = false;
 	}
 }

@@ -14,6 +14,7 @@ public class LocalNotificationManager : Saveable
 
     public override void Init()
 	{
+		ClearNotifications();
 	}
 
 	/// <summary>
@@ -21,6 +22,7 @@ public class LocalNotificationManager : Saveable
 	/// </summary>
 	public void CreateNotification(string title, string body, float secondsFromNow)
 	{
+		LocalNotifications.Schedule(title, body, DateTime.Now.AddSeconds(secondsFromNow));
 	}
 
 	/// <summary>
@@ -28,19 +30,34 @@ public class LocalNotificationManager : Saveable
 	/// </summary>
 	public void ClearNotifications()
 	{
+		LocalNotifications.CancelAll();
 	}
 	
 	// Used to set and cancel notifications as necessary when the app goes/comes back into focus.
 	private void OnApplicationPause(bool pause)
 	{
+		if (pause)
+		{
+			SetupNotifications();
+		}
+		else
+		{
+			ClearNotifications();
+		}
 	}
 	
 	// Used to set and cancel notifications as necessary when the app is closed completely.
 	private void OnApplicationQuit()
 	{
+		SetupNotifications();
 	}
 	
 	private void SetupNotifications()
 	{
+		ClearNotifications();
+		if (NotificationCreators != null)
+		{
+			NotificationCreators();
+		}
 	}
 }

@@ -18,31 +18,89 @@ public class MUIBoundedList : MUIList
     
     public override void Update()
     {
+        base.Update();
+        ShowVisible();
     }
     
     public override void RefreshItems()
     {
+        while (shownElements.Count > 0)
+            HideIndexes(firstShownElement, 1);
+        if (emulatedLength == 0)
+            return;
+        ShowIndexes(0, 1);
+        GameObject prototype = shownElements[0];
+        boundsObject.Emulate(prototype, emulatedLength, vertical);
+        prototype.transform.localPosition = Vector3.zero;
+        boundsObject.AddEmulatedBoundsObject(prototype, vertical, 0);
+        ShowVisible();
+    }
+    
+    // Hides the shown elements that left the view and shows the ones that came into it.
+    private void ShowVisible()
+    {
+        Vector3 size = boundsObject.emulateElementBounds.size;
+        float elementSize = vertical ? size.y : size.x;
+        if (elementSize <= 0)
+            return;
+        int first = Mathf.Clamp(Mathf.FloorToInt(scrollOffset / elementSize), 0, emulatedLength);
+        int end = Mathf.Clamp(Mathf.CeilToInt((scrollOffset + viewSize) / elementSize), first, emulatedLength);
+        while (shownElements.Count > 0 && (firstShownElement < first || firstShownElement >= end))
+            HideIndexes(firstShownElement, 1);
+        while (shownElements.Count > 0 && firstShownElement + shownElements.Count > end)
+            HideIndexes(firstShownElement + shownElements.Count - 1, 1);
+        if (shownElements.Count == 0)
+            ShowIndexes(first, end - first);
+        else
+        {
+            int shownEnd = firstShownElement + shownElements.Count;
+            ShowIndexes(first, firstShownElement - first);
+            ShowIndexes(shownEnd, end - shownEnd);
+        }
     }
     
     #region Bounded List Management.
     public void UpdateListElements(UpdateElementCallback updateCallback)
     {
+        for (int i = 0; i < shownElements.Count; i++)
+            updateCallback(shownElements[i], firstShownElement + i);
     }
     
     private void ShowIndexes(int index, int count)
     {
+        for (int i = index; i < index + count; i++)
+        {
+            GameObject obj = showElementCallback(i);
+            obj.transform.SetParent(listParent.transform, false);
+            obj.transform.localPosition = Vector3.zero;
+            boundsObject.AddEmulatedBoundsObject(obj, vertical, i);
+            if (shownElements.Count == 0 || i < firstShownElement)
+                firstShownElement = i;
+            shownElements.Insert(i - firstShownElement, obj);
+        }
     }
     
+    // Hides shown elements at the start or the end of the shown run.
     private void HideIndexes(int index, int count)
     {
+        for (int i = index + count - 1; i >= index; i--)
+        {
+            GameObject obj = shownElements[i - firstShownElement];
+            shownElements.RemoveAt(i - firstShownElement);
+            if (i == firstShownElement)
+                firstShownElement++;
+            hideElementCallback(obj, i);
+        }
     }
     #endregion
     
     public void SetShowElementCallback(ShowElementCallback callback)
     {
+        showElementCallback = callback;
 	}
 	
     public void SetHideElementCallback(HideElementCallback callback)
     {
+        hideElementCallback = callback;
 	}
 }

@@ -14,7 +14,7 @@ public class MUIButton : MUIElement
     [SerializeField]
     protected bool isInDisabledState=false;
     [SerializeField]
-    private bool isToggledOn=false;
+    protected bool isToggledOn=false;
     public bool isToggle=false;
     
     public string buttonStyleName;
@@ -34,6 +34,8 @@ public class MUIButton : MUIElement
         
         public ButtonReplacementData(MUICallback callbackIn, object callbackDataIn)
         {
+            callback = callbackIn;
+            callbackData = callbackDataIn;
 		}
     }
     
@@ -53,7 +55,7 @@ public class MUIButton : MUIElement
     private      bool                 modeIsSet       = false;
     private      MUIButtonMode    lastButtonMode  = MUIButtonMode.Normal;
     private      bool                 lastToggledOn   = false;
-    private MUIButtonMode buttonMode = MUIButtonMode.Normal;
+    protected MUIButtonMode buttonMode = MUIButtonMode.Normal;
     
     // One optional frame renderer per MUIButtonMode.
     public Renderer[] frame = new Renderer[4];
@@ -67,6 +69,8 @@ public class MUIButton : MUIElement
 
     public virtual void Awake()
     {
+        buttonMode = isInDisabledState ? MUIButtonMode.Disabled : MUIButtonMode.Normal;
+        CheckButtonMode();
     }
     
     #region Public Button Methods
@@ -76,65 +80,168 @@ public class MUIButton : MUIElement
     /// </summary>
     public void SimulateClick()
     {
+        HandleClick();
     }
 
     public virtual void SetButtonMode(MUIButtonMode mode)
     {
+        buttonMode = mode;
+        CheckButtonMode();
     }
     #endregion
     
     private void CheckButtonMode()
     {
+        if (!modeIsSet || buttonMode != lastButtonMode || isToggledOn != lastToggledOn)
+        {
+            modeIsSet = true;
+            lastButtonMode = buttonMode;
+            lastToggledOn = isToggledOn;
+            UpdateButtonMode();
+        }
     }
     
+    // Shows the frame of the current mode, where the button has frames.
     protected virtual void UpdateButtonMode()
     {
+        for (int i = 0; i < frame.Length; i++)
+        {
+            if (frame[i] != null)
+                frame[i].enabled = i == (int)buttonMode;
+        }
     }
+    
+    #region Input from MUISystem
+    
+    // The mode the pointer puts the button in, unless it is disabled.
+    private void SetPointerMode()
+    {
+        if (!isInDisabledState)
+            SetButtonMode(_down ? MUIButtonMode.Active : current ? MUIButtonMode.Hover : MUIButtonMode.Normal);
+    }
+    
+    public override void HandleClick()
+    {
+        if (isInDisabledState)
+        {
+            if (disabledClickCallback != null) disabledClickCallback(this);
+            return;
+        }
+        if (isToggle)
+            SetOn(!isToggledOn);
+        if (clickCallback != null) clickCallback(this);
+    }
+    
+    public override void HandleDoubleClick()
+    {
+        if (!isInDisabledState && doubleClickCallback != null) doubleClickCallback(this);
+    }
+    
+    public override void HandlePressAndHold()
+    {
+        if (!isInDisabledState && pressAndHoldCallback != null) pressAndHoldCallback(this);
+    }
+    
+    public override void HandleMouseOver()
+    {
+        current = true;
+        SetPointerMode();
+        if (mouseOverCallback != null) mouseOverCallback(this);
+    }
+    
+    public override void HandleMouseLeave()
+    {
+        current = false;
+        SetPointerMode();
+        if (mouseLeaveCallback != null) mouseLeaveCallback(this);
+    }
+    
+    public override void HandleMouseDown()
+    {
+        _down = true;
+        SetPointerMode();
+        if (mouseDownCallback != null) mouseDownCallback(this);
+    }
+    
+    public override void HandleMouseUp()
+    {
+        _down = false;
+        SetPointerMode();
+        if (mouseUpCallback != null) mouseUpCallback(this);
+    }
+    
+    public override void HandleMouseHold()
+    {
+        if (mouseHoldCallback != null) mouseHoldCallback(this);
+    }
+    
+    public override void HandleDragBegin()
+    {
+        if (dragBeginCallback != null) dragBeginCallback(this);
+    }
+    
+    public override void HandleDragEnd()
+    {
+        if (dragEndCallback != null) dragEndCallback(this);
+    }
+    
+    #endregion
     
     #region Callback Handlers
     
     public void SetClickCallback(MUICallback callback)
     {
+        clickCallback = callback;
     }
     
     public void SetDisabledClickCallback(MUICallback callback)
     {
+        disabledClickCallback = callback;
     }
 
     public void SetDoubleClickCallback(MUICallback callback)
     {
+        doubleClickCallback = callback;
     }
     
     public void SetDragBeginCallback(MUIDragBeginCallback callback)
     {
+        dragBeginCallback = callback;
     }
     
     public void SetDragEndCallback(MUIDragEndCallback callback)
     {
+        dragEndCallback = callback;
     }
     
     public void SetPressAndHoldCallback(MUICallback callback)
     {
+        pressAndHoldCallback = callback;
     }
     
     public void SetMouseOverCallback(MUIMouseOverCallback callback)
     {
+        mouseOverCallback = callback;
     }
     
     public void SetMouseLeaveCallback(MUIMouseLeaveCallback callback)
     {
+        mouseLeaveCallback = callback;
     }
     
     public void SetMouseHoldCallback(MUIMouseHoldCallback callback)
     {
+        mouseHoldCallback = callback;
     }
     
     public void SetMouseDownCallback(MUIMouseDownCallback callback)
     {
+        mouseDownCallback = callback;
     }
     
     public void SetMouseUpCallback(MUIMouseUpCallback callback)
     {
+        mouseUpCallback = callback;
     }
     
     public void SetPressAndHoldTime(float time)
@@ -146,13 +253,30 @@ public class MUIButton : MUIElement
     
     public override void Replace(string keyIn, object replacement)
     {
+        if (keyIn != replacementKey)
+            return;
+        if (replacement is MUICallback)
+            SetClickCallback((MUICallback)replacement);
+        else if (replacement is ButtonReplacementData)
+        {
+            ButtonReplacementData data = (ButtonReplacementData)replacement;
+            SetClickCallback(data.callback);
+            SetCustomData(data.callbackData);
+        }
+        else if (replacement is bool)
+            SetDisabled((bool)replacement);
     }
     
     public void SetOn( bool value )
     {
+        isToggledOn = value;
+        CheckButtonMode();
     }
     
     public void SetDisabled( bool value )
     {
+        isInDisabledState = value;
+        elementState = value ? State.Disabled : State.Visible;
+        SetButtonMode(value ? MUIButtonMode.Disabled : MUIButtonMode.Normal);
 	}
 }

@@ -56,49 +56,100 @@ public class MUIDropDownList : MUISimpleButton
     Rect listPanelScreenRect;
 	
     private static Camera           _camera = null;
+    
+    // Where the mouse went down, to tell a click from a drag.
+    private Vector3 mouseDownPosition;
 	
     #endregion
     
     public static void CloseCurrent()
     {
+        if (currentDropDownListPanel != null)
+            currentDropDownListPanel.SetActive(false);
+        currentDropDownListPanel = null;
     }
     
     public override void Awake()
     {
+        base.Awake();
+        SetClickCallback(OnClickDropDownListToggle);
+        SetMouseOverCallback(OnMouseOverDropDownListToggle);
+        SetMouseLeaveCallback(OnMouseLeaveDropDownListToggle);
+        MakeList();
+        HideList();
     }
     
+    // Uses the list panel set in the editor, or makes one holding a list of listWidth x listHeight.
     public void MakeList()
     {
+        if (listPanel == null)
+        {
+            GameObject panel = new GameObject("ListPanel");
+            panel.transform.SetParent(listAnchor != null ? listAnchor : transform, false);
+            GameObject listObj = new GameObject("List");
+            listObj.SetActive(false);
+            listObj.transform.SetParent(panel.transform, false);
+            MUIList newList = listObj.AddComponent<MUIList>();
+            newList.width = listWidth;
+            newList.height = listHeight;
+            listObj.SetActive(true);
+            listPanel = panel;
+        }
+        SetListObject(listPanel);
     }
 
     public void SetListObject(GameObject listObj)
     {
+        listPanel = listObj;
+        list = listObj.GetComponentInChildren<MUIList>(true);
+        scrollbar = listObj.GetComponentInChildren<MUISlider>(true);
+        SetObjectAndChildrenLayer(listObj);
     }
 
     public void SetObjectAndChildrenLayer(GameObject obj)
     {
+        obj.layer = gameObject.layer;
+        foreach (Transform child in obj.transform)
+            SetObjectAndChildrenLayer(child.gameObject);
     }
     
     public void OnMouseOverDropDownListToggle( MUIElement elem )
     {
+        mouseOver = true;
     }
     
     public void OnMouseLeaveDropDownListToggle( MUIElement elem )
     {
+        mouseOver = false;
     }
     
     public void OnClickDropDownListToggle( MUIElement elem )
     {
+        if (!autoHiddenThisFrame)
+            ToggleList();
     }
     
     public void OnEnable()
     {
+        refreshChoices = true;
+        refreshCurrent = true;
     }
     
     #region Updates
     
+    // After the UI has taken this frame's input, a click off the toggle (on a choice or outside) closes the list.
     public void Update()
     {
+        autoHiddenThisFrame = false;
+        MUISystem.instance.Update();
+        if (Input.GetMouseButtonDown(0))
+            mouseDownPosition = Input.mousePosition;
+        if (listPanel.activeSelf && Input.GetMouseButtonUp(0) && !mouseOver && (Input.mousePosition - mouseDownPosition).magnitude < 5f)
+        {
+            HideList();
+            autoHiddenThisFrame = true;
+        }
+        RefreshWhenNeeded();
     }
 
     private void ReclaimCameraAndFitToScreen()
@@ -109,16 +160,45 @@ public class MUIDropDownList : MUISimpleButton
     {
     }
 	
+    // The current choice's data goes to this button's replaceables, and the entries are rebuilt while the list shows.
     public void RefreshWhenNeeded()
     {
+        if (refreshCurrent && currentReplacementData != null)
+        {
+            foreach (Replaceable r in GetComponentsInChildren<Replaceable>(true))
+                if (!r.transform.IsChildOf(listPanel.transform))
+                    foreach (KeyValuePair<string, object> pair in currentReplacementData)
+                        r.Replace(pair.Key, pair.Value);
+            refreshCurrent = false;
+        }
+        if (refreshChoices && entryReplacementDataList != null && listPanel.activeSelf)
+        {
+            RefreshChoices();
+            refreshChoices = false;
+        }
     }
 
     public void RefreshListData( Dictionary<string, object> currentChoiceReplacements, List<Dictionary<string, object>> entryReplacementsList )
     {
+        currentReplacementData = currentChoiceReplacements;
+        entryReplacementDataList = entryReplacementsList;
+        refreshCurrent = true;
+        refreshChoices = true;
     }
     
+    // One entry from listEntryPrefab per dictionary, filled through its replaceables.
     public void RefreshChoices()
     {
+        list.Clear(true);
+        foreach (Dictionary<string, object> data in entryReplacementDataList)
+        {
+            Transform entry = (Transform)Instantiate(listEntryPrefab);
+            entry.gameObject.SetActive(true);
+            SkinManager skin = entry.gameObject.AddComponent<SkinManager>();
+            skin.Replace(data);
+            list.AddListElement(entry.gameObject);
+        }
+        SetObjectAndChildrenLayer(listPanel);
     }
     
     public void RefreshListLength(int length)
@@ -127,14 +207,25 @@ public class MUIDropDownList : MUISimpleButton
     
     public void ShowList()
     {
+        CloseCurrent();
+        listPanel.SetActive(true);
+        currentDropDownListPanel = listPanel;
+        RefreshWhenNeeded();
     }
     
     public void HideList()
     {
+        listPanel.SetActive(false);
+        if (currentDropDownListPanel == listPanel)
+            currentDropDownListPanel = null;
     }
     
     public void ToggleList()
     {
+        if (listPanel.activeSelf)
+            HideList();
+        else
+            ShowList();
     }
     
     #endregion

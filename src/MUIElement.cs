@@ -49,6 +49,19 @@ public class MUIElement : Replaceable
         get { return muiparent; }
     }
     
+    // Input that MUISystem sends to the element under the mouse; each kind of element acts on the ones it takes.
+    public virtual void HandleClick() {}
+    public virtual void HandleDoubleClick() {}
+    public virtual void HandlePressAndHold() {}
+    public virtual void HandleMouseOver() {}
+    public virtual void HandleMouseLeave() {}
+    public virtual void HandleMouseDown() {}
+    public virtual void HandleMouseUp() {}
+    public virtual void HandleMouseHold() {}
+    public virtual void HandleDragBegin() {}
+    public virtual void HandleDragEnd() {}
+    public virtual void HandleScrollWheel(float amount) {}
+    
     // Closes the element: it is hidden until shown again.
     public void HandleClose()
     {

@@ -50,6 +50,10 @@ public class MUIImage : Replaceable
     private float initialHeight=0;
     private bool heightDefaults=true;
     private float initialY=0;
+    private float initialTextCoordX=0;
+    private float initialTextCoordY=0;
+    
+    private Color color = Color.white;
 
     #region Public methods
     public MUIImage()
@@ -58,8 +62,10 @@ public class MUIImage : Replaceable
     
     protected bool needsRebuild
     {
+        get
+        { return _needsRebuild; }
         set
-        {}
+        { _needsRebuild = value; }
     }
     
     public void MakeDirty()
@@ -99,27 +105,82 @@ public class MUIImage : Replaceable
     
     public void SetImageTexture(MUITextureAsset textureAssetIn)
     {
+        textureAsset = textureAssetIn;
+        InitTextureFromTexAsset();
+        if (initialized)
+            UpdateMaterial();
+        needsRebuild = true;
 	}
     
     protected void OnEnable()
     {
+        SpriteOnEnable();
 	}
     
     public void LateUpdate()
     {
+        SpriteUpdate();
 	}
 	
     private void InitTextureFromTexAsset()
     {
+        if (textureAsset == null)
+            return;
+        texture = textureAsset.texture;
+        texCoords = new Rect(0, 0, 1, 1);
+        if (textureAsset.isUsingAtlas)
+            texCoords = textureAsset.atlasData.textureCoordinates[System.Array.IndexOf(textureAsset.atlasData.textureNames, textureAsset.name)];
+        scale9borderLeft = textureAsset.scale9GridBorderLeft;
+        scale9borderRight = textureAsset.scale9GridBorderRight;
+        scale9borderTop = textureAsset.scale9GridBorderTop;
+        scale9borderBottom = textureAsset.scale9GridBorderBottom;
+        scale9hideCenter = textureAsset.scale9GridHideCenter;
+        isOpaque = textureAsset.useOpaqueShader;
+        if (originalTexAsset == null)
+            originalTexAsset = textureAsset;
+        initialTextCoordX = texCoords.x;
+        initialTextCoordY = texCoords.y;
+        initialTextCoordWidth = texCoords.width;
+        initialTextCoordHeight = texCoords.height;
+        if (widthDefaults)
+        {
+            initialWidth = width;
+            initialX = transform.localPosition.x;
+        }
+        if (heightDefaults)
+        {
+            initialHeight = height;
+            initialY = transform.localPosition.y;
+        }
 	}
     
     public void SpriteUpdate()
     {
+        if (_needsRebuild)
+            RebuildMesh();
 	}
 	
     private void SpriteOnEnable()
     {
+        mr = mr ?? GetComponent<MeshRenderer>() ?? gameObject.AddComponent<MeshRenderer>();
+        mf = mf ?? GetComponent<MeshFilter>() ?? gameObject.AddComponent<MeshFilter>();
+        if (mesh == null)
+            mesh = new Mesh();
+        mf.sharedMesh = mesh;
+        InitTextureFromTexAsset();
+        UpdateMaterial();
+        initialized = true;
+        RebuildMesh();
 	}
+    
+    // One shared material for the texture, opaque and gray settings; the one used before is released.
+    private void UpdateMaterial()
+    {
+        if (materialDesc != null)
+            MUIMaterialManager.ReleaseMaterial(materialDesc);
+        materialDesc = new MUISpriteMaterialDesc(texture, isOpaque, isGray);
+        mr.sharedMaterial = MUIMaterialManager.GetMaterial(materialDesc);
+    }
 
     #region Visibility
     
@@ -129,21 +190,35 @@ public class MUIImage : Replaceable
     // currently not supported by MUI
     public void Hide( )
     {
+        SetVisible(false);
     }
 	
     public void Show( )
     {
+        SetVisible(true);
 	}
+    
+    private void SetVisible(bool visible)
+    {
+        if (mr != null)
+            mr.enabled = visible;
+        Collider box = GetComponent<Collider>();
+        if (box != null)
+            box.enabled = visible;
+    }
 
     #endregion
     
     #region Resize by Asset
     public void ResizeToTexture()
     {
+        MakeSpriteSizeBasedOnTextureSize();
     }
 	
     private void MakeSpriteSizeBasedOnTextureSize()
     {
+        SetWidth(texture.width * texCoords.width);
+        SetHeight(texture.height * texCoords.height);
 	}
     #endregion
     
@@ -155,15 +230,107 @@ public class MUIImage : Replaceable
     #endregion
     
     #region Rebuild Mesh
+    // A quad, or a 4x4 grid for scale 9, of width x height UI pixels placed by anchorFrom and cut to clippingRect.
     public virtual void RebuildMesh()
     {
+        _needsRebuild = false;
+        if (mesh == null)
+            return;
+        float scale = MUISystem.UI_WORLD_SCALE;
+        Vector3 center = Bounds.center / scale;
+        float left = center.x - width / 2f, bottom = center.y - height / 2f;
+        float[] xs = { left, left + width }, ys = { bottom, bottom + height };
+        float[] us = { texCoords.xMin, texCoords.xMax }, vs = { texCoords.yMin, texCoords.yMax };
+        if (isScale9)
+        {
+            float fitX = width < scale9borderLeft + scale9borderRight ? width / (scale9borderLeft + scale9borderRight) : 1f;
+            float fitY = height < scale9borderTop + scale9borderBottom ? height / (scale9borderTop + scale9borderBottom) : 1f;
+            scale9borderLeftAdjusted = scale9borderLeft * fitX;
+            scale9borderRightAdjusted = scale9borderRight * fitX;
+            scale9borderTopAdjusted = scale9borderTop * fitY;
+            scale9borderBottomAdjusted = scale9borderBottom * fitY;
+            float tw = texture == null ? 1f : texture.width, th = texture == null ? 1f : texture.height;
+            xs = new float[] { left, left + scale9borderLeftAdjusted, left + width - scale9borderRightAdjusted, left + width };
+            ys = new float[] { bottom, bottom + scale9borderBottomAdjusted, bottom + height - scale9borderTopAdjusted, bottom + height };
+            us = new float[] { us[0], us[0] + scale9borderLeft / tw, us[1] - scale9borderRight / tw, us[1] };
+            vs = new float[] { vs[0], vs[0] + scale9borderBottom / th, vs[1] - scale9borderTop / th, vs[1] };
+        }
+        if (clippingRect.width > 0 && clippingRect.height > 0)
+        {
+            Clip(xs, us, clippingRect.xMin, clippingRect.xMax);
+            Clip(ys, vs, clippingRect.yMin, clippingRect.yMax);
+        }
+        int n = xs.Length;
+        Vector3[] vertices = new Vector3[n * n];
+        Vector2[] uvs = new Vector2[n * n];
+        Color[] colors = new Color[n * n];
+        for (int j = 0; j < n; j++)
+            for (int i = 0; i < n; i++)
+            {
+                vertices[j * n + i] = new Vector3(xs[i], ys[j], 0) * scale;
+                uvs[j * n + i] = new Vector2(us[i], vs[j]);
+                colors[j * n + i] = color;
+            }
+        System.Collections.Generic.List<int> triangles = new System.Collections.Generic.List<int>();
+        for (int j = 0; j < n - 1; j++)
+            for (int i = 0; i < n - 1; i++)
+            {
+                if (scale9hideCenter && n == 4 && i == 1 && j == 1)
+                    continue;
+                int k = j * n + i;
+                triangles.AddRange(new int[] { k, k + n, k + n + 1, k, k + n + 1, k + 1 });
+            }
+        mesh.Clear();
+        mesh.vertices = vertices;
+        mesh.uv = uvs;
+        mesh.colors = colors;
+        mesh.triangles = triangles.ToArray();
 	}
+    
+    // Moves the grid lines into [min, max], taking the texture coordinate found there.
+    private static void Clip(float[] lines, float[] coords, float min, float max)
+    {
+        float[] oldLines = (float[])lines.Clone(), oldCoords = (float[])coords.Clone();
+        for (int i = 0; i < lines.Length; i++)
+        {
+            lines[i] = Mathf.Clamp(oldLines[i], min, max);
+            int k = 1;
+            while (k < lines.Length - 1 && oldLines[k] < lines[i])
+                k++;
+            coords[i] = Mathf.Lerp(oldCoords[k - 1], oldCoords[k], Mathf.InverseLerp(oldLines[k - 1], oldLines[k], lines[i]));
+        }
+    }
     #endregion
 
     
     // Replaceable interface
     public override void Replace(string keyIn, object replacement)
     {  
+        if (keyIn != replacementKey)
+            return;
+        if (replacement is MUITextureAsset)
+            SetImageTexture((MUITextureAsset)replacement);
+        else if (replacement is Texture2D)
+        {
+            texture = (Texture2D)replacement;
+            UpdateMaterial();
+        }
+        else if (replacement is Color)
+            SetColor((Color)replacement);
+        else if (replacement == null || replacement is string)
+        {
+            // A texture asset path shows that texture; no path shows the image's own texture again.
+            string path = (string)replacement;
+            MUITextureAsset asset = string.IsNullOrEmpty(path) ? originalTexAsset : Resources.Load<MUITextureAsset>(path);
+            hiddenWithStringReplacement = asset == null;
+            if (asset != null)
+            {
+                SetImageTexture(asset);
+                Show();
+            }
+            else
+                Hide();
+        }
     }
     #endregion
     
@@ -171,10 +338,18 @@ public class MUIImage : Replaceable
     
     public void SetColor(Color color)
     {
+        this.color = color;
+        Color[] colors = mesh.colors;
+        for (int i = 0; i < colors.Length; i++)
+            colors[i] = color;
+        mesh.colors = colors;
     }
 
     public void SetAlpha(float alpha)
     {
+        Color c = color;
+        c.a = alpha;
+        SetColor(c);
     }
 
     /// <summary>
@@ -183,6 +358,8 @@ public class MUIImage : Replaceable
     /// <param name="gray">If <c>true</c>, gray.</param>
     public void SetGray(bool gray)
     {
+        isGray = gray;
+        UpdateMaterial();
     }
     #endregion
     
@@ -190,24 +367,49 @@ public class MUIImage : Replaceable
     
     public void SetWidth(float newWidth)
     {
+        width = initialWidth = newWidth;
+        widthDefaults = false;
+        needsRebuild = true;
     }
     
     public void SetHeight(float newHeight)
     {
+        height = initialHeight = newHeight;
+        heightDefaults = false;
+        needsRebuild = true;
     }
     
     //NOTE: This changes the actual scale of the transform.  Keep this in mind
     //in case you don't want it to affect sizing.
     public void ApplyScale(Vector3 scale)
     {
+        transform.localScale = scale;
     }
 
+    // Shows the given portion of the full width (and texture), keeping the left, centre or right edge in place.
     public void TruncateWidth( float portion, TextAlignment alignment = TextAlignment.Left )
     {
+        float edge = (int)alignment, pivot = (int)anchorFrom % 3;
+        width = initialWidth * portion;
+        texCoords.width = initialTextCoordWidth * portion;
+        texCoords.x = initialTextCoordX + edge / 2f * (initialTextCoordWidth - texCoords.width);
+        Vector3 p = transform.localPosition;
+        p.x = initialX + (edge - pivot) / 2f * (initialWidth - width) * MUISystem.UI_WORLD_SCALE;
+        transform.localPosition = p;
+        RebuildMesh();
 	}
 
+    // Shows the given portion of the full height, keeping the upper, middle or lower edge in place.
     public void TruncateHeight( float portion, TextAnchor alignment = TextAnchor.LowerCenter )
     {
+        float edge = (int)alignment / 3, pivot = (int)anchorFrom / 3;
+        height = initialHeight * portion;
+        texCoords.height = initialTextCoordHeight * portion;
+        texCoords.y = initialTextCoordY + (2f - edge) / 2f * (initialTextCoordHeight - texCoords.height);
+        Vector3 p = transform.localPosition;
+        p.y = initialY + (pivot - edge) / 2f * (initialHeight - height) * MUISystem.UI_WORLD_SCALE;
+        transform.localPosition = p;
+        RebuildMesh();
 	}
 	
     #endregion

@@ -67,6 +67,9 @@ public class MUIList : MUIElement
     protected GameObject listParent=null;
     
     private bool isInitialized=false;
+    
+    // The mouse along the scroll axis when last followed.
+    private float lastDragPosition;
 	
 	#region Events
     
@@ -75,6 +78,62 @@ public class MUIList : MUIElement
     #endregion
 	
     #region Properties
+    // The holder of the list's elements.
+    public Transform elementParent
+    {
+        get { Init(); return listParent.transform; }
+    }
+    
+    protected MUIMultiBounds boundsObject
+    {
+        get { return _boundsObject; }
+    }
+    
+    protected bool vertical
+    {
+        get { return scrollDirection == MUIListDirection.Vertical; }
+    }
+    
+    // Size of the view and of the content along the scroll axis, in local units.
+    protected float viewSize
+    {
+        get { return (vertical ? height : width) * MUISystem.UI_WORLD_SCALE; }
+    }
+    
+    private float contentSize
+    {
+        get { return vertical ? _boundsObject.bounds.size.y : _boundsObject.bounds.size.x; }
+    }
+    
+    private float scrollRange
+    {
+        get { return Mathf.Max(0f, contentSize - viewSize); }
+    }
+    
+    private int pageCount
+    {
+        get { return Mathf.Max(1, Mathf.CeilToInt(contentSize / viewSize - 0.01f)); }
+    }
+    
+    // How far the content is scrolled from its start (its top, or its left end), in local units.
+    protected float scrollOffset
+    {
+        get
+        {
+            Vector3 p = listParent.transform.localPosition;
+            return vertical ? p.y - viewSize / 2f : -p.x - viewSize / 2f;
+        }
+        set
+        {
+            listParent.transform.localPosition = vertical ? new Vector3(0, viewSize / 2f + value, 0) : new Vector3(-viewSize / 2f - value, 0, 0);
+        }
+    }
+    
+    // The mouse along the scroll axis, growing the way the offset does.
+    private float dragPosition
+    {
+        get { return vertical ? MUISystem.instance.mousePosition.y : -MUISystem.instance.mousePosition.x; }
+    }
     #endregion
     
     #region Public methods
@@ -82,6 +141,10 @@ public class MUIList : MUIElement
     #region Attributes
     private void ResetDefaultValues()
     {
+        scrollVel = 0.0f;
+        linearDrag = 5.0f;
+        invLinearDrag = 1.0f / linearDrag;
+        springDampening = 25.0f;
 	}
     #endregion
 
@@ -90,18 +153,32 @@ public class MUIList : MUIElement
     // be positioned at the top of List's list, and has a default name.
     public virtual void AddListElement( GameObject newListElement )
     {
+        AddListElement(newListElement, 0.0f);
     }
     
     public virtual void AddListElement( GameObject newListElement, float overlapPercent )
     {
+        Init();
+        newListElement.name = "ListElement" + listParent.transform.childCount;
+        newListElement.transform.SetParent(listParent.transform, false);
+        newListElement.transform.localPosition = Vector3.zero;
+        _boundsObject.AddBoundsObject(newListElement, vertical, overlapPercent);
     }
     
     public void PrepareListClean( GameObject selectedListElement )
     {
+        ResetListParent();
+        PrepareList(selectedListElement);
     }
     
+    // Lays the list out and scrolls to the selected element.
     public void PrepareList( GameObject selectedListElement )
     {
+        RefreshItems();
+        if (selectedListElement == null)
+            return;
+        Vector3 p = selectedListElement.transform.localPosition;
+        scrollOffset = Mathf.Clamp(vertical ? -p.y : p.x, 0.0f, scrollRange);
     }
     #endregion	
     #endregion
@@ -109,101 +186,264 @@ public class MUIList : MUIElement
     #region Unity Overloaded methods
     public virtual void OnEnable()
     {
+        Init();
     }
 	
     public virtual void OnDisable()
     {
+        dragging = false;
+        scrollVel = 0.0f;
     }
 	
 	#region Pagination control
     public void SetPage( int idx )
     {
+        SetPage(idx, true);
     }
     
+    // Snaps to the page, sliding there or at once.
     public void SetPage( int idx, bool scrollToPage )
     {
+        pageIndex = Mathf.Clamp(idx, 0, pageCount - 1);
+        pageSnapOffset = pageIndex * viewSize;
+        if (!scrollToPage)
+        {
+            scrollOffset = pageSnapOffset;
+            scrollVel = 0.0f;
+        }
+        UpdatePagePills();
+        if (MUIListPageChanged != null)
+            MUIListPageChanged(pageIndex);
 	}
 	
     public void RecreatePagePills()
     {
+        DestroyPagePills();
+        CreatePagePills();
 	}
 	
+    // One empty pill per page in a row under the list, and the filled pill on the current page.
     private void CreatePagePills()
     {
+        if (string.IsNullOrEmpty(pillEmptyPrefabName) || string.IsNullOrEmpty(pillFilledPrefabName))
+            return;
+        pillEmptyPrefab = Resources.Load<GameObject>(pillEmptyPrefabName).transform;
+        pillFilledPrefab = Resources.Load<GameObject>(pillFilledPrefabName).transform;
+        emptyPills = new List<MUIImage>();
+        for (int i = 0; i < pageCount; i++)
+        {
+            Transform pill = (Transform)Instantiate(pillEmptyPrefab, transform);
+            pill.localPosition = new Vector3((i - (pageCount - 1) / 2.0f) * pillSpacing, -height * MUISystem.UI_WORLD_SCALE / 2.0f, 0);
+            emptyPills.Add(pill.GetComponent<MUIImage>());
+        }
+        filledPill = ((Transform)Instantiate(pillFilledPrefab, transform)).GetComponent<MUIImage>();
+        UpdatePagePills();
 	}
 
     private void UpdatePagePills()
     {
+        if (filledPill != null && pageIndex < emptyPills.Count)
+            filledPill.transform.localPosition = emptyPills[pageIndex].transform.localPosition;
 	}
 	
     private void DestroyPagePills()
     {
+        if (emptyPills == null)
+            return;
+        foreach (MUIImage pill in emptyPills)
+            Destroy(pill.gameObject);
+        Destroy(filledPill.gameObject);
+        emptyPills = null;
+        filledPill = null;
 	}
 	
 	#endregion
 	
     public override void Start()
 	{
+        Init();
 	}
 	
     private void Init()
     {
+        if (isInitialized)
+            return;
+        isInitialized = true;
+        boxCollider = GetComponent<BoxCollider>();
+        CreateListParent();
+        inputFlags |= MUIInputFlags.Draggable;
+        ResetDefaultValues();
+        if (scrollbar != null)
+        {
+            scrollbar.SetSlidingCallback(OnScrollSlide);
+            scrollbarButton = scrollbar.GetComponentInChildren<MUIButton>();
+        }
+        UpdateColliderSize();
+        CreatePagePills();
 	}
     
+    // A vertical scrollbar's top end is the start of the list.
     private void OnScrollSlide( MUIElement elem )
     {
+        ScrollTo(vertical ? 1.0f - scrollbar.currentPercent : scrollbar.currentPercent);
 	}
+    
+    public override void HandleDragBegin()
+    {
+        if (!isScrollable)
+            return;
+        dragging = true;
+        lastDragPosition = dragPosition;
+        initialPageDragOffset = scrollOffset;
+    }
+    
+    // A horizontal list settles on the nearest page, or turns one page when flicked.
+    public override void HandleDragEnd()
+    {
+        if (!dragging)
+            return;
+        dragging = false;
+        if (vertical)
+            return;
+        pageDragOffset = scrollOffset - initialPageDragOffset;
+        pageSnapPct = scrollOffset / viewSize;
+        int page = Mathf.RoundToInt(pageSnapPct);
+        if (page == pageIndex && Mathf.Abs(scrollVel * Time.deltaTime) > pageTurnVelThreshold)
+            page += pageDragOffset > 0 ? 1 : -1;
+        SetPage(page, true);
+    }
+    
+    public override void HandleScrollWheel(float amount)
+    {
+        ScrollAmount(amount);
+    }
     #endregion
 	
 	#region Creation / Maintenance Methods
     private void CreateListParent()
     {
+        if (listParent == null)
+        {
+            listParent = new GameObject("ListParent");
+            listParent.layer = gameObject.layer;
+            listParent.transform.SetParent(transform, false);
+        }
+        _boundsObject = listParent.GetComponent<MUIMultiBounds>() ?? listParent.AddComponent<MUIMultiBounds>();
+        ResetListParent();
 	}
 	
     public void ResetListParent()
     {
+        scrollOffset = 0.0f;
+        scrollVel = 0.0f;
+        pageIndex = 0;
+        pageSnapOffset = 0.0f;
 	}
 	
     public virtual void Clear( bool destroyChildren = false )
     {
+        foreach (Transform child in listParent.transform)
+        {
+            child.SetParent(null);
+            if (destroyChildren)
+                Destroy(child.gameObject);
+        }
+        _boundsObject.clear();
+        ResetListParent();
 	}
 
     public void UpdateColliderSize()
     {
+        boxCollider.size = new Vector3(width * MUISystem.UI_WORLD_SCALE, height * MUISystem.UI_WORLD_SCALE, 0.01f);
+        boxCollider.center = Vector3.zero;
 	}
 	#endregion
 
     #region Updates
     public virtual void Update()
 	{
+        if (vertical)
+            UpdateVerticalScrolling();
+        else
+            UpdateHorizontalScrolling();
+        if (scrollbar != null && !scrollbar.dragging)
+        {
+            float pct = scrollRange > 0 ? Mathf.Clamp01(scrollOffset / scrollRange) : 0.0f;
+            scrollbar.SetScrollValue(vertical ? 1.0f - pct : pct, false);
+        }
 	}
 	
     private void UpdateHorizontalScrolling() 
     {
+        if (!FollowDrag())
+            Slide(pageSnapOffset);
 	}
 
     public void ScrollTo(float percentage)
     {
+        scrollOffset = percentage * scrollRange;
+        scrollVel = 0.0f;
 	}
 	
     #region Scroll Controls
+    // Scrolls by one element's size.
     public void ScrollList(bool up)
     {
+        float step = contentSize / Mathf.Max(1, listParent.transform.childCount);
+        scrollOffset = Mathf.Clamp(scrollOffset + (up ? -step : step), 0.0f, scrollRange);
 	}
 	
+    // Scrolls by the wheel's turn, a view's length per unit; turning it up goes toward the start.
     public void ScrollAmount(float scroll)
     {
+        scrollOffset = Mathf.Clamp(scrollOffset - scroll * viewSize, 0.0f, scrollRange);
 	}
     #endregion
     
     // Update the actual positions of the children of the list
     public virtual void RefreshItems()
     {
+        _boundsObject.clear();
+        foreach (Transform child in listParent.transform)
+        {
+            child.localPosition = Vector3.zero;
+            _boundsObject.AddBoundsObject(child.gameObject, vertical);
+        }
     }
 	
     private void UpdateVerticalScrolling() 
     {
+        if (!FollowDrag())
+            Slide(Mathf.Clamp(scrollOffset, 0.0f, scrollRange));
 	}
+    
+    // While dragged the content follows the mouse, and the velocity is the mouse's.
+    private bool FollowDrag()
+    {
+        if (!dragging)
+            return false;
+        float delta = dragPosition - lastDragPosition;
+        lastDragPosition += delta;
+        scrollOffset += delta;
+        scrollVel = Time.deltaTime > 0 ? delta / Time.deltaTime : 0.0f;
+        return true;
+    }
+    
+    // Slides on with the velocity, slowed by the drag, while a spring pulls the offset to the target.
+    private void Slide(float target)
+    {
+        float dt = Time.deltaTime;
+        float stretch = scrollOffset - target;
+        if (forceStopSliding || (!momentum && stretch == 0))
+            scrollVel = 0.0f;
+        scrollVel -= (stretch * springForce + scrollVel * (stretch != 0 ? springDampening : linearDrag)) * dt;
+        scrollOffset += scrollVel * dt;
+        if (Mathf.Abs(scrollOffset - target) < 0.001f && Mathf.Abs(scrollVel) < snappingThresh)
+        {
+            scrollOffset = target;
+            scrollVel = 0.0f;
+        }
+    }
 	#endregion
     
     #region Debug Functions
@@ -222,6 +462,9 @@ public class MUIList : MUIElement
     
     public void SetScrollable( bool scrollable )
     {
+        isScrollable = scrollable;
+        if (scrollbar != null)
+            scrollbar.gameObject.SetActive(scrollable);
     }
     
     private void OnElementClick( MUIElement element )

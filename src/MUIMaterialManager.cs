@@ -16,9 +16,50 @@ public static class MUIMaterialManager
     
     public static void Initialize()
     {
+        materials = new Dictionary<MUISpriteMaterialDesc, MUIMaterialPtr>();
+        spriteMaterial = new Material(Shader.Find("MUI/Sprite"));
+        opaqueSpriteMaterial = new Material(Shader.Find("MUI/Sprite Opaque"));
+        graySpriteMaterial = new Material(Shader.Find("MUI/Sprite Gray"));
+        opaqueGraySpriteMaterial = new Material(Shader.Find("MUI/Sprite Opaque Gray"));
+        textMaterial = new Material(Shader.Find("MUI/Distance Field Text"));
+        initialized = true;
+    }
+    
+    // The material for the description, shared by every user of an equal description.
+    public static Material GetMaterial(MUISpriteMaterialDesc matDesc)
+    {
+        if (!initialized)
+            Initialize();
+        MUIMaterialPtr ptr;
+        if (!materials.TryGetValue(matDesc, out ptr))
+        {
+            Material baseMaterial = matDesc.isText ? textMaterial
+                : matDesc.isGray ? (matDesc.isOpaque ? opaqueGraySpriteMaterial : graySpriteMaterial)
+                : (matDesc.isOpaque ? opaqueSpriteMaterial : spriteMaterial);
+            Material material = new Material(baseMaterial);
+            material.mainTexture = matDesc.mainTexture;
+            if (matDesc.isText)
+            {
+                material.SetTexture("_CtrlTex", matDesc.ctrlTexture);
+                material.SetFloat("_AlphaMin", matDesc.distFieldAlphaMin);
+                material.SetFloat("_AlphaMax", matDesc.distFieldAlphaMax);
+                material.SetFloat("_OutlineMin", matDesc.distFieldOutlineMin);
+                material.SetFloat("_OutlineMax", matDesc.distFieldOutlineMax);
+            }
+            ptr = new MUIMaterialPtr(material);
+            materials.Add(matDesc, ptr);
+        }
+        ptr.refCount++;
+        return ptr.material;
     }
     
     public static void ReleaseMaterial(MUISpriteMaterialDesc matDesc)
     {
+        MUIMaterialPtr ptr;
+        if (materials != null && materials.TryGetValue(matDesc, out ptr) && --ptr.refCount <= 0)
+        {
+            Object.Destroy(ptr.material);
+            materials.Remove(matDesc);
+        }
 	}
 }

@@ -17,10 +17,20 @@ public class MUIMultiBounds : MonoBehaviour
     #region Init
     private void Init()
     {
+        if (init)
+            return;
+        init = true;
+        if (boundsObjects == null)
+            boundsObjects = new List<GameObject>();
     }
     
     public void clear()
     {
+        Init();
+        boundsObjects.Clear();
+        emulateLength = 0;
+        bounds = new Bounds();
+        UpdateScaledBounds();
     }
     
     private void Start()
@@ -29,25 +39,73 @@ public class MUIMultiBounds : MonoBehaviour
     }
     #endregion Init
     
+    // The box of the object's meshes in this object's space (empty, at its position, when it has none).
+    private Bounds ObjectBounds(GameObject obj)
+    {
+        Bounds b = new Bounds(transform.InverseTransformPoint(obj.transform.position), Vector3.zero);
+        bool first = true;
+        foreach (MeshFilter filter in obj.GetComponentsInChildren<MeshFilter>())
+        {
+            if (filter.sharedMesh == null || filter.sharedMesh.vertexCount == 0)
+                continue;
+            Bounds m = filter.sharedMesh.bounds;
+            Vector3 a = transform.InverseTransformPoint(filter.transform.TransformPoint(m.min));
+            Vector3 c = transform.InverseTransformPoint(filter.transform.TransformPoint(m.max));
+            if (first)
+                b = new Bounds(a, Vector3.zero);
+            first = false;
+            b.Encapsulate(a);
+            b.Encapsulate(c);
+        }
+        return b;
+    }
+    
     // Any new objects won't be tracked in bounds unless they are visible or Activated before adding them.
     public void AddBoundsObject(GameObject newObject)
     {
+        AddBoundsObject(newObject, true);
     }
     
     public void AddBoundsObject(GameObject newObject, bool isVertical)
     {
+        AddBoundsObject(newObject, isVertical, 0f);
     }
 
+    // Stacks the object after the others (downwards, or to the right), overlapping them by a share of its size.
     public void AddBoundsObject(GameObject newObject, bool isVertical, float overlapPercent)
     {
+        Init();
+        Bounds b = ObjectBounds(newObject);
+        bool first = boundsObjects.Count == 0;
+        Vector3 move = isVertical
+            ? new Vector3(0, (first ? 0 : bounds.min.y + overlapPercent * b.size.y) - b.max.y, 0)
+            : new Vector3((first ? 0 : bounds.max.x - overlapPercent * b.size.x) - b.min.x, 0, 0);
+        newObject.transform.localPosition += move;
+        b.center += move;
+        if (first)
+            bounds = b;
+        bounds.Encapsulate(b);
+        boundsObjects.Add(newObject);
+        UpdateScaledBounds();
     }
     
+    // Places the object at the index of an emulated list of equal elements.
     public void AddEmulatedBoundsObject(GameObject newObject, bool isVertical, int index)
     {
+        Bounds b = ObjectBounds(newObject);
+        newObject.transform.localPosition += isVertical
+            ? new Vector3(0, -index * emulateElementBounds.size.y - b.max.y, 0)
+            : new Vector3(index * emulateElementBounds.size.x - b.min.x, 0, 0);
     }
     
+    // Removes the object and closes its gap.
     public void RemoveBoundsObjectAt(int index, bool isVertical)
     {
+        Bounds b = ObjectBounds(boundsObjects[index]);
+        boundsObjects.RemoveAt(index);
+        for (int i = index; i < boundsObjects.Count; i++)
+            boundsObjects[i].transform.localPosition += isVertical ? new Vector3(0, b.size.y, 0) : new Vector3(-b.size.x, 0, 0);
+        Update();
     }
     
     /// <summary>
@@ -55,11 +113,20 @@ public class MUIMultiBounds : MonoBehaviour
     /// </summary>
     private void UpdateScaledBounds()
     {
+        trueBounds = new Bounds(Vector3.Scale(bounds.center, transform.lossyScale), Vector3.Scale(bounds.size, transform.lossyScale));
     }
     
     #region MonoBehavior
     public void Update()
     {
+        Init();
+        if (emulateLength == 0 && boundsObjects.Count > 0)
+        {
+            bounds = ObjectBounds(boundsObjects[0]);
+            foreach (GameObject obj in boundsObjects)
+                bounds.Encapsulate(ObjectBounds(obj));
+        }
+        UpdateScaledBounds();
     }
     
     private void OnDrawGizmos()
@@ -67,7 +134,17 @@ public class MUIMultiBounds : MonoBehaviour
     }
     #endregion MonoBehavior
     
+    // The bounds of a list of length copies of the prototype.
     public void Emulate(GameObject prototype, int length, bool isVertical)
     {
+        Init();
+        emulateElementBounds = ObjectBounds(prototype);
+        emulateLength = length;
+        emulateVertical = isVertical;
+        Vector3 size = emulateElementBounds.size;
+        bounds = isVertical
+            ? new Bounds(new Vector3(emulateElementBounds.center.x, -size.y * length / 2f, 0), new Vector3(size.x, size.y * length, size.z))
+            : new Bounds(new Vector3(size.x * length / 2f, emulateElementBounds.center.y, 0), new Vector3(size.x * length, size.y, size.z));
+        UpdateScaledBounds();
 	}
 }

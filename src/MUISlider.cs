@@ -48,7 +48,7 @@ public class MUISlider : MUIElement
 					float num = (width - Indicator.transform.localScale.x) / 2f;
 					float num2 = transform.localPosition.x + sliderOffset - num;
 					float num3 = transform.localPosition.x + sliderOffset + num;
-					float value = Mathf.InverseLerp(num3, num2, mousePosition.x);
+					float value = Mathf.InverseLerp(num2, num3, mousePosition.x);
 					SetScrollValue(Mathf.Clamp01(value));
 					break;
 				}
@@ -113,6 +113,33 @@ public class MUISlider : MUIElement
 	}
 	public void SetDisabled(bool disabled)
 	{
+		this.disabled = disabled;
+		elementState = disabled ? State.Disabled : State.Visible;
+		boxCollider.enabled = !disabled;
+		if (disabled)
+		{
+			dragging = false;
+		}
+	}
+	public override void HandleDragBegin()
+	{
+		dragging = !disabled;
+	}
+	public override void HandleDragEnd()
+	{
+		dragging = false;
+		if (onElementUpdated != null)
+		{
+			onElementUpdated(this);
+		}
+	}
+	public override void HandleScrollWheel(float amount)
+	{
+		MUICallback callback = amount > 0f ? mouseWheelUpCallback : mouseWheelDownCallback;
+		if (callback != null)
+		{
+			callback(this);
+		}
 	}
 	public void SetSlidingCallback(MUICallback callback)
 	{

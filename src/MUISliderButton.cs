@@ -23,6 +23,7 @@ public class MUISliderButton : MUISimpleButton
 		{
 			return;
 		}
+		wasDragging = _parentSlider.dragging;
 		if (frame[1] != null && (wasDragging || (frame[1].enabled && current)))
 		{
 			frame[1].material.color = new Color(0.5f, 0.5f, 0.5f);

@@ -11,14 +11,27 @@ public class MUISounds : MonoBehaviour
 	private static MUISounds _instance;
 	public static MUISounds instance
 	{
+		get
+		{
+			return _instance;
+		}
 		set
 		{
+			_instance = value;
 		}
 	}
+	// A one-shot on this object's audio source.
 	public void PlayUISound(AudioClip clip)
 	{
+		AudioSource source = GetComponent<AudioSource>();
+		if (source == null)
+		{
+			source = gameObject.AddComponent<AudioSource>();
+		}
+		source.PlayOneShot(clip);
 	}
 	public void PlayUISoundEvent(string eventName)
 	{
+		SoundEventManager.Trigger(eventName, transform);
 	}
 }

@@ -22,13 +22,37 @@ public class MUISpriteMaterialDesc
 
     public MUISpriteMaterialDesc(Texture2D mainTex, bool isOpaque)
     {
+        mainTexture = mainTex;
+        this.isOpaque = isOpaque;
 	}
 
-    public MUISpriteMaterialDesc(Texture2D mainTex, bool isOpaque, bool isGray)
+    public MUISpriteMaterialDesc(Texture2D mainTex, bool isOpaque, bool isGray) : this(mainTex, isOpaque)
     {
+        this.isGray = isGray;
 	}
 	
     public MUISpriteMaterialDesc( Texture2D mainTexture, Texture2D ctrlTexture, float alphaMin, float alphaMax, float outlineMin, float outlineMax, Color color, Color outlineColor )
     {
+        this.mainTexture = mainTexture;
+        this.ctrlTexture = ctrlTexture;
+        isText = true;
+        distFieldAlphaMin = alphaMin;
+        distFieldAlphaMax = alphaMax;
+        distFieldOutlineMin = outlineMin;
+        distFieldOutlineMax = outlineMax;
 	}
+
+    // Equal descriptions share one material.
+    public override bool Equals(object obj)
+    {
+        MUISpriteMaterialDesc d = obj as MUISpriteMaterialDesc;
+        return d != null && d.mainTexture == mainTexture && d.ctrlTexture == ctrlTexture && d.isText == isText && d.isOpaque == isOpaque
+            && d.isGray == isGray && d.distFieldAlphaMin == distFieldAlphaMin && d.distFieldAlphaMax == distFieldAlphaMax
+            && d.distFieldOutlineMin == distFieldOutlineMin && d.distFieldOutlineMax == distFieldOutlineMax;
+    }
+
+    public override int GetHashCode()
+    {
+        return (mainTexture == null ? 0 : mainTexture.GetHashCode()) ^ (isOpaque ? 1 : 0) ^ (isGray ? 2 : 0) ^ (isText ? 4 : 0);
+    }
 }

@@ -20,7 +20,7 @@ public class MUITextBounds : MonoBehaviour
 	public void Update()
 	{
 		Rect nonClippedBounds = muitext.bitmapText.nonClippedBounds;
-		boxCollider.center = nonClippedBounds.center;
+		boxCollider.center = nonClippedBounds.center * 0.01f;
 		boxCollider.size = new Vector3(nonClippedBounds.width * 0.01f * colliderScaleX, nonClippedBounds.height * 0.01f * colliderScaleY, 0.01f);
 	}
 	public void OnDestroy()

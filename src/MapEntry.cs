@@ -86,7 +86,47 @@ public class MapEntry : ListEntryData
 	
 	private void GetEventIcons(Transform parent)
 	{
-		
+		foreach( ManagedEntryRef[] events in new ManagedEntryRef[][] { events_ladder, events_tournament, events_procedural } )
+		{
+			foreach( ManagedEntryRef eventRef in events ?? new ManagedEntryRef[0] )
+			{
+				TrickEventEntry trickEvent = eventRef.GetData<TrickEventEntry>();
+				eventIconDict[trickEvent.displayName] = trickEvent.icon.Get<MUITextureAsset>();
+			}
+		}
+	}
+	
+	// a rule is met by default, in debug, or once the player holds it: unlocks are kept in the inventory
+	internal static bool IsUnlocked(ManagedEntryRef rule)
+	{
+		ProgressionEntry entry = rule == null ? null : rule.GetData<ProgressionEntry>();
+		return entry == null || entry.completeByDefault || entry.debug_complete || ((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).GetItemCount(entry.id) > 0;
+	}
+	
+	// a mode's button: its callback once its rule is met, else disabled
+	object ModeButton(MUICallback callback, ManagedEntryRef rule)
+	{
+		return IsUnlocked(rule) ? (object)new MUIButton.ButtonReplacementData(callback, this) : true;
+	}
+	
+	static void Play(MUIElement element, MapType type, GameMode mode)
+	{
+		GameManager.mapType = type;
+		GameManager.gameMode = mode;
+		((MapEntry)element.customData).StartGame(element);
+	}
+	
+	static List<LeaderboardEntry> Ranked(List<PlayerIOClientDBManager.LeaderboardScore> scores)
+	{
+		List<LeaderboardEntry> entries = new List<LeaderboardEntry>();
+		foreach( PlayerIOClientDBManager.LeaderboardScore score in scores )
+			entries.Add( new LeaderboardEntry( score.key ) { scoreRecord = score, rank = entries.Count + 1 } );
+		return entries;
+	}
+	
+	static PlayerIOClientDBManager Db()
+	{
+		return (PlayerIOClientDBManager)UnityEngine.Object.FindObjectOfType(typeof(PlayerIOClientDBManager));
 	}
 	
 	internal TrickEventEntry weeklyLadderEvent = null;
@@ -113,16 +153,41 @@ public class MapEntry : ListEntryData
 	
 	public override void Refresh(Transform t)
 	{
+		GetEventIcons(t);
+		Dictionary<string, object> replacements = new Dictionary<string, object> {
+			{ "name", name.GetData<LocalizedStringEntry>() }, { "description", description.GetData<LocalizedStringEntry>() },
+			{ "image", imageBG.Get<Texture2D>() }, { "comingSoon", comingSoon }, { "locked", !IsUnlocked(unlock) },
+			{ "unlock_name", unlock_name.GetData<LocalizedStringEntry>() }, { "reward", reward_for_unlock.ToString() },
+			{ "play", new MUIButton.ButtonReplacementData(PlayGameClicked, this) }, { "unlock", new MUIButton.ButtonReplacementData(UnlockLocation, this) },
+			{ "platinum", new MUIButton.ButtonReplacementData(BuyPlatinumTuneUp, this) }, { "download", new MUIButton.ButtonReplacementData(DownloadClicked, this) },
+			{ "standard", ModeButton(StandardClicked, unlock_standard_easy) }, { "hard", ModeButton(MechanicClicked, unlock_hard_lines) },
+			{ "ladder", ModeButton(LadderClicked, unlock_ladder) }, { "tournament", ModeButton(TournamentClicked, unlock_tournament) },
+			{ "daily", ModeButton(DailyClicked, unlock_daily) }, { "grind", new MUIButton.ButtonReplacementData(GrindSessionEventClicked, this) },
+			{ "weekly", new MUIButton.ButtonReplacementData(WeeklyLadderClicked, this) }, { "weekly_global", new MUIButton.ButtonReplacementData(WeeklyLadderGlobalClicked, this) },
+			{ "weekly_friends", new MUIButton.ButtonReplacementData(WeeklyLadderFriendsClicked, this) }, { "invite", new MUIButton.ButtonReplacementData(InviteFacebookFriends, this) },
+			{ "player_score", playerLeaderboardScore.scoreRecord.score.ToString() } };
+		for( int i = 0; i < topLeaderboardScores.Count; i++ )
+			replacements["global" + i] = topLeaderboardScores[i].scoreRecord.name + " " + topLeaderboardScores[i].scoreRecord.score;
+		for( int i = 0; i < friendsLeaderboardScores.Count; i++ )
+			replacements["friend" + i] = friendsLeaderboardScores[i].scoreRecord.name + " " + friendsLeaderboardScores[i].scoreRecord.score;
+		Util.DoReplacements(t, replacements);
 	}
 	
 	public void PlayGameClicked(MUIElement element)
 	{
-	
+		if (IsUnlocked(unlock))
+			StartGame(element);
+		else
+			UnlockLocation(element);
 	}
 	
+	// a platinum tune-up opens the map's hard lines
 	void BuyPlatinumTuneUp(MUIElement elem)
 	{
-
+		if (((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).AttemptPurchase(0, TuningDataWrapper.Live.Price_ToPlatinumTuneUp, new ItemListing[] { new ItemListing(unlock_hard_lines.id, 1) }, true))
+			RefreshEntries(elem);
+		else
+			DialogGenerator.DoNotEnoughGoldDialog();
 	}
 
 	void Dummy(MUIElement elem)
@@ -130,103 +195,116 @@ public class MapEntry : ListEntryData
 
 	}
 	
+	// the map's scene, in the mode chosen
 	void StartGame(MUIElement elem)
 	{
-
+		ProgressionManager.Instance().GoToLevel(displayName);
 	}
 
+	// pays the map's price (TuningData Price_ToUnlock[map]) and keeps its unlock rule
 	void UnlockLocation(MUIElement elem)
 	{
-
+		int price = (int)typeof(TuningData).GetField("Price_ToUnlock" + displayName).GetValue(TuningDataWrapper.Live);
+		if (((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).AttemptPurchase(price, 0, new ItemListing[] { new ItemListing(unlock.id, 1) }, true))
+			RefreshEntries(elem);
+		else
+			DialogGenerator.DoNotEnoughCashDialog();
 	}
 
 	public static void GrindSessionEventClicked(MUIElement element)
 	{
-	
-
+		Play(element, MapType.Normal, GameMode.GRIND);
 	}
 
 	public static void DownloadClicked(MUIElement element)
 	{
-	
+		DialogGenerator.DoDownloadDialog(((MapEntry)element.customData).displayName);
 	}
 
 	public static void DailyClicked(MUIElement element)
 	{
-
+		Play(element, MapType.DailyEvent, GameMode.EVENT);
 	}
 
 	public static void LadderClicked(MUIElement element)
 	{
-
+		Play(element, MapType.Ladder, GameMode.EVENT);
 	}
 
 	public static void TournamentClicked(MUIElement element)
 	{
-	
-
+		Play(element, MapType.Tournament, GameMode.EVENT);
 	}
 
 
 	public static void StandardClicked(MUIElement element)
 	{
-
+		Play(element, MapType.Normal, GameMode.EVENT);
 	}
 	
 	public static void MechanicClicked(MUIElement element)
 	{
-
+		Play(element, MapType.Mechanic, GameMode.EVENT);
 	}
 	
 	public void WeeklyLadderClicked(MUIElement element)
 	{
-	
+		GetPlayerLeaderboardScore();
 	}
 	
 	
 	public void WeeklyLadderGlobalClicked(MUIElement element)
 	{
-	
+		GetGlobalLeaderboardScores(playerLeaderboardScore.scoreRecord.score);
 	}
 	
 	public void WeeklyLadderFriendsClicked(MUIElement element)
 	{
-	
+		GetFriendsLeaderboard();
 	}
 	
 	private void GetPlayerLeaderboardScore()
 	{
-	
+		gettingPlayerLeadderboardScore = true;
+		Db().GetCurrentUserTopScore(playerIOLeaderboardId, score => { playerLeaderboardScore.scoreRecord = score; FinishedPlayerLeaderboard(); }, error => FinishedPlayerLeaderboard());
 	}
 	
 	public void FinishedPlayerLeaderboard(MUIElement element = null)
 	{
-	
+		gettingPlayerLeadderboardScore = false;
+		if (element != null)
+			RefreshEntries(element);
 	}
 
 	private void GetGlobalLeaderboardScores(long playerScore)
 	{
-	
+		gettingGlobalLeaderboard = true;
+		Db().GetGlobalNearbyScores(playerIOLeaderboardId, (int)playerScore, 10, scores => { topLeaderboardScores = Ranked(scores); FinishedGlobalLeaderboard(); }, error => FinishedGlobalLeaderboard());
 	}
 	
 	public void FinishedGlobalLeaderboard(MUIElement element = null)
 	{
-	
+		gettingGlobalLeaderboard = false;
+		if (element != null)
+			RefreshEntries(element);
 	}
 	
 	private void GetFriendsLeaderboard()
 	{
-	
+		gettingFriendsLeaderboard = true;
+		Db().GetFriendsTopScores(playerIOLeaderboardId, new string[] { userAccount.playerIDFromFB }, scores => { friendsLeaderboardScores = Ranked(scores); FinishedFriendsLeaderboard(); }, error => FinishedFriendsLeaderboard());
 	}
 	
 	public void FinishedFriendsLeaderboard(MUIElement element = null)
 	{
-	
+		gettingFriendsLeaderboard = false;
+		if (element != null)
+			RefreshEntries(element);
 	}
 
 	private void InviteFacebookFriends(MUIElement element)
 	{
-	
+		SocialManager.PostToMyWall("Beat my score on the weekly ladder!", TuningDataWrapper.Live.URL_TechDeckHomePage, displayName, "", "");
 	}
 }
 #pragma warning restore 219, 414

@@ -12,5 +12,6 @@ public class MaterialTester : MonoBehaviour
 	
 	void Update()
 	{
+		renderer.sharedMaterial.SetTexture("_Cube", map);
 	}
 }

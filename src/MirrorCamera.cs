@@ -15,17 +15,28 @@ public class MirrorCamera : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		cam = camera;
 	}
 	
 	void OnPreCull()
 	{
+		if (mirror)
+		{
+			cam.ResetWorldToCameraMatrix();
+			cam.ResetProjectionMatrix();
+			cam.projectionMatrix = cam.projectionMatrix * Matrix4x4.Scale(new Vector3(-1, 1, 1));
+		}
 	}
  
 	void OnPreRender()
 	{
+		if (mirror)
+			GL.SetRevertBackfacing(true);
 	}
  
 	void OnPostRender()
 	{
+		if (mirror)
+			GL.SetRevertBackfacing(false);
 	}
 }

@@ -12,5 +12,6 @@ public class MouseSensitivity : SliderBase
 	
 	public override void OnSliderUpdated(float val)
 	{
+		InputEx.mouseSensitivity = Mathf.Lerp(minSensitivity, maxSensitivity, val);
 	}
 }

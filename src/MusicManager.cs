@@ -68,20 +68,26 @@ public class MusicManager : Saveable
 	#endregion
 
 	#region Static methods
+	private static MusicManager instance;	// the one that Init ran on; the static methods drive it
+
 	public static void Play(string name)
 	{
+		Play(name, instance.fadeTime);
 	}
 	
 	public static void Play(string name, float fadeInTime)
 	{
+		instance._Play(name, fadeInTime);
 	}
 
 	public static void Stop(float fadeOutTime)
 	{
+		instance._Stop(fadeOutTime);
 	}
 	
 	public static void Pause(bool pause)
 	{
+		instance._Pause(pause);
 	}
 	#endregion
 	
@@ -90,6 +96,25 @@ public class MusicManager : Saveable
 	/// </summary>
 	public override void Init()
 	{
+		instance = this;
+		audioSource = GetComponent<AudioSource>();
+		MaxVolume = AudioInterface.mInstance.mMusicPercent;
+		playlists = new Dictionary<string, MusicPlaylistEntry>();
+		JsonManager.Load();
+		foreach (Object asset in JsonManager.RemoteSyncData)
+		{
+			MusicPlaylistDataWrapper wrapper = asset as MusicPlaylistDataWrapper;
+			if (wrapper == null)
+				continue;
+			foreach (MusicPlaylistEntry playlist in wrapper.data.entries)
+			{
+				playlists[playlist.displayName] = playlist;
+				if (playlist.isDefault)
+					nextPlaylist = playlist;
+			}
+		}
+		if (nextPlaylist != null)
+			PlayPlaylist(nextPlaylist, fadeTime);
 	}
 	
 	// * ------------------- INITIALIZATION ----------------------
@@ -108,10 +133,25 @@ public class MusicManager : Saveable
 
 	private void EnterState()
 	{
+		stateTimer = FadeDuration;
+		stateStartingVolume = audioSource.volume;
+		if (state == MusicManagerState.DORMANT && nextPlaylist != null)
+			PlayPlaylist(nextPlaylist);
 	}
 
 	private void ExitState()
 	{
+		if (state == MusicManagerState.FADE_OUT)
+		{
+			audioSource.Stop();
+			activePlaylist = null;
+		}
+	}
+
+	// the length of a fade: the override when one is set
+	private float FadeDuration
+	{
+		get { return overrideFadeTime > 0 ? overrideFadeTime : fadeTime; }
 	}
 
 	/// <summary>
@@ -120,27 +160,96 @@ public class MusicManager : Saveable
 	/// </summary>
 	public void Update()
 	{
+		if (isPaused)
+			return;
+		if (nextState != state)
+		{
+			ExitState();
+			state = nextState;
+			EnterState();
+		}
+		stateTimer -= Time.deltaTime;
+		float left = FadeDuration > 0 ? stateTimer / FadeDuration : 0;	// the part of the fade still to go
+		switch (state)
+		{
+		case MusicManagerState.FADE_IN:
+			audioSource.volume = Mathf.Lerp(_maxVolume, stateStartingVolume, left);
+			if (stateTimer <= 0)
+				nextState = MusicManagerState.PLAYING;
+			break;
+		case MusicManagerState.PLAYING:
+			audioSource.volume = _maxVolume;
+			if (!audioSource.isPlaying)
+				PlayPlaylist(activePlaylist);
+			break;
+		case MusicManagerState.FADE_OUT:
+			audioSource.volume = Mathf.Lerp(0, stateStartingVolume, left);
+			if (stateTimer <= 0)
+				nextState = MusicManagerState.DORMANT;
+			break;
+		}
 	}
 
     #endregion
 	
 	private void _Stop(float fadeOutTime)
 	{
+		nextPlaylist = null;
+		overrideFadeTime = fadeOutTime;
+		nextState = MusicManagerState.FADE_OUT;
 	}
 	
 	private void _Pause(bool pause)
 	{
+		isPaused = pause;
+		if (pause)
+			audioSource.Pause();
+		else
+			audioSource.UnPause();
 	}
 	
 	private void _Play(string playlistName, float fadeInTime)
 	{
+		MusicPlaylistEntry playlist;
+		if (!playlists.TryGetValue(playlistName, out playlist))
+		{
+			Debug.LogWarning("MusicManager: no playlist named " + playlistName);
+			return;
+		}
+		if (playlist == activePlaylist && state != MusicManagerState.FADE_OUT && nextState != MusicManagerState.FADE_OUT)
+			return;
+		nextPlaylist = playlist;
+		overrideFadeTime = fadeInTime;
+		if (state == MusicManagerState.DORMANT)
+			PlayPlaylist(playlist, fadeInTime);
+		else
+			nextState = MusicManagerState.FADE_OUT;
 	}
 	
 	private void PlayPlaylist(MusicPlaylistEntry playlist)
 	{
+		PlayPlaylist(playlist, overrideFadeTime);
 	}
 	
+	// the next clip (shuffled: one not yet played in this round) faded in from silence
 	private void PlayPlaylist(MusicPlaylistEntry playlist, float fadeInTime)
 	{
+		if (playlist.shuffle)
+		{
+			if (playlist.unplayedClips == null || playlist.unplayedClips.Count == 0)
+				playlist.unplayedClips = new List<MusicPlaylistClip>(playlist.audioClips);
+			activePlaylistClip = playlist.unplayedClips[Random.Range(0, playlist.unplayedClips.Count)];
+			playlist.unplayedClips.Remove(activePlaylistClip);
+		}
+		else
+			activePlaylistClip = playlist.audioClips[(System.Array.IndexOf(playlist.audioClips, activePlaylistClip) + 1) % playlist.audioClips.Length];
+		activePlaylist = playlist;
+		nextPlaylist = null;
+		overrideFadeTime = fadeInTime;
+		audioSource.clip = activePlaylistClip.audioClip.Get<AudioClip>();
+		audioSource.loop = activePlaylistClip.loop;
+		audioSource.volume = 0;
+		audioSource.Play();
+		nextState = MusicManagerState.FADE_IN;
 	}
 }

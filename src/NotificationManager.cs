@@ -27,14 +27,23 @@ public class NotificationManager : DialogManagerBase
 	/// </summary>
 	public static void RequestNotification(string message)
 	{
-		DialogData data = new DialogData();
-		data.replacementData = new System.Collections.Generic.Dictionary<string, object>();
-		data.replacementData["message"] = message;
-		((NotificationManager)FindObjectOfType(typeof(NotificationManager))).OpenDialog(data);
+		System.Collections.Generic.Dictionary<string, object> data = new System.Collections.Generic.Dictionary<string, object>();
+		data["message"] = message;
+		((NotificationManager)FindObjectOfType(typeof(NotificationManager))).OpenDialogByName("Notification", data);
 	}
 	
 	// Update is called once per frame
 	private void Update()
 	{
+		if (activeDialog == null)
+			return;
+		if (currentNotification != activeDialog)
+		{
+			currentNotification = activeDialog;
+			currentNotificationTime = 0;
+		}
+		currentNotificationTime += Time.deltaTime;
+		if (currentNotificationTime >= NotificationTime)
+			CloseDialog(false);
 	}
 }

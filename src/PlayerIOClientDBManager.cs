@@ -8,7 +8,7 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 	private string playerIOGameId;
 	private PlayerIOClient.Client _client;
 	private Connection _connection;
-	private float syncTime;
+	private double syncTime;
 
 	public static event System.Action<Client> clientConnectedSuccessfullyEvent;
 	public static event System.Action<string> clientConnectionFailedEvent;
@@ -28,7 +28,11 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 		readonly long _score;
 
 		bool _isCurrentPlayer;
-		public bool isCurrentPlayer { set { _isCurrentPlayer = value; }}
+		public bool isCurrentPlayer { get { return _isCurrentPlayer; } set { _isCurrentPlayer = value; }}
+
+		public string key { get { return _key; } }
+		public string name { get { return _name; } }
+		public long score { get { return _score; } }
 	}
 
 	// Use for ladders (weekly challenges and tournament maps)
@@ -50,6 +54,14 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 		readonly uint _rewardAmount;
 		readonly uint _minimumScore;
 		readonly uint _friendRewardAmount;
+
+		public int weekNumber { get { return _weekNumber; } }
+		public string location { get { return _location; } }
+		public string run { get { return _run; } }
+		public string rewardType { get { return _rewardType; } }
+		public uint rewardAmount { get { return _rewardAmount; } }
+		public uint minimumScore { get { return _minimumScore; } }
+		public uint friendRewardAmount { get { return _friendRewardAmount; } }
 	}
 
 	// Use this for initialization
@@ -128,16 +140,16 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 	}
 	void TimeSyncMessageCallback (object sender, Message message) {
 		Debug.LogWarning("Time sync successful");
-		syncTime = message.GetFloat(0);
+		syncTime = message.GetDouble(0);
 
 		DateTime time1970 = new DateTime(1970, 1, 1);
 		DateTime sync_time = time1970.AddMilliseconds(syncTime);
 		Debug.LogWarning("Time from player io "+sync_time.ToString ());
 		ConnectManager.scoreManager.SetOffsetTime(sync_time);
 
-		_connection.Disconnect();
 		_connection.OnMessage -= TimeSyncMessageCallback;
 		_connection.OnDisconnect -= TimeSyncDisconnectCallback;
+		_connection.Disconnect();
 	}
 	void TimeSyncDisconnectCallback (object sender, string message) {
 		Debug.LogWarning("Time sync failed");
@@ -171,11 +183,8 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 			// error
 			return;
 		}
-		_client.BigDB.LoadKeys("WeeklyLadderRuns", new string[] { leaderboardId }, delegate(DatabaseObject[] leaderboardObjects) {
-			if (leaderboardObjects == null || leaderboardObjects.Length == 0 || leaderboardObjects[0] == null) {
-				return;
-			}
-			DatabaseObject leaderboardObject = leaderboardObjects[0];
+		// the leaderboards read the player's own object in GamePlayers
+		_client.BigDB.LoadOrCreate("GamePlayers", userAccount.playerIDFromFB, delegate(DatabaseObject leaderboardObject) {
 			int currentScore = 0;
 			if( leaderboardObject.Contains("bestScore"+leaderboardId) ) {
 				currentScore = leaderboardObject.GetInt("bestScore"+leaderboardId);
@@ -183,6 +192,7 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 			if(currentScore < score) {
 				// don't bother updating leaderboard if player has already scored higher in previous runs
 				leaderboardObject.Set("bestScore"+leaderboardId, score);
+				leaderboardObject.Set("playerName"+leaderboardId, DALVEROFacebookBinding.facebookName);
 				leaderboardObject.Save();
 			}
 		}, delegate(PlayerIOError error) {

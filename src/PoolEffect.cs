@@ -92,6 +92,10 @@ public class PoolEffect : MonoBehaviour
         //if we have an overriding time, overwrite the killTime
         if (OverRideTime != 0)
             killTime = OverRideTime;
+
+        // the first OnEnable ran before this, so the fade is counted in here
+        killTime += fadeOutTime;
+        startFadingTime = killTime - Mathf.Min(fadeOutTime, killTime);
     }
 
     void OnEnable()
@@ -128,7 +132,7 @@ public class PoolEffect : MonoBehaviour
                 if (p.prefabRef)
                 {
                     if (p.prefabRef.renderer)
-                        p.prefabRef.renderer.material.SetFloat("_TintColor", alpha);
+                        SetTintAlpha(p.prefabRef.renderer.material, alpha);
                 }
             }
         }
@@ -156,5 +160,33 @@ public class PoolEffect : MonoBehaviour
 
     public void OnDisable()
     {
+        // a pool may switch a new copy off before its Start: Start sets the times anew
+        if (poolers == null)
+            return;
+        // undo OnEnable's extra fade time, so it doesn't grow on every respawn
+        killTime -= fadeOutTime;
+        foreach (PoolEffect p in poolers)
+        {
+            if (p.prefabRef && p.prefabRef.renderer)
+                SetTintAlpha(p.prefabRef.renderer.material, 1);
+        }
+        if (killChildrenParticlesAtMaxTime)
+        {
+            foreach (ParticleEmitter child in childEmitters)
+                child.ClearParticles();
+            foreach (ParticleSystem child in childSystems)
+            {
+                child.Stop();
+                child.Clear();
+            }
+        }
+    }
+
+    // _TintColor is a colour: the fade goes into its alpha
+    static void SetTintAlpha(Material material, float alpha)
+    {
+        Color tint = material.GetColor("_TintColor");
+        tint.a = alpha;
+        material.SetColor("_TintColor", tint);
     }
 }

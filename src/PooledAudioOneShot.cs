@@ -16,17 +16,32 @@ public class PooledAudioOneShot : MonoBehaviour
 	
 	public void Awake()
 	{
+		lpf = GetComponent<AudioLowPassFilter>();
 	}
 
 	void OnEnable()
 	{
+		timer = 0;
 	}
 
 	public void SetPrefabOverride(Transform t)
 	{
+		prefabOverride = t;
 	}
 	
 	public void Update()
 	{
+		timer += Time.deltaTime;
+		if (timer >= killTime)
+		{
+			// stop and hand the pooled object back where this one played, as PoolEffect does
+			GetComponent<AudioSource>().Stop();
+			if (prefabOverride)
+			{
+				prefabOverride.parent = transform.parent;
+				prefabOverride.position = transform.position;
+			}
+			gameObject.SetActive(false);
+		}
 	}
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Makes popup dialogs and keeps one listener per modal queue.
+/// Makes popup dialogs (shown by the scene's two-button dialog) and keeps one listener per modal queue.
 /// </summary>
 public static class PopupManager
 {
@@ -19,6 +19,7 @@ public static class PopupManager
 	{
 		PopupDialog dialog = new GameObject(options.heading).AddComponent<PopupDialog>();
 		dialog.options = options;
+		dialog.dialogId = DialogManager.Open("TwoButton", StringTableManager.GetString(options.heading), StringTableManager.GetString(options.body), dialog.OkClicked, dialog.CancelClicked);
 		return dialog;
 	}
 

@@ -7,5 +7,10 @@ public class PrefabSpawner : MonoBehaviour
 	
 	public void Spawn()
 	{
+		foreach (AssetManagerRef prefab in prefabs)
+		{
+			Transform spawned = (Transform)Instantiate(prefab.Get<Transform>());
+			spawned.parent = transform;
+		}
 	}
 }

@@ -8,12 +8,13 @@ public class ProgressionSpawner : MonoBehaviour
 {
     protected bool _finishedSpawning;
 
-    void Start()
+    protected virtual void Start()
     {
         if (PoolManager.startFromBeginning)
         {
             Reset();
         }
+        StartCoroutine(Spawn());
     }
 
     public void Reset()
@@ -44,6 +45,12 @@ public class ProgressionSpawner : MonoBehaviour
 
         foreach (Camera cam in startCameras)
         {
+            contains = false;
+            foreach (Camera blurCam in startBlurCameras)
+            {
+                if (cam.name.Contains(blurCam.name))
+                    contains = true;
+            }
             if (!contains)
             {
                 if (cam.GetComponent<ResolutionScaler>() != null ||

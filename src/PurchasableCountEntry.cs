@@ -23,11 +23,21 @@ public class PurchasableCountEntry : SimplePurchasableData
 	
 	public override void Refresh(Transform t)
 	{
+		base.Refresh(t);
+		AddItemRef(item);
+		Util.DoReplacements(t, new Dictionary<string, object> {
+			{ "header", header }, { "description", description }, { "icon", icon.Get<Texture2D>() },
+			{ "count", ((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).GetItemCount(item.id).ToString() },
+			{ "cost_cash", baseCurrencyCost.ToString() }, { "cost_gold", premiumCurrencyCost.ToString() },
+			{ "button", new MUIButton.ButtonReplacementData(PurchaseClickCallback, this) } });
 	}
 	
 	public void PurchaseClickCallback(MUIElement element)
 	{
-	
+		if (((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).AttemptPurchase(baseCurrencyCost, premiumCurrencyCost, new ItemListing[] { new ItemListing(item.id, 1) }, true))
+			RefreshEntries(element);
+		else
+			PurchaseFailure();
 	}
 }
 
@@ -50,11 +60,19 @@ public abstract class InGamePurchasableData: ListEntryData
 	
 	public static void PurchaseFailure()
 	{
+		DialogGenerator.DoNotEnoughCashDialog();
 	}
 	
+	// closes the dialog and opens the screen whose list sells currency
 	public static void WantToBuyCashCallback(MUIElement elem)
 	{
-	
+		DialogManager.Close(elem);
+		foreach (ListInitializer store in Resources.FindObjectsOfTypeAll(typeof(ListInitializer)))
+		{
+			ListDataWrapper list = store.listDataPath.GetData<ListDataWrapper>();
+			if (list != null && Array.Exists(list.data.entries, e => e.GetData<CurrencyPurchaseEntry>() != null))
+				GUIManager.ChangeScreen(store.GetComponentInParent<GUIScreenBase>());
+		}
 	}
 }
 

@@ -39,6 +39,52 @@ public class PurchaseManager : MonoBehaviour
     public static event Action purchaseFailed = null;
     public static event Action purchaseCanceled = null;
 	
+	private void OnEnable()
+	{
+		StoreKitManager.purchaseSuccessfulEvent += PurchaseSuccessfulIphone;
+		StoreKitManager.purchaseFailedEvent += PurchaseFailed;
+		StoreKitManager.purchaseCancelledEvent += PurchaseCanceled;
+		StoreKitManager.productListReceivedEvent += ProductListReceived;
+		StoreKitManager.productListRequestFailedEvent += ProductListRequestFailed;
+		StoreKitManager.restoreTransactionsFailedEvent += restoreTransactionsFailed;
+		StoreKitManager.restoreTransactionsFinishedEvent += restoreTransactionsFinished;
+		RemoteSyncManager.RemoteSyncCallback += RemoteSyncCallback;
+	}
+	
+	private void OnDisable()
+	{
+		StoreKitManager.purchaseSuccessfulEvent -= PurchaseSuccessfulIphone;
+		StoreKitManager.purchaseFailedEvent -= PurchaseFailed;
+		StoreKitManager.purchaseCancelledEvent -= PurchaseCanceled;
+		StoreKitManager.productListReceivedEvent -= ProductListReceived;
+		StoreKitManager.productListRequestFailedEvent -= ProductListRequestFailed;
+		StoreKitManager.restoreTransactionsFailedEvent -= restoreTransactionsFailed;
+		StoreKitManager.restoreTransactionsFinishedEvent -= restoreTransactionsFinished;
+		RemoteSyncManager.RemoteSyncCallback -= RemoteSyncCallback;
+	}
+	
+	// the store's prices are asked for at start, and again after each remote sync
+	private void Start()
+	{
+		RemoteSyncCallback();
+	}
+	
+	// every real-money product in the data
+	private static List<RealCurrencyPurchaseEntry> Entries()
+	{
+		List<RealCurrencyPurchaseEntry> entries = new List<RealCurrencyPurchaseEntry>();
+		foreach (RealCurrencyPurchaseDataWrapper wrapper in AssetManager.Instance().FindObjectsOfType(typeof(RealCurrencyPurchaseDataWrapper)))
+			entries.AddRange(wrapper.data.entries);
+		return entries;
+	}
+	
+	// opens a dialog in place of this manager's open one
+	private void ShowDialog(string prefabName, ManagedEntryRef title, ManagedEntryRef message, MUICallback ok, MUICallback cancel)
+	{
+		CloseDialog();
+		activeDialogId = DialogManager.Open(prefabName, title.GetData<LocalizedStringEntry>(), message == null ? null : message.GetData<LocalizedStringEntry>(), ok, cancel);
+	}
+	
 	//------
 	//
 	// Update
@@ -55,14 +101,20 @@ public class PurchaseManager : MonoBehaviour
 	//------------
 	private void CloseDialog()
 	{
+		DialogManager.instance.CloseDialog(activeDialogId);
+		activeDialogId = 0;
 	}
 	
     public static void Purchase(int id)
     {
+        Purchase(JsonManager.GetEntry<RealCurrencyPurchaseEntry>(id));
     }
 
     public static void Purchase(RealCurrencyPurchaseEntry entry)
     {
+        if (purchasing)
+            return;
+        ((PurchaseManager)FindObjectOfType(typeof(PurchaseManager))).PurchaseItem(entry);
     }
 
 	//-------
@@ -72,10 +124,27 @@ public class PurchaseManager : MonoBehaviour
 	//----------
 	private void PurchaseItem(int id)
 	{
+		PurchaseItem(JsonManager.GetEntry<RealCurrencyPurchaseEntry>(id));
 	}
 	
+	// only the store's answer completes a purchase
 	protected virtual void PurchaseItem(RealCurrencyPurchaseEntry entry)
 	{
+		if (state != PurchaseState.Idle)
+			return;
+		item = entry;
+		purchasing = true;
+		restoreMode = false;
+		state = PurchaseState.Purchasing;
+		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
+		ShowDialog("Status", strings.StatusPurchasingItemText, null, CanceledCallback, null);
+		if (StoreKitBinding.canMakePayments())
+		{
+			StoreKitBinding.purchaseProduct(entry.appleProductIdentifier, 1);
+			return;
+		}
+		DialogManager.Open("OneButton", strings.TitlePleaseEnableBilling.GetData<LocalizedStringEntry>(), strings.MessagePleaseEnableBilling.GetData<LocalizedStringEntry>(), DialogManager.Close, null);
+		PurchaseFailed("Payments are not available");
 	}
 
 	void HandlePrime31PurchaseSuccessfulEventForFuseAPI(StoreKitTransaction transaction)
@@ -93,6 +162,10 @@ public class PurchaseManager : MonoBehaviour
 	//-------------
 	protected virtual void PurchaseSuccessfulIphone(StoreKitTransaction transaction)
 	{
+		if (restoreMode)
+			RestorePurchase(transaction);
+		else
+			PurchaseSuccessful(transaction.productIdentifier);
 	}
 	
 	//-------
@@ -102,22 +175,67 @@ public class PurchaseManager : MonoBehaviour
 	//----------
 	protected void PurchaseSuccessful(string productIdentifier)
 	{
+		RealCurrencyPurchaseEntry entry = item;
+		if (entry == null || entry.appleProductIdentifier != productIdentifier)
+			entry = Entries().Find(e => e.appleProductIdentifier == productIdentifier);
+		InventoryManager inventory = (InventoryManager)FindObjectOfType(typeof(InventoryManager));
+		inventory.baseCurrency += (int)(entry.baseCurrencyAmount * currencyBonus);
+		inventory.premiumCurrency += entry.premiumCurrencyAmount + entry.extraCurrencyAmount;
+		if (entry.items != null)
+		{
+			foreach (ItemListing listing in entry.items)
+				inventory.AddItems(listing.id.id, listing.numberOfItems);
+		}
+		inventory.Save();
+		GameSounds.PlayClip(entry.sfx_purchaseSuccess.Get<AudioClip>());
+		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
+		ShowDialog("OneButton", strings.TitleSuccessfulPurchase, strings.MessageSuccessfulPurchase, BackToIdleCallback, null);
+		if (purchaseSuceeded != null)
+			purchaseSuceeded();
+		if (purchaseDone != null)
+			purchaseDone();
+		state = PurchaseState.Idle;
+		purchasing = false;
+		item = null;
 	}
 
+	// a restored product gives back its items, not its currency
 	internal void RestorePurchase(StoreKitTransaction transaction)
 	{
+		RealCurrencyPurchaseEntry entry = Entries().Find(e => e.appleProductIdentifier == transaction.productIdentifier);
+		InventoryManager inventory = (InventoryManager)FindObjectOfType(typeof(InventoryManager));
+		if (entry == null || entry.items == null)
+			return;
+		foreach (ItemListing listing in entry.items)
+		{
+			if (inventory.GetItemCount(listing.id.id) == 0)
+				inventory.AddItems(listing.id.id, listing.numberOfItems);
+		}
 	}
 
 	public void RestorePurchases()
 	{
+		restoreMode = true;
+		state = PurchaseState.Restoring;
+		ShowDialog("Status", CommonLocalizedStrings.instance.StatusGettingInfoText, null, null, null);
+		StoreKitBinding.restoreCompletedTransactions();
 	}
 
     private void ProductListReceived(List<StoreKitProduct> productList)
     {
+        skuPriceInfo = new Dictionary<string, string>();
+        foreach (StoreKitProduct product in productList)
+            skuPriceInfo[product.productIdentifier] = product.formattedPrice;
+        checkedBillingSupport = true;
+        succeededBillingSupport = true;
+        SetupLocalizedCurrencyPrices(skuPriceInfo);
     }
 
 	private void ProductListRequestFailed(string error)
 	{
+		Debug.Log("PurchaseManager: no store prices: " + error);
+		checkedBillingSupport = true;
+		succeededBillingSupport = false;
 	}
 	
 	//----------------
@@ -127,18 +245,27 @@ public class PurchaseManager : MonoBehaviour
 	// -----------------
 	private void CanceledCallback(MUIElement element)
 	{
+		CloseDialog();
+		PurchaseCanceled("Canceled by the player");
 	}
 	
 	private void BackToIdleCallback(MUIElement element)
 	{
+		CloseDialog();
+		state = PurchaseState.Idle;
 	}
 	
 	private void FailedCallback(MUIElement element)
 	{
+		CloseDialog();
+		state = PurchaseState.Idle;
 	}
 	
 	private void RetryPurchaseCallback(MUIElement element)
 	{
+		CloseDialog();
+		state = PurchaseState.Idle;
+		PurchaseItem(item);
 	}
 
 	//
@@ -158,6 +285,14 @@ public class PurchaseManager : MonoBehaviour
 	//-------
 	protected void PurchaseFailed(string error)
 	{
+		Debug.Log("PurchaseManager: purchase failed: " + error);
+		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
+		ShowDialog("TwoButton", strings.TitleFailedToPurchase, strings.MessageFailedToPurchase, RetryPurchaseCallback, FailedCallback);
+		purchasing = false;
+		if (purchaseFailed != null)
+			purchaseFailed();
+		if (purchaseDone != null)
+			purchaseDone();
 	}
 	
 	//------
@@ -167,6 +302,14 @@ public class PurchaseManager : MonoBehaviour
 	//-------
 	private void PurchaseCanceled(string error)
 	{
+		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
+		ShowDialog("OneButton", strings.TitlePurchaseCancelled, strings.MessagePurchaseCancelled, BackToIdleCallback, null);
+		if (purchaseCanceled != null)
+			purchaseCanceled();
+		if (purchaseDone != null)
+			purchaseDone();
+		state = PurchaseState.Idle;
+		purchasing = false;
 	}
 	
 	//---------
@@ -176,6 +319,10 @@ public class PurchaseManager : MonoBehaviour
 	//-----
 	private void restoreTransactionsFailed(string error)
 	{
+		restoreMode = false;
+		state = PurchaseState.Idle;
+		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
+		ShowDialog("OneButton", strings.TitleConnectionFailed, strings.MessageConnectionFailed, BackToIdleCallback, null);
 	}
 	
 	//--------
@@ -185,10 +332,19 @@ public class PurchaseManager : MonoBehaviour
 	//---------
 	private void restoreTransactionsFinished()
 	{
+		restoreMode = false;
+		state = PurchaseState.Idle;
+		CloseDialog();
+		((InventoryManager)FindObjectOfType(typeof(InventoryManager))).Save();
 	}
 
     private void SetupLocalizedCurrencyPrices(Dictionary<string, string> priceInfo)
     {
+        foreach (RealCurrencyPurchaseEntry entry in Entries())
+        {
+            if (priceInfo.ContainsKey(entry.appleProductIdentifier))
+                entry.localizedCurrencyString = priceInfo[entry.appleProductIdentifier];
+        }
     }
 	
 	//------
@@ -198,5 +354,6 @@ public class PurchaseManager : MonoBehaviour
 	//---------
 	private void RemoteSyncCallback()
 	{
+		StoreKitBinding.requestProductData(Entries().ConvertAll(e => e.appleProductIdentifier).ToArray());
 	}
 }

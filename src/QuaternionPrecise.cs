@@ -10,6 +10,23 @@ public class QuaternionPrecise
 	{
 		set
 		{
+			switch (index)
+			{
+				case 0:
+					x = value;
+					break;
+				case 1:
+					y = value;
+					break;
+				case 2:
+					z = value;
+					break;
+				case 3:
+					w = value;
+					break;
+				default:
+					throw new System.IndexOutOfRangeException("Invalid QuaternionPrecise index!");
+			}
 		}
 	}
 	public QuaternionPrecise(double x, double y, double z, double w)
@@ -33,16 +50,43 @@ public class QuaternionPrecise
 		z = axis.z;
 		this.w = w;
 	}
+	// Divides by the 4D length when it exceeds 0.00001; a shorter one becomes all zeros, as Vector4d.
 	public void Normalize()
 	{
+		double num = System.Math.Sqrt(x * x + y * y + z * z + w * w);
+		if (num > 0.000010)
+		{
+			Set(x / num, y / num, z / num, w / num);
+		}
+		else
+		{
+			Set(0, 0, 0, 0);
+		}
 	}
 	public void Set(double new_x, double new_y, double new_z, double new_w)
 	{
+		x = new_x;
+		y = new_y;
+		z = new_z;
+		w = new_w;
 	}
 	public void CopyToQuaternion(ref Quaternion quaternion)
 	{
+		quaternion.x = (float)x;
+		quaternion.y = (float)y;
+		quaternion.z = (float)z;
+		quaternion.w = (float)w;
 	}
 	public void RoundNearIntValues()
 	{
+		x = RoundNearInt(x);
+		y = RoundNearInt(y);
+		z = RoundNearInt(z);
+		w = RoundNearInt(w);
+	}
+	private static double RoundNearInt(double v)
+	{
+		double i = System.Math.Round(v);
+		return (v - i < 0.000010 && v - i > -0.000010) ? i : v;
 	}
 }

@@ -1,6 +1,7 @@
 #pragma warning disable 414
 using System;
 using UnityEngine;
+using System.Collections.Generic;
 #pragma warning disable 219, 414
 
 [Serializable]
@@ -41,12 +42,16 @@ public class RealCurrencyPurchaseEntry : ListEntryData
 	
 	public override void Refresh(Transform t)
 	{
+		Util.DoReplacements(t, new Dictionary<string, object> {
+			{ "heading", headingEntry.GetData<LocalizedStringEntry>() }, { "icon", icon.Get<Texture2D>() },
+			{ "cash", baseCurrencyAmount.ToString() }, { "gold", (premiumCurrencyAmount + extraCurrencyAmount).ToString() },
+			{ "price", localizedCurrencyString }, { "button", new MUIButton.ButtonReplacementData(PurchaseClickCallback, this) } });
 	}
 	
 	
 	public static void PurchaseClickCallback(MUIElement element)
 	{
-	
+		PurchaseManager.Purchase((RealCurrencyPurchaseEntry)element.customData);
 	}
 }
 #pragma warning restore 219, 414

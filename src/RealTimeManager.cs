@@ -12,7 +12,7 @@ public class RealTimeManager : MonoBehaviour {
 	float realDeltaTime_;
 
 	/// <summary>
-	/// The real delta time. keeps track of the time between Time.time updates, regards of Time.timeScale()
+	/// The real delta time. keeps track of the real time between frames, regardless of Time.timeScale
 	/// </summary>
 	internal float realDeltaTime {
 		private set {
@@ -28,7 +28,12 @@ public class RealTimeManager : MonoBehaviour {
 	/// </summary>
 	public void Awake ()
 	{
-
+		if (instance != null && instance != this)
+		{
+			Destroy (this);
+			return;
+		}
+		instance = this;
 	}
 
 	// Use this for initialization
@@ -36,7 +41,7 @@ public class RealTimeManager : MonoBehaviour {
 	/// Unity Start function... not much.
 	/// </summary>
 	void Start () {
-		lastTime = Time.time;
+		lastTime = Time.realtimeSinceStartup;
 	}
 
 
@@ -45,7 +50,7 @@ public class RealTimeManager : MonoBehaviour {
 	/// Unity LateUpdate function... computes our realDeltaTime which is the diff of Time in this frame vs the last one
 	/// </summary>
 	void LateUpdate () {
-		realDeltaTime = Time.time - lastTime;
-		lastTime = Time.time;
+		realDeltaTime = Time.realtimeSinceStartup - lastTime;
+		lastTime = Time.realtimeSinceStartup;
 	}
 }

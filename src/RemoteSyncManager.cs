@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 
 /// <summary>
 /// Handles downloading a remote sync bundle -- assume that this is triggered when we know that it should be
@@ -22,29 +23,98 @@ public class RemoteSyncManager : MonoBehaviour
 	
 	private void Awake()
 	{
+		if (_instance != null && _instance != this)
+		{
+			Destroy(this);
+			return;
+		}
+		_instance = this;
+		singletonGO = gameObject;
+		DontDestroyOnLoad(singletonGO);
 	}
 
 	private void Start()
 	{
+		DownloadRemoteSync();
 	}
 	
 	private void OnApplicationPause(bool paused)
 	{
+		if (!paused)
+		{
+			DownloadRemoteSync();
+		}
 	}
  
     private void DownloadRemoteSync()
     {
+        if (state != RemoteSyncManagerState.Idle || MasterObject._build == null || string.IsNullOrEmpty(MasterObject._build.remoteSyncURL))
+        {
+            return;
+        }
+        state = RemoteSyncManagerState.Downloading;
+        StartCoroutine(Download(MasterObject._build.remoteSyncURL));
+    }
+
+    // fetch the version file, then the newer resources bundle
+    private IEnumerator Download(string url)
+    {
+        WWW versionFile = new WWW(url + "version");
+        yield return versionFile;
+        int version;
+        if (versionFile.error != null || !int.TryParse(versionFile.text.Trim(), out version) || version <= GeneratedRemoteVersion.version)
+        {
+            Debug.Log("RemoteSyncManager: no newer data (" + versionFile.error + ")");
+            state = RemoteSyncManagerState.Idle;
+            yield break;
+        }
+        WWW bundleFile = WWW.LoadFromCacheOrDownload(url + "bundle_resources_" + version, version);
+        yield return bundleFile;
+        if (bundleFile.error != null || bundleFile.assetBundle == null)
+        {
+            Debug.Log("RemoteSyncManager: bundle failed (" + bundleFile.error + ")");
+            state = RemoteSyncManagerState.Idle;
+            yield break;
+        }
+        bundleToLoad = bundleFile.assetBundle;
+        state = RemoteSyncManagerState.Ready;
     }
 
 	public void LoadRemoteSyncIfAvailable()
 	{
+		if (bundleToLoad == null)
+		{
+			return;
+		}
+		JsonManager.Clear();
+		JsonManager.Load();
+		foreach (UnityEngine.Object asset in bundleToLoad.LoadAllAssets())
+		{
+			JsonManager.AddAsset(asset);
+		}
+		bundleToLoad.Unload(false);
+		bundleToLoad = null;
+		if (RemoteSyncCallback != null)
+		{
+			RemoteSyncCallback();
+		}
+		state = RemoteSyncManagerState.Idle;
 	}
 	
 	private void OnDestroy()
 	{
+		if (bundleToLoad != null)
+		{
+			bundleToLoad.Unload(false);
+		}
+		if (_instance == this)
+		{
+			_instance = null;
+		}
 	}
 	
 	private void OnApplicationQuit()
 	{
+		OnDestroy();
 	}
 }

@@ -6,6 +6,7 @@ public class ReviewManager : Saveable
 	
 	public override void Init()
 	{
+		initialized = true;
 	}
 	
 	/// <summary>
@@ -16,5 +17,23 @@ public class ReviewManager : Saveable
 	/// </param>
 	public static void AskForReview(int hoursBetweenPrompts = 48)
 	{
+		// the time of the last prompt is kept in the prefs
+		long now = System.DateTime.UtcNow.Ticks;
+		long lastPrompt = long.Parse(PlayerPrefs.GetString("ReviewPromptTime", "0"));
+		if (!initialized || now - lastPrompt < hoursBetweenPrompts * System.TimeSpan.TicksPerHour)
+		{
+			return;
+		}
+		PlayerPrefs.SetString("ReviewPromptTime", now.ToString());
+		PlayerPrefs.Save();
+		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
+		DialogManager.Open("TwoButton", strings.TitleAskForReview.GetData<LocalizedStringEntry>(),
+			strings.MessageAskForReview.GetData<LocalizedStringEntry>(), OpenReviewURL, DialogManager.Close);
+	}
+	
+	private static void OpenReviewURL(MUIElement element)
+	{
+		DialogManager.Close(element);
+		Application.OpenURL(MasterObject.synchedBuild.appleReviewURL);
 	}
 }

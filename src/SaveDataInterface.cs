@@ -81,6 +81,9 @@ public class SaveDataInterface : MonoBehaviour {
 			PlayerPrefs.SetInt (name+"key", encryptionKeyIndex);
 		}
 		public void Load() {
+			if (!PlayerPrefs.HasKey (name)) {
+				return;
+			}
 			int keyIndex = PlayerPrefs.GetInt (name+"key");
 			int valInt;
 			float valFloat;
@@ -152,6 +155,24 @@ public class SaveDataInterface : MonoBehaviour {
 			}
 		} catch {
 		}
+
+		SaveEntries = new List<DataEntry> ();
+		SaveEntriesDictionary = new Dictionary<string, DataEntry> ();
+		SaveableList = new List<Saveable> (o.GetComponents<Saveable> ());
+		foreach (Saveable saveable in SaveableList) {
+			saveable.Init ();
+			saveable.AddDefaults ();
+		}
+	}
+
+	private void OnApplicationPause(bool paused) {
+		if (paused) {
+			_Save ();
+		}
+	}
+
+	private void OnApplicationQuit() {
+		_Save ();
 	}
 
 	public static void Save() {
@@ -197,6 +218,7 @@ public class SaveDataInterface : MonoBehaviour {
 	}
 
 	protected virtual void _Load() {
+		_LoadInternal ();
 
 		// loop through all the saveable objects and load all their variables
 		if (SaveableList != null) {

@@ -25,6 +25,42 @@ public abstract class Saveable : MonoBehaviour {
 	/// <param name="name">Name.</param>
 	/// <param name="val">Value.</param>
 	protected void SetDictionaryValue(string name, object val) {
+		SaveDataInterface.DataEntry entry = GetDictionaryEntry(name);
+		if (entry == null) {
+			entry = new SaveDataInterface.DataEntry(val, Key(name));
+			SaveDataInterface.SaveEntries.Add(entry);
+			SaveDataInterface.SaveEntriesDictionary.Add(Key(name), entry);
+		} else {
+			entry.Set(val);
+		}
+	}
+
+	/// <summary>
+	/// The save entry set with SetDictionaryValue under this name, or null
+	/// </summary>
+	protected SaveDataInterface.DataEntry GetDictionaryEntry(string name) {
+		SaveDataInterface.DataEntry entry;
+		SaveDataInterface.SaveEntriesDictionary.TryGetValue(Key(name), out entry);
+		return entry;
+	}
+
+	// the save key of a name: the class name, then the name
+	private string Key(string name) {
+		if (_className == null) {
+			_className = GetType().ToString();
+		}
+		return _className + "_" + name;
+	}
+
+	// this class's save entries
+	private List<SaveDataInterface.DataEntry> OwnEntries() {
+		List<SaveDataInterface.DataEntry> entries = new List<SaveDataInterface.DataEntry>();
+		foreach (KeyValuePair<string, SaveDataInterface.DataEntry> pair in SaveDataInterface.SaveEntriesDictionary) {
+			if (pair.Key.StartsWith(Key(""))) {
+				entries.Add(pair.Value);
+			}
+		}
+		return entries;
 	}
 
 	/// <summary>
@@ -32,6 +68,12 @@ public abstract class Saveable : MonoBehaviour {
 	/// </summary>
 	/// <param name="key">Variable name you wish to increment.</param>
 	protected void Increment(string key) {
+		object value = GetDictionaryEntry(key).Get();
+		if (value is float) {
+			SetDictionaryValue(key, (float)value + 1);
+		} else {
+			SetDictionaryValue(key, (int)value + 1);
+		}
 	}
 
 	/// <summary>
@@ -44,10 +86,19 @@ public abstract class Saveable : MonoBehaviour {
 	/// Set (or reset to) the default values for the Saveable
 	/// </summary>
 	public virtual void AddDefaults() {
+		foreach (SaveDataInterface.DataEntry entry in OwnEntries()) {
+			entry.SetDefault();
+		}
 	}
 	public virtual void Save() {
+		foreach (SaveDataInterface.DataEntry entry in OwnEntries()) {
+			entry.Save();
+		}
 	}
 	public virtual void Load() {
+		foreach (SaveDataInterface.DataEntry entry in OwnEntries()) {
+			entry.Load();
+		}
 	}
 
 	/// <summary>

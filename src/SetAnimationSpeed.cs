@@ -11,5 +11,7 @@ public class SetAnimationSpeed : MonoBehaviour
 	
 	void Start()
 	{
+		foreach (AnimationState state in animation)
+			state.speed = animSpeed;
 	}
 }

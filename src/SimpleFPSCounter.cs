@@ -32,5 +32,14 @@ public class SimpleFPSCounter : QualityMonitor
 	}
 	public void AttachToCamera()
 	{
+		// a metre in front of the camera
+		Camera cam = Camera.main;
+		if (cam != null)
+		{
+			transform.parent = cam.transform;
+			transform.localPosition = new Vector3(0f, 0f, 1f);
+			transform.localRotation = Quaternion.identity;
+			attachedToCamera = true;
+		}
 	}
 }

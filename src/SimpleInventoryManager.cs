@@ -35,6 +35,9 @@ public class SimpleInventoryManager :  InventoryManager
 		}
 		set 
 		{
+			_baseCurrency.Set(value);
+			if (CurrencyUpdated != null)
+				CurrencyUpdated();
 		}
 	}
 	
@@ -46,19 +49,34 @@ public class SimpleInventoryManager :  InventoryManager
 		}
 		set 
 		{
+			_premiumCurrency.Set(value);
+			if (CurrencyUpdated != null)
+				CurrencyUpdated();
 		}
 	}
 	
 	private void AddItemListing(ItemListing[] items)
 	{
+		if (items == null)
+			return;
+		foreach (ItemListing listing in items)
+		{
+			if (listing != null)
+				AddItems(listing.id.id, listing.numberOfItems);
+		}
 	}
 	
 	internal override void SetItemCount(int item, int count)
 	{
+		using (InventoryAccesor accesor = new InventoryAccesor(_inventory))
+		{
+			accesor.Set(item, count);
+		}
 	}
 	
 	internal override void AddItems(int item, int count)
 	{
+		SetItemCount(item, GetItemCount(item) + count);
 	}
 
 	internal override bool AttemptPurchase(int baseCurrencyCost, int premiumCurrencyCost, ItemListing[] items, bool addItem)
@@ -181,14 +199,29 @@ public class SimpleInventoryManager :  InventoryManager
 	#region Saveable methods
 	public override void AddDefaults()
 	{
+		foreach (InventoryDataWrapper wrapper in AssetManager.Instance().FindObjectsOfType(typeof(InventoryDataWrapper)))
+		{
+			_baseCurrency = new SaveDataInterface.DataEntry(wrapper.data.defaultBaseCurrency, "Inventory_baseCurrency");
+			_premiumCurrency = new SaveDataInterface.DataEntry(wrapper.data.defaultPremiumCurrency, "Inventory_premiumCurrency");
+			_inventory = new SaveDataInterface.DataEntry("", "Inventory_items");
+			AddItemListing(wrapper.data.defaultItems);
+		}
 	}
 	
 	public override void Save()
 	{
+		_baseCurrency.Save();
+		_premiumCurrency.Save();
+		_inventory.Save();
 	}
 	
 	public override void Load()
 	{
+		_baseCurrency.Load();
+		_premiumCurrency.Load();
+		_inventory.Load();
+		if (CurrencyUpdated != null)
+			CurrencyUpdated();
 	}
 	#endregion
 	
@@ -197,16 +230,29 @@ public class SimpleInventoryManager :  InventoryManager
 		private SaveDataInterface.DataEntry entry;
 		private Dictionary<int,int> inventoryDict;
 		
+		// the entry holds the inventory as "id:count,id:count"
 		public InventoryAccesor(SaveDataInterface.DataEntry entryIn)
 		{
+			entry = entryIn;
+			inventoryDict = new Dictionary<int,int>();
+			foreach (string pair in ((string)entry.Get()).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] parts = pair.Split(':');
+				inventoryDict[int.Parse(parts[0])] = int.Parse(parts[1]);
+			}
 		}
 		
 		public void Dispose()
 		{
+			List<string> pairs = new List<string>();
+			foreach (KeyValuePair<int,int> pair in inventoryDict)
+				pairs.Add(pair.Key + ":" + pair.Value);
+			entry.Set(string.Join(",", pairs.ToArray()));
 		}
 		
 		public void Set(int key, int value)
 		{
+			inventoryDict[key] = value;
 		}
 		
 		public int Get(int key)

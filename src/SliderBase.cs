@@ -21,7 +21,7 @@ public abstract class SliderBase : MonoBehaviour {
 	public abstract void OnSliderUpdated(float val);
 
 	public virtual void Init() {
-
+		slider.SetScrollValue(GetSliderValue(), false);
 	}
 
 	void Awake() {
@@ -32,7 +32,9 @@ public abstract class SliderBase : MonoBehaviour {
 		if (slider == null)
 			slider = gameObject.GetComponentInChildren<MUISlider> ();
 
+		slider.onElementUpdated -= SliderUpdated;
 		slider.onElementUpdated += SliderUpdated;
+		Init();
 	}
 	void SliderUpdated(MUIElement element) {
 		OnSliderUpdated (slider.currentPercent);

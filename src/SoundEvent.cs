@@ -54,10 +54,6 @@ public class SoundEvent : MonoBehaviour
 		/// Cumulative pick threshold: a random pick plays the first sub-event whose randChance exceeds a random 0..1 value.
 		/// </summary>
 		public float randChance = 1.0f;
-		/// <summary>
-		/// When this sub-event starts, as a 0..1 fraction of the event's Duration.
-		/// </summary>
-		public float timeStart = 0.0f;
 
 		[NonSerialized] private AudioClip _clip;
 		[NonSerialized] private int _clipFrame = -1;
@@ -86,28 +82,6 @@ public class SoundEvent : MonoBehaviour
 	public float length = 0f;
 	
 	private SoundEventManager.ActiveSoundEvent _previewEvent;
-	
-	/// <summary>
-	/// Length in seconds: the override length when set, otherwise the longest clip of any sub-event.
-	/// </summary>
-	public float Duration
-	{
-		get
-		{
-			if (overrideLength)
-				return length;
-			float longest = 0f;
-			foreach (SubEvent subEvent in subEvents)
-			{
-				foreach (AudioClip sound in subEvent.sounds)
-				{
-					if (sound != null && sound.length > longest)
-						longest = sound.length;
-				}
-			}
-			return longest;
-		}
-	}
 	
 	public void Preview()
 	{

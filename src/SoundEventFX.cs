@@ -14,5 +14,13 @@ public class SoundEventFX : MonoBehaviour
 	
 	public void Init(SoundEvent.SubEvent subevent)
 	{
+		highpass = gameObject.AddComponent<AudioHighPassFilter>();
+		lopass = gameObject.AddComponent<AudioLowPassFilter>();
+		reverb = gameObject.AddComponent<AudioReverbFilter>();
+		echo = gameObject.AddComponent<AudioEchoFilter>();
+		highpass.enabled = subevent.useHighPass;
+		lopass.enabled = subevent.useLowPass;
+		reverb.enabled = subevent.useReverb;
+		echo.enabled = subevent.useEcho;
 	}
 }

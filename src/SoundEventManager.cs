@@ -12,6 +12,10 @@ public class SoundEventManager : MonoBehaviour
         public int subEventNumber = -1;
         private float _volumeMultiplier = 1f;
         private float _endTime;
+        private float _volume = 1f;
+        private Vector3 _position;
+        private Transform _parent;
+        internal float startTime = Time.time;
         internal bool loop = false;
         private List<SoundEvent.SubEvent> unplayedComponents;
         private List<SoundEvent.SubEvent> playedComponents;
@@ -21,6 +25,7 @@ public class SoundEventManager : MonoBehaviour
             _volumeMultiplier = volumeMultiplier;
             soundEvent = ev;
             subEventNumber = subEvent;
+            _position = pos;
             timer = 0;
             unplayedComponents = new List<SoundEvent.SubEvent>(soundEvent.subEvents);
             playedComponents = new List<SoundEvent.SubEvent>();
@@ -33,20 +38,19 @@ public class SoundEventManager : MonoBehaviour
                 {
                     if (soundEvent.subEvents[i].randChance > rand)
                     {
-                        playedComponents.Add(soundEvent.subEvents[i]);
-                        unplayedComponents.Remove(soundEvent.subEvents[i]);
+                        unplayedComponents = new List<SoundEvent.SubEvent> { soundEvent.subEvents[i] };
                         break;
                     }
                 }
             }
             else if (subEventNumber < soundEvent.subEvents.Count)
             {
-                playedComponents.Add(soundEvent.subEvents[subEventNumber]);
-                unplayedComponents.Remove(soundEvent.subEvents[subEventNumber]);
+                unplayedComponents = new List<SoundEvent.SubEvent> { soundEvent.subEvents[subEventNumber] };
             }
         }
         public void SetParent(Transform parentTransform)
         {
+            _parent = parentTransform;
             for (int i = 0; i < audioBunnies.Count; ++i)
             {
                 audioBunnies[i].FollowTransform(parentTransform);
@@ -54,6 +58,7 @@ public class SoundEventManager : MonoBehaviour
         }
         public void SetVolume(float v)
         {
+            _volume = v;
             for (int i = 0; i < audioBunnies.Count; ++i)
             {
                 audioBunnies[i].SetVol(v);
@@ -62,27 +67,31 @@ public class SoundEventManager : MonoBehaviour
         public void Scrub(float deltaT)
         {
             timer += deltaT;
-            float t = timer / soundEvent.Duration;
             if (!unplayedComponents.Any())
                 finished = true;
             while (unplayedComponents.Any())
             {
                 SoundEvent.SubEvent subEvent = unplayedComponents[0];
-                if (t >= subEvent.timeStart)
+                if (timer >= subEvent.delay)
                 {
                     GameObject soundEntity = new GameObject("SoundEventPlayer");
+                    soundEntity.transform.position = _position;
                     Bunny b = new Bunny(soundEntity, 1);
                     audioBunnies.Add(b);
-                    b.baseVolume = subEvent.volume * _volumeMultiplier;
+                    if (_parent != null)
+                        b.FollowTransform(_parent);
+                    soundEntity.AddComponent<SoundEventFX>().Init(subEvent);
+                    b.baseVolume = (subEvent.randomizeVolume ? Random.Range(subEvent.minVol, subEvent.maxVol) : subEvent.volume) * _volumeMultiplier;
+                    b.audioSource.pitch = subEvent.randomizePitch ? Random.Range(subEvent.minPitch, subEvent.maxPitch) : subEvent.pitch;
                     float clipDuration = subEvent.clip.length;
                     if (loop == true)
                     {
-                        b.SetVol(subEvent.volume);
+                        b.SetVol(_volume);
                         b.audioSource.loop = true;
                     }
                     else
                     {
-                        b.SetVol(subEvent.volume);
+                        b.SetVol(_volume);
                         b.audioSource.loop = false;
                     }
 
@@ -94,7 +103,7 @@ public class SoundEventManager : MonoBehaviour
                     b.audioSource.clip = subEvent.clip;
 
                     b.audioSource.Play();
-                    _endTime = timer + clipDuration;
+                    _endTime = Mathf.Max(_endTime, timer + clipDuration);
                 }
                 else
                 {
@@ -144,6 +153,11 @@ public class SoundEventManager : MonoBehaviour
                 }
             }
         }
+        // no sub-event sounding any more
+        internal bool Silent
+        {
+            get { return !audioBunnies.Any(); }
+        }
         public void FlushBunnies()
         {
             while (audioBunnies.Any())
@@ -165,7 +179,7 @@ public class SoundEventManager : MonoBehaviour
             }
             public void SetVol(float V)
             {
-                audioSource.volume = V;
+                audioSource.volume = baseVolume * V;
             }
             public void FollowTransform(Transform t)
             {
@@ -186,9 +200,9 @@ public class SoundEventManager : MonoBehaviour
         public int heavyThreshold;
     }
     internal Dictionary<string, SoundEventGroup> eventDict;
-    private List<ActiveSoundEvent> eventQueue;
-    private List<ActiveSoundEvent> activeEvents;
-    internal Dictionary<SoundEvent, int> eventCountDict;
+    private List<ActiveSoundEvent> eventQueue = new List<ActiveSoundEvent>();
+    private List<ActiveSoundEvent> activeEvents = new List<ActiveSoundEvent>();
+    internal Dictionary<SoundEvent, int> eventCountDict = new Dictionary<SoundEvent, int>();
     private bool _haveEventData = false;
     private ActiveSoundEvent SliderClick;
     private ActiveSoundEvent MusicSliderClick;
@@ -200,6 +214,8 @@ public class SoundEventManager : MonoBehaviour
     public float impactStrengthVolumeModifier;
     public float slideBaseVolume;
     public float slideStrengthVolumeModifier;
+    private float sfxVolume = 1f;   // SFX and UI events
+    private float musicVolume = 1f;
     private static SoundEventManager _instance;
 
     public static SoundEventManager GetInstance()
@@ -212,23 +228,106 @@ public class SoundEventManager : MonoBehaviour
 
     public static void Trigger(string eventName, Vector3 pos, float volumeMultiplier = 1f, int subEventNumber = -1)
     {
+        SoundEventManager manager = GetInstance();
+        manager.Activate(manager.CreateEvent(eventName, pos, volumeMultiplier, subEventNumber));
     }
     public static void Trigger(string eventName, float volumeMultiplier = 1f, int subEventNumber = -1)
     {
+        Trigger(eventName, ListenerPosition(), volumeMultiplier, subEventNumber);
     }
     public static void Trigger(string eventName, Transform hostTransform, float volumeMultiplier = 1f, int subEventNumber = -1)
     {
+        SoundEventManager manager = GetInstance();
+        ActiveSoundEvent activeEvent = manager.Activate(manager.CreateEvent(eventName, hostTransform.position, volumeMultiplier, subEventNumber));
+        if (activeEvent != null)
+            activeEvent.SetParent(hostTransform);
     }
     public void AddToQueue(string eventName, Vector3 pos, float volumeMultiplier = 1f, int subEventNumber = -1)
     {
+        ActiveSoundEvent activeEvent = CreateEvent(eventName, pos, volumeMultiplier, subEventNumber);
+        if (activeEvent != null)
+            eventQueue.Add(activeEvent);
     }
     public void SetSFXVolume(float volume)
     {
+        sfxVolume = volume;
+        SliderClick = ApplyVolume(false, volume, SliderClick, GlobalSounds.SFX_SLIDER_CLICK);
     }
     public void SetMusicVolume(float volume)
     {
+        musicVolume = volume;
+        MusicSliderClick = ApplyVolume(true, volume, MusicSliderClick, GlobalSounds.MUSIC_SLIDER_CLICK);
     }
     private void Update()
     {
+        foreach (ActiveSoundEvent queued in eventQueue)
+            Activate(queued);
+        eventQueue.Clear();
+        foreach (ActiveSoundEvent activeEvent in activeEvents.ToArray())
+        {
+            activeEvent.Scrub(Time.deltaTime);
+            if (activeEvent.finished && activeEvent.Silent)
+                activeEvent.Stop();
+        }
+    }
+
+    // The named event (its heavy variant when the volume reaches the threshold) ready to play, or null.
+    private ActiveSoundEvent CreateEvent(string eventName, Vector3 pos, float volumeMultiplier, int subEventNumber)
+    {
+        if (!_haveEventData)
+        {
+            _haveEventData = true;
+            eventDict = new Dictionary<string, SoundEventGroup>();
+            JsonManager.Load();
+            foreach (SoundEventDataWrapper wrapper in JsonManager.RemoteSyncData.OfType<SoundEventDataWrapper>())
+                foreach (SoundEventEntry entry in wrapper.data.entries)
+                    eventDict[entry.displayName] = new SoundEventGroup
+                    {
+                        Default = entry.soundEvent.Get<SoundEvent>(),
+                        Heavy = entry.soundEvent_Heavy == null ? null : entry.soundEvent_Heavy.Get<SoundEvent>(),
+                        heavyThreshold = entry.heavyThreshold
+                    };
+        }
+        SoundEventGroup group;
+        if (eventName == null || !eventDict.TryGetValue(eventName, out group))
+        {
+            if (verbose)
+                Debug.LogWarning("SoundEventManager: no sound event " + eventName);
+            return null;
+        }
+        SoundEvent ev = group.Heavy != null && volumeMultiplier * 100 >= group.heavyThreshold ? group.Heavy : group.Default;
+        ActiveSoundEvent activeEvent = new ActiveSoundEvent(ev, pos, volumeMultiplier, subEventNumber);
+        activeEvent.loop = ev.looping;
+        return activeEvent;
+    }
+
+    private ActiveSoundEvent Activate(ActiveSoundEvent activeEvent)
+    {
+        if (activeEvent != null)
+        {
+            activeEvent.SetVolume(activeEvent.soundEvent.type == SoundEvent.Type.MUSIC ? musicVolume : sfxVolume);
+            activeEvents.Add(activeEvent);
+            int count;
+            eventCountDict.TryGetValue(activeEvent.soundEvent, out count);
+            eventCountDict[activeEvent.soundEvent] = count + 1;
+        }
+        return activeEvent;
+    }
+
+    // Sets the volume of the music events or of the others, and plays the slider's click unless the last one began under sliderClickFreq ago.
+    private ActiveSoundEvent ApplyVolume(bool music, float volume, ActiveSoundEvent click, string clickName)
+    {
+        foreach (ActiveSoundEvent activeEvent in activeEvents)
+            if ((activeEvent.soundEvent.type == SoundEvent.Type.MUSIC) == music)
+                activeEvent.SetVolume(volume);
+        if (click != null && Time.time < click.startTime + sliderClickFreq)
+            return click;
+        return Activate(CreateEvent(clickName, ListenerPosition(), 1f, -1));
+    }
+
+    private static Vector3 ListenerPosition()
+    {
+        AudioListener listener = FindObjectOfType<AudioListener>();
+        return listener != null ? listener.transform.position : Vector3.zero;
     }
 }

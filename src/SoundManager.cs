@@ -47,6 +47,16 @@ public class SoundManager : MonoBehaviour
 
 		public void Reset()
 		{
+			volume = 1f;
+			pitch = 1f;
+			pan = 0f;
+			priority = 128;
+			minDistance = defaultRolloffMinDistance;
+			maxDistance = defaultRolloffMaxDistance;
+			cutoffFreq = 22000f;
+			bypassFx = false;
+			master = null;
+			poolObjectOverride = null;
 		}
 	}
 	
@@ -55,8 +65,15 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	public static AudioClipData data;
 
+	/// <summary>
+	/// The effects volume that the wrappers play at: the player's setting times MAX_SFX_VOLUME.
+	/// </summary>
+	private static float sfxVolume = MAX_SFX_VOLUME;
+
     private void Awake()
     {
+        data = new AudioClipData();
+        data.Reset();
     }
 
 	/// <summary>
@@ -65,25 +82,38 @@ public class SoundManager : MonoBehaviour
 	/// <param name="pct">Pct.</param>
     public static void SetSFXVolume( float pct )
     {
+        sfxVolume = Mathf.Clamp01(pct) * MAX_SFX_VOLUME;
     }
 
     private void Update()
     {
+        if (!canPlayVoice)
+        {
+            voiceTimer += Time.deltaTime;
+            if (voiceTimer >= minVoiceTimeBetweenBails)
+            {
+                voiceTimer = 0;
+                canPlayVoice = true;
+            }
+        }
 	}
 
 	public static void KillBunny(GameObject bunny, AudioClip clip)
 	{
-	 
+		Destroy(bunny, clip.length);
 	}
 
 	#region AudioSource wrappers
 	
 	public static void PlayAudioSource(AudioSource src)
 	{
+		src.volume = sfxVolume;
+		src.Play();
 	}
 	
 	public static void PlayAudioSourceOneShot(AudioSource src, AudioClip clip)
 	{
+		src.PlayOneShot(clip, sfxVolume);
 	}	
 	#endregion
 }

@@ -1,6 +1,7 @@
 #pragma warning disable 414
 using System;
 using UnityEngine;
+using System.Collections.Generic;
 #pragma warning disable 219, 414
 
 [Serializable]
@@ -21,7 +22,9 @@ public class StatsEntry : ListEntryData
 	
 	public override void Refresh(Transform t)
 	{
-
+		Util.DoReplacements(t, new Dictionary<string, object> {
+			{ "left_heading", left_headingEntry.GetData<LocalizedStringEntry>() }, { "left_value", PlayerProfile.stats.GetIntValue(left_stat.ToString(), false).ToString() },
+			{ "right_heading", right_headingEntry.GetData<LocalizedStringEntry>() }, { "right_value", PlayerProfile.stats.GetIntValue(right_stat.ToString(), false).ToString() } });
 	}
 }
 #pragma warning restore 219, 414

@@ -8,11 +8,16 @@ public class StickerEntry : EquippableEntry
 	
 	public override void Refresh(Transform t)
 	{
+		base.Refresh(t);
+		Util.DoReplacements(t, "button", new MUIButton.ButtonReplacementData(StickerClickedCallback, this));
 	}
 
-	void StickerClickedCallback(MUIElement element)
+	// opens the sticker purchase screen for this sticker
+	internal void StickerClickedCallback(MUIElement element)
 	{
-
+		GUIStickerPurchaseScreen screen = (GUIStickerPurchaseScreen)Resources.FindObjectsOfTypeAll(typeof(GUIStickerPurchaseScreen))[0];
+		screen.stickerEntry = this;
+		GUIManager.ChangeScreen(screen);
 	}
 }
 #pragma warning restore 219, 414

@@ -12,9 +12,14 @@ public class SunController : MonoBehaviour
 		originalShadowStrength = this.light.shadowStrength;
 	}
 
+	private void Update ()
+	{
+		UpdateShadowStrength();
+	}
+
 	internal void UpdateShadowStrength()
 	{
-		Vector3 cameraForward = this.transform.TransformVector(new Vector3(0f, 0f, -1f));
+		Vector3 cameraForward = Camera.main.transform.TransformVector(new Vector3(0f, 0f, -1f));
 		Vector3 sunForward = this.transform.TransformVector(new Vector3(0f, 1f, 0f));
 		float forwardAlignment = Mathf.Pow(Mathf.Max(0.0f, Vector3.Dot(cameraForward, sunForward)), 3.0f);
 		

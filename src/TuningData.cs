@@ -10,6 +10,7 @@ public class TuningData
 	
 	public bool Setting_ScaleAudioWithGameSpeed = false;
 	public bool Setting_UseInputMarkers = false;
+	public bool Setting_AutoPlay = false;
 	
 	// BASE STRINGS
 	

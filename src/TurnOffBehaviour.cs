@@ -6,5 +6,7 @@ using UnityEngine;
 
 public class TurnOffBehaviour : MonoBehaviour {
 	private void Awake() {
+		Destroy(GetComponent<MeshRenderer>());
+		Destroy(GetComponent<MeshFilter>());
 	}
 }

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 using SharpUnit;
 using UnityEngine;
@@ -90,13 +91,37 @@ public class UnitUnitTests : TestCase
 	public override void SetUp() {}
 	public override void TearDown() {}
 	
+	// Measured size of the named field of SizeTestClass.
+	private static int FieldSize(string name)
+	{
+		return Util.GetFieldSizeInBytes(typeof(SizeTestClass).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic));
+	}
+
 	[UnitTest]
 	public void Test_GetFieldSizeInBytes()
 	{
+		Assert.Equal(0, FieldSize("dontIncludeMe3"), "const");
+		Assert.Equal(0, FieldSize("dontIncludeMe4"), "static struct");
+		Assert.Equal(0, FieldSize("dontIncludeMe6"), "static int");
+		Assert.Equal(1, FieldSize("a"), "byte");
+		Assert.Equal(2, FieldSize("b"), "Int16");
+		Assert.Equal(4, FieldSize("b1"), "Int32");
+		Assert.Equal(8, FieldSize("c"), "Int64");
+		Assert.Equal(4, FieldSize("d"), "float");
+		Assert.Equal(8, FieldSize("e"), "double");
+		Assert.Equal(16, FieldSize("h"), "Vector4");
+		Assert.Equal(8, FieldSize("k2"), "struct");
+		Assert.Equal(2, FieldSize("r"), "char");
+		foreach (string reference in new string[] { "k", "l", "m", "m2", "n", "o", "p", "s" })
+		{
+			Assert.Equal(IntPtr.Size, FieldSize(reference), reference);
+		}
 	}
 
 	[UnitTest]
 	public void Test_GetObjectFieldSizeInBytes()
 	{
+		// a, b, b1, c, d, e, h, k2, r hold 53 bytes; k, l, m, m2, n, o, p, s are references.
+		Assert.Equal(53 + 8 * IntPtr.Size, Util.GetObjectFieldSizeInBytes(testClass));
 	}		
 }

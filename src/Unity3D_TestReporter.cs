@@ -15,9 +15,11 @@ public class Unity3D_TestReporter : TestReporter
 
 	protected override void LogSummary()
 	{
+		UnityEngine.Debug.Log(m_result.NumRun + " tests run, " + m_result.NumFailed + " failed");
 	}
 	
 	protected override void LogFailure(Exception error)
 	{
+		UnityEngine.Debug.LogError(error.Message + "\n" + error.StackTrace);
 	}
 }

@@ -30,5 +30,27 @@ public class Unity3D_TestRunner : MonoBehaviour
     // Use this for initialization
 	private void Start()
 	{
+		TestSuite suite = new TestSuite();
+		if (namesOfClassesToTest != null)
+		{
+			foreach (string className in namesOfClassesToTest)
+			{
+				System.Type type = System.Type.GetType(className);
+				if (type == null || !type.IsSubclassOf(typeof(TestCase)))
+				{
+					Debug.LogError("No unit test class named " + className);
+					continue;
+				}
+				suite.AddAll((TestCase)System.Activator.CreateInstance(type));
+			}
+		}
+		TestResult result = suite.Run(null);
+
+		Unity3D_TestReporter reporter = new Unity3D_TestReporter();
+		reporter.LogResults(result);
+
+		XML_TestReporter xmlReporter = new XML_TestReporter();
+		xmlReporter.Init(Application.persistentDataPath + "/TestResults.xml");
+		xmlReporter.LogResults(result);
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using System;
 
 [System.Serializable]
@@ -27,6 +28,14 @@ public class UpgradableItemEntry : InGamePurchasableData
 		{
 			AddItemRef( item.item );
 		}
+		
+		int level = ( (InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager)) ).GetUpgradableItemLevel( individualItems[0].item.id );
+		bool maxed = level >= individualItems.Length;
+		Util.DoReplacements( t, new Dictionary<string, object> {
+			{ "header", headerEntry.GetData<LocalizedStringEntry>() }, { "icon", icon.Get<Texture2D>() },
+			{ "description", ( maxed ? fullyUpgradedDescriptionEntry : individualItems[level].descriptionEntry ).GetData<LocalizedStringEntry>() },
+			{ "cost_cash", maxed ? "" : individualItems[level].baseCurrencyCost.ToString() },
+			{ "button", new MUIButton.ButtonReplacementData( PurchaseClickCallback, this ) } } );
 	}
 	
 	#region Purchasable Callbacks

@@ -17,5 +17,8 @@ public class UseTerrainLightmap : MonoBehaviour
 
 	public void Start ()
 	{    
+		// nothing turns runtime lightmapping on, so the original mesh is put back
+		if (!useRuntimeLightmapping && originalMesh != null)
+			GetComponent<MeshFilter>().sharedMesh = originalMesh;
 	}
 }

@@ -89,18 +89,26 @@ public class Util
 
 	public static void SafeDestroy(Object o)
 	{
+		if (o == null) return;
+		if (Application.isPlaying)
+			Object.Destroy(o);
+		else
+			Object.DestroyImmediate(o);
 	}
 
 	public static void SafeDestroy(Material m)
 	{
+		SafeDestroy((Object)m);
 	}
 
 	public static void SafeDestroy(Shader s)
 	{
+		SafeDestroy((Object)s);
 	}
 
 	public static void SafeDestroy(GameObject o)
 	{
+		SafeDestroy((Object)o);
 	}
 
     public class DrawArea
@@ -133,10 +141,10 @@ public class Util
             float y = (a.y + b.y) / 2;
             float z = (a.z + b.z) / 2;
 
-            DrawLine(new Vector3(a.x, a.y, z), new Vector3(a.x, b.y, z), c);
-            DrawLine(new Vector3(a.x, a.y, z), new Vector3(b.x, a.y, z), c);
-            DrawLine(new Vector3(b.x, a.y, z), new Vector3(b.x, b.y, z), c);
-            DrawLine(new Vector3(a.x, b.y, z), new Vector3(b.x, b.y, z), c);
+            DrawLine(new Vector3(x, a.y, z), new Vector3(b.x, y, z), c);
+            DrawLine(new Vector3(b.x, y, z), new Vector3(x, b.y, z), c);
+            DrawLine(new Vector3(x, b.y, z), new Vector3(a.x, y, z), c);
+            DrawLine(new Vector3(a.x, y, z), new Vector3(x, a.y, z), c);
         }
 
         public void DrawRect(Vector3 corner, Vector3 dirA, Vector3 dirB, Color c)
@@ -225,6 +233,12 @@ public class Util
 
 	public static void SetActive(GameObject o, bool on, bool enableParentFirst)
 	{
+		if (enableParentFirst && on)
+			o.SetActive(true);
+		foreach (Transform child in o.transform)
+			SetActive(child.gameObject, on, enableParentFirst);
+		if (!(enableParentFirst && on))
+			o.SetActive(on);
 	}
 
 	/// <summary>
@@ -367,19 +381,20 @@ public class Util
 
 	public static void TimePrefRefresh(string prefname)
 	{
+		PlayerPrefs.SetString(prefname, DateTime.Now.ToString("o"));
 	}
 
 	public static void Draw3DGrid(Vector3 center, int extendSize, Color color)
 	{
-		Vector3 NW_LF_bottom = (new Vector3(center.x, center.y, center.z + extendSize));
-		Vector3 NE_RT_bottom = (new Vector3(center.x, center.y, center.z - extendSize));
-		Vector3 SE_RT_bottom = (new Vector3(center.x, center.y - extendSize, center.z - extendSize));
-		Vector3 SW_LF_bottom = (new Vector3(center.x, center.y - extendSize, center.z + extendSize));
+		Vector3 NW_LF_bottom = (new Vector3(center.x - extendSize, center.y - extendSize, center.z + extendSize));
+		Vector3 NE_RT_bottom = (new Vector3(center.x + extendSize, center.y - extendSize, center.z + extendSize));
+		Vector3 SE_RT_bottom = (new Vector3(center.x + extendSize, center.y - extendSize, center.z - extendSize));
+		Vector3 SW_LF_bottom = (new Vector3(center.x - extendSize, center.y - extendSize, center.z - extendSize));
 		
-		Vector3 NW_LF_top = NW_LF_bottom + (center - NW_LF_bottom) * 2;
-		Vector3 NE_RT_top = NE_RT_bottom + (center - NE_RT_bottom) * 2;
-		Vector3 SE_RT_top = SE_RT_bottom + (center - SE_RT_bottom) * 2;
-		Vector3 SW_LF_top = SW_LF_bottom + (center - SW_LF_bottom) * 2;
+		Vector3 NW_LF_top = NW_LF_bottom + Vector3.up * (2 * extendSize);
+		Vector3 NE_RT_top = NE_RT_bottom + Vector3.up * (2 * extendSize);
+		Vector3 SE_RT_top = SE_RT_bottom + Vector3.up * (2 * extendSize);
+		Vector3 SW_LF_top = SW_LF_bottom + Vector3.up * (2 * extendSize);
 
 		// Draw 3d cube
 		Debug.DrawLine(NE_RT_top, NW_LF_top, color);
@@ -388,8 +403,8 @@ public class Util
 		Debug.DrawLine(NW_LF_bottom, SW_LF_bottom, color);		
 		Debug.DrawLine(NE_RT_top, NE_RT_bottom, color);
 		Debug.DrawLine(NW_LF_top, NW_LF_bottom, color);		
-		Debug.DrawLine(NW_LF_top, SW_LF_top, color);
-		Debug.DrawLine(NW_LF_bottom, SW_LF_bottom, color);		
+		Debug.DrawLine(SW_LF_top, SE_RT_top, color);
+		Debug.DrawLine(SW_LF_bottom, SE_RT_bottom, color);		
 		Debug.DrawLine(SE_RT_top, NE_RT_top, color);
 		Debug.DrawLine(SW_LF_top, SW_LF_bottom, color);		
 		Debug.DrawLine(SE_RT_top, SE_RT_bottom, color);
@@ -419,4 +434,33 @@ public class Util
         Debug.Log(title + " texture memory: " + UnityEngine.Profiling.Profiler.GetRuntimeMemorySize(Resources.Load<Object>("textures/FloorScale_Drawing_UV")));
         Debug.Log(title + " mesh memory: " + UnityEngine.Profiling.Profiler.GetRuntimeMemorySize(Resources.Load<Object>("models/floorScale.madmesh")));
     }		
+
+	/// <summary>
+	/// Bytes a field takes in each object: none for const and static fields, a value type its size
+	/// (a char two, an enum its underlying type, a struct the sum of its fields), a reference one pointer.
+	/// </summary>
+	public static int GetFieldSizeInBytes(FieldInfo field)
+	{
+		if (field.IsStatic || field.IsLiteral) return 0;
+		switch (Type.GetTypeCode(field.FieldType))
+		{
+			case TypeCode.Boolean: case TypeCode.Byte: case TypeCode.SByte: return 1;
+			case TypeCode.Char: case TypeCode.Int16: case TypeCode.UInt16: return 2;
+			case TypeCode.Int32: case TypeCode.UInt32: case TypeCode.Single: return 4;
+			case TypeCode.Int64: case TypeCode.UInt64: case TypeCode.Double: case TypeCode.DateTime: return 8;
+			case TypeCode.Decimal: return 16;
+		}
+		if (!field.FieldType.IsValueType) return IntPtr.Size;
+		int size = 0;
+		foreach (FieldInfo f in field.FieldType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) size += GetFieldSizeInBytes(f);
+		return size;
+	}
+
+	// The sum of the sizes of an object's own fields.
+	public static int GetObjectFieldSizeInBytes(object o)
+	{
+		int size = 0;
+		foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) size += GetFieldSizeInBytes(f);
+		return size;
+	}
 }

@@ -87,20 +87,33 @@ public class Vector3d
 		z *= scale.z;
 	}
 	
+	/// <summary>
+	/// Divides by the length when it exceeds 0.00001 and otherwise zeroes all three components.
+	/// </summary>
 	public void Normalize()
 	{
+		double num = System.Math.Sqrt(x * x + y * y + z * z);
+		if (num > 0.000010)
+		{
+			x /= num;
+			y /= num;
+			z /= num;
+		}
+		else
+		{
+			Set(0, 0, 0);
+		}
 	}
 	
 	/// <summary>
-	/// Replaces a component with its integer part when the two differ by less than 0.00001. The
-	/// cast truncates toward zero, so 3.000004 becomes 3 and -1.000004 becomes -1. However,
-	/// 2.999999 truncates to 2, differs from it by 0.999999, and stays as it is.
+	/// Replaces a component with its nearest integer when the two differ by less than 0.00001, so
+	/// 3.000004 and 2.999999 both become 3.
 	/// </summary>
 	public void RoundNearIntValues()
 	{
-		int xInt = (int)x;
-		int yInt = (int)y;
-		int zInt = (int)z;
+		double xInt = System.Math.Round(x);
+		double yInt = System.Math.Round(y);
+		double zInt = System.Math.Round(z);
 		if (x - xInt < 0.000010 && x - xInt > -0.000010) x = xInt;
 		if (y - yInt < 0.000010 && y - yInt > -0.000010) y = yInt;
 		if (z - zInt < 0.000010 && z - zInt > -0.000010) z = zInt;

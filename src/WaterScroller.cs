@@ -9,5 +9,8 @@ public class WaterScroller : MonoBehaviour
 
 	private void Update () 
 	{
+		float t = Time.time;
+		renderer.material.SetTextureOffset("_MainTex", new Vector2((scrollU1 * t) % 1.0f, (scrollV1 * t) % 1.0f));
+		renderer.material.SetTextureOffset("_BumpMap", new Vector2((scrollU2 * t) % 1.0f, (scrollV2 * t) % 1.0f));
 	}
 }

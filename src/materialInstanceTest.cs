@@ -8,9 +8,15 @@ public class materialInstanceTest : MonoBehaviour
 	
 	private void Start () 
 	{
+		renderers = GetComponentsInChildren<Renderer>();
 	}
 
 	private void OnGUI () 
 	{
+		if (GUI.Button(new Rect(10, 10, 150, 30), "Set material"))
+		{
+			foreach (Renderer r in renderers)
+				r.material = mat;
+		}
 	}	
 }

@@ -22,11 +22,13 @@ namespace SharpUnit
 		private static Exception ms_exception = null;
 		public static Exception Exception
 		{
+			get { return ms_exception; }
 			set { ms_exception = value; }
 		}
 
 		public static void ExpectException(Exception ex)
 		{
+			ms_exception = ex;
 		}
 
 		/// <summary>
@@ -168,7 +170,7 @@ namespace SharpUnit
 		{
 			if(got != wanted)
 			{
-				throw new Exception("equal assertion failed: expected .\"" + wanted + "\" but got \"" + got + "\"");
+				throw new Exception("equal assertion failed: expected \"" + wanted + "\" but got \"" + got + "\"");
 			}
 		}
 
@@ -176,20 +178,20 @@ namespace SharpUnit
 		{
 			if(got != wanted)
 			{
-				throw new Exception("equal assertion failed: expected .\"" + wanted + "\" but got \"" + got + "\"\n" + msg);
+				throw new Exception("equal assertion failed: expected \"" + wanted + "\" but got \"" + got + "\"\n" + msg);
 			}
 		}
 
 		/// <summary>
 		/// Compares references, since Exception does not override equality. On a mismatch it
 		/// rethrows got itself instead of a new message exception, so the test sees the original
-		/// exception and its message.
+		/// exception and its message; when got is null it throws a message exception instead.
 		/// </summary>
 		public static void Equal( Exception wanted, Exception got)
 		{
 			if(got != wanted)
 			{
-				throw got;
+				throw got ?? new Exception("equal exception assertion failed: expected " + wanted + " but got null");
 			}
 		}
 		
@@ -197,7 +199,7 @@ namespace SharpUnit
 		{
 			if(got != wanted)
 			{
-				throw got;
+				throw got ?? new Exception("equal exception assertion failed: expected " + wanted + " but got null\n" + msg);
 			}
 		}
 

@@ -3,6 +3,7 @@
  * nothing unless overridden, plus fields for a test method name and a caught exception.
  */
 using System;
+using System.Reflection;
 
 namespace SharpUnit
 {
@@ -30,6 +31,49 @@ namespace SharpUnit
 		
 		public void SetTestMethod(string method)
 		{
+			m_testMethod = method;
+		}
+
+		/// <summary>
+		/// Runs the test method between SetUp and TearDown. Its exception is the failure's record,
+		/// unless the test expected an exception of that type (Assert.ExpectException); an expected
+		/// exception that does not come is a failure too.
+		/// </summary>
+		public TestResult Run(TestResult result)
+		{
+			if (null == result)
+			{
+				result = new TestResult();
+			}
+			SetUp();
+			result.TestStarted();
+			m_caughtEx = null;
+			try
+			{
+				GetType().GetMethod(m_testMethod).Invoke(this, null);
+			}
+			catch (TargetInvocationException ex)
+			{
+				m_caughtEx = ex.InnerException;
+			}
+			if (null != Assert.Exception)
+			{
+				try
+				{
+					Assert.Equal(Assert.Exception.GetType(), null == m_caughtEx ? null : m_caughtEx.GetType(), GetType().Name + "." + m_testMethod);
+				}
+				catch (Exception ex)
+				{
+					result.TestFailed(ex);
+				}
+			}
+			else if (null != m_caughtEx)
+			{
+				result.TestFailed(m_caughtEx);
+			}
+			Assert.Exception = null;
+			TearDown();
+			return result;
 		}
 	}
 }

@@ -21,6 +21,12 @@ namespace SharpUnit
 	
 		public virtual void LogResults(TestResult result)
 		{
+			m_result = result;
+			LogSummary();
+			foreach (Exception error in m_result.ErrorList)
+			{
+				LogFailure(error);
+			}
 		}
 		
 		protected virtual void LogSummary()

@@ -16,14 +16,33 @@ namespace SharpUnit
 
 		public TestResult()
 		{
+			m_numRun = 0;
+			m_errors = new List<Exception>();
 		}
 		
+		public int NumRun
+		{
+			get { return m_numRun; }
+		}
+
+		public int NumFailed
+		{
+			get { return m_errors.Count; }
+		}
+
+		public List<Exception> ErrorList
+		{
+			get { return m_errors; }
+		}
+
 		public void TestStarted()
 		{
+			++m_numRun;
 		}
 
 		public void TestFailed(Exception error)
 		{
+			m_errors.Add(error);
 		}
 	}
 }

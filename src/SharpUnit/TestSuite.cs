@@ -1,7 +1,9 @@
 /*
  * Holds a list of TestCase objects and offers AddAll for taking in a test case.
  */
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace SharpUnit
 {
@@ -15,10 +17,36 @@ namespace SharpUnit
 	
 		public TestSuite()
 		{
+			m_tests = new List<TestCase>();
 		}
 
+		/// <summary>
+		/// Adds one case of test's class for each of its public methods marked [UnitTest].
+		/// </summary>
 		public void AddAll(TestCase test)
 		{
+			foreach (MethodInfo method in test.GetType().GetMethods())
+			{
+				if (method.GetCustomAttributes(typeof(UnitTest), false).Length > 0)
+				{
+					TestCase testCase = (TestCase)Activator.CreateInstance(test.GetType());
+					testCase.SetTestMethod(method.Name);
+					m_tests.Add(testCase);
+				}
+			}
+		}
+
+		public TestResult Run(TestResult result)
+		{
+			if (null == result)
+			{
+				result = new TestResult();
+			}
+			foreach (TestCase test in m_tests)
+			{
+				test.Run(result);
+			}
+			return result;
 		}
 	}
 }

@@ -71,9 +71,11 @@ namespace PlayerIOClient
 			this.values = values;
 		}
 
-		public float GetFloat(uint index)
+
+		public double GetDouble(uint index)
 		{
-			return Convert.ToSingle(values[index]);
+			return Convert.ToDouble(values[index]);
 		}
+
 	}
 }

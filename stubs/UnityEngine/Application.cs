@@ -81,11 +81,13 @@ namespace UnityEngine
 		public static void LogException(Exception e) { Write(e, LogType.Exception); }
 		public static void LogFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Log); }
 
-		// Lines and rays are drawn by the editor's scene view only; the stand-in draws nothing.
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+		// Lines and rays are drawn by the editor's scene view only; the stand-in keeps the ends of those given
+		// this frame (the frame loop clears them).
+		public static readonly List<(Vector3 start, Vector3 end)> drawnLines = new List<(Vector3 start, Vector3 end)>();
+		public static void DrawLine(Vector3 start, Vector3 end) { drawnLines.Add((start, end)); }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { DrawLine(start, end); }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { DrawLine(start, end); }
+		public static void DrawRay(Vector3 start, Vector3 dir) { DrawLine(start, start + dir); }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { DrawLine(start, start + dir); }
 	}
 }

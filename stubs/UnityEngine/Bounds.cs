@@ -12,5 +12,18 @@ namespace UnityEngine
 			this.center = center;
 			this.size = size;
 		}
+
+		public Vector3 extents { get { return size * 0.5f; } }
+		public Vector3 min { get { return center - extents; } }
+		public Vector3 max { get { return center + extents; } }
+
+		public void SetMinMax(Vector3 min, Vector3 max)
+		{
+			center = (min + max) * 0.5f;
+			size = max - min;
+		}
+
+		public void Encapsulate(Vector3 point) { SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point)); }
+		public void Encapsulate(Bounds bounds) { Encapsulate(bounds.min); Encapsulate(bounds.max); }
 	}
 }

@@ -21,11 +21,17 @@ namespace UnityEngine
 		public static void Step()
 		{
 			Time.Advance();
+			Debug.drawnLines.Clear();
 			foreach (Component c in Live()) if (!c.started) { c.started = true; StartComponent(c); }
 			foreach (Component c in Live()) Send(c, "Update", null);
 			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray())
 				foreach (Coroutine co in c.coroutines.ToArray()) if (c.go.activeInHierarchy) co.Resume();
 			foreach (Component c in Live()) Send(c, "LateUpdate", null);
+			// Each enabled camera renders: the scripts on its object get the render messages.
+			foreach (Camera cam in Camera.allCameras)
+				foreach (string m in new[] { "OnPreCull", "OnPreRender", "OnPostRender" })
+					foreach (Component c in Live().Where(c => c.go == cam.go)) Send(c, m, null);
+			GUI.drawnText.Clear();
 			foreach (Component c in Live()) Send(c, "OnGUI", null);
 			float now = Time.time;
 			foreach (var d in pendingDestroys.Where(p => p.Value <= now).ToArray())
@@ -51,6 +57,8 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			Resources.cache.Clear();
+			Object.loaded.Clear();
+			Debug.drawnLines.Clear();
 		}
 
 		static void Broadcast(string message, object arg)

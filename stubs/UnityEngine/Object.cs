@@ -12,12 +12,17 @@ namespace UnityEngine
 		int id = ++nextId;
 		string objectName = "";
 		internal bool destroyed;
+		// Every object made since the world was fresh (Resources.FindObjectsOfTypeAll looks here).
+		internal static readonly List<Object> loaded = new List<Object>();
+
+		public Object() { loaded.Add(this); }
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 		internal Object CloneMembers()
 		{
 			Object o = (Object)MemberwiseClone();
 			o.id = ++nextId;
+			loaded.Add(o);
 			return o;
 		}
 		public int GetInstanceID() { return id; }

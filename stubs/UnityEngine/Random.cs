@@ -10,5 +10,8 @@ namespace UnityEngine
 
 		// An int from min up to but not including max; min when max <= min.
 		public static int Range(int min, int max) { return max > min ? rng.Next(min, max) : min; }
+
+		// A float from min to max.
+		public static float Range(float min, float max) { return min + (max - min) * value; }
 	}
 }

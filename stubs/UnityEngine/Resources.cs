@@ -40,6 +40,13 @@ namespace UnityEngine
 				.Where(o => o != null).ToArray();
 		}
 
+		// Every loaded object of the type, assets and scene objects, active or not; destroyed ones are let go.
+		public static Object[] FindObjectsOfTypeAll(Type type)
+		{
+			Object.loaded.RemoveAll(o => !o);
+			return Object.loaded.Where(type.IsInstanceOfType).ToArray();
+		}
+
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 		public static void UnloadAsset(Object o) { }
 	}

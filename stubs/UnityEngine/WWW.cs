@@ -1,6 +1,6 @@
 // Part of the engine stand-in: WWW, the web request. The stand-in makes no network calls: every request
 // is done at once and ends with an error and no data, and nothing throws. A coroutine that yields it
-// goes on straight away.
+// goes on straight away. Each request's URL is kept in requestedURLs.
 using System.Collections.Generic;
 using System.Net;
 
@@ -15,8 +15,11 @@ namespace UnityEngine
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
 			this.url = url;
+			requestedURLs.Add(url);
 			error = OfflineError;
 		}
+
+		public static readonly List<string> requestedURLs = new List<string>();
 
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 

@@ -1,0 +1,114 @@
+using System;
+using Prime31;
+using UnityEngine;
+using Xunit;
+
+// D4: real-money purchases through the StoreKit stand-in, which answers unpaid unless a test allows payments.
+public class EconomyPurchaseTests
+{
+	static int failed, succeeded, done;
+	static readonly Action Failed = () => failed++, Succeeded = () => succeeded++, Done = () => done++;
+
+	static Transform DialogPrefab(string name)
+	{
+		Transform dialog = new GameObject(name).transform;
+		foreach (string key in new[] { "ok", "cancel" })
+		{
+			MUIButton button = new GameObject(key).AddComponent<MUIButton>();
+			button.replacementKey = key;
+			button.transform.parent = dialog;
+		}
+		return dialog;
+	}
+
+	static DialogManager Scene()
+	{
+		PurchaseManager.purchasing = false;
+		PurchaseManager.checkedBillingSupport = false;
+		failed = succeeded = done = 0;
+		GameObject go = EconomyManagersTests.Scene();
+		DialogManager dialogs = go.AddComponent<DialogManager>();
+		dialogs.StatusDialogPrefab = DialogPrefab("Status");
+		dialogs.OneButtonDialogPrefab = DialogPrefab("OneButton");
+		dialogs.TwoButtonDialogPrefab = DialogPrefab("TwoButton");
+		DialogManager.Initialize();
+		go.AddComponent<PurchaseManager>();
+		Engine.Step();
+		return dialogs;
+	}
+
+	static string Click(DialogManager dialogs, string key)
+	{
+		MUIButton button = Array.Find(dialogs.GetComponentsInChildren<MUIButton>(), b => b.replacementKey == key);
+		string dialog = button.transform.parent.name;
+		button.SimulateClick();
+		Engine.Step();
+		return dialog;
+	}
+
+	static void Subscribe(bool on)
+	{
+		PurchaseManager.purchaseFailed -= Failed; PurchaseManager.purchaseSuceeded -= Succeeded; PurchaseManager.purchaseDone -= Done;
+		if (on) { PurchaseManager.purchaseFailed += Failed; PurchaseManager.purchaseSuceeded += Succeeded; PurchaseManager.purchaseDone += Done; }
+	}
+
+	[Fact]
+	public void UnpaidPurchaseFailsRetriesAndGrantsNothing()
+	{
+		World.Fresh();
+		DialogManager dialogs = Scene();
+		Assert.True(PurchaseManager.checkedBillingSupport);
+		Assert.False(PurchaseManager.succeededBillingSupport);
+		Subscribe(true);
+		try
+		{
+			PurchaseManager.Purchase(1501);
+			Engine.Step();
+			Assert.Equal(1, failed);
+			Assert.Equal(1, done);
+			Assert.StartsWith("OneButton", Click(dialogs, "ok"));
+			Assert.StartsWith("TwoButton", Click(dialogs, "ok"));
+			Assert.Equal(2, failed);
+			Click(dialogs, "ok");
+			Assert.StartsWith("TwoButton", Click(dialogs, "cancel"));
+		}
+		finally { Subscribe(false); }
+		Assert.Equal(0, succeeded);
+		Assert.Equal(PurchaseState.Idle, dialogs.GetComponent<PurchaseManager>().state);
+		SimpleInventoryManager inventory = dialogs.GetComponent<SimpleInventoryManager>();
+		Assert.Equal(500, inventory.baseCurrency);
+		Assert.Equal(10, inventory.premiumCurrency);
+		Assert.Equal(0, inventory.GetItemCount(1102));
+	}
+
+	[Fact]
+	public void PaidPurchaseGrantsCurrencyAndItemsAndRestoreGivesItemsBack()
+	{
+		World.Fresh();
+		StoreKitBinding.paymentsAllowed = true;
+		Subscribe(true);
+		try
+		{
+			DialogManager dialogs = Scene();
+			SimpleInventoryManager inventory = dialogs.GetComponent<SimpleInventoryManager>();
+			PurchaseManager.Purchase(JsonManager.GetEntry<RealCurrencyPurchaseEntry>(1501));
+			Engine.Step();
+			Assert.Equal(1, succeeded);
+			Assert.Equal(1500, inventory.baseCurrency);
+			Assert.Equal(16, inventory.premiumCurrency);
+			Assert.Equal(1, inventory.GetItemCount(1102));
+			Assert.StartsWith("OneButton", Click(dialogs, "ok"));
+
+			inventory.SetItemCount(1102, 0);
+			dialogs.GetComponent<PurchaseManager>().RestorePurchases();
+			Assert.Equal(1, inventory.GetItemCount(1102));
+			Assert.Equal(1500, inventory.baseCurrency);
+			Assert.Equal(PurchaseState.Idle, dialogs.GetComponent<PurchaseManager>().state);
+		}
+		finally
+		{
+			StoreKitBinding.paymentsAllowed = false;
+			Subscribe(false);
+		}
+	}
+}
