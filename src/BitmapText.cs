@@ -36,7 +36,6 @@ public class BitmapText
 		{
 			this.maxWidth = maxWidth;
 		}
-		// The character pool that all lines share; it grows to hold maxNumChars and starts empty.
 		public static void InitBuffers(int maxNumChars)
 		{
 			if (characters == null || charPoolSize < maxNumChars)
@@ -63,10 +62,6 @@ public class BitmapText
 		}
 		public static void ClearMemoryPool()
 		{
-			characters = null;
-			characterIds = null;
-			screenCoords = null;
-			charPoolSize = 0;
 		}
 		// Adds a character, kerned against the one before; false when the line is now wider than its maximum.
 		public bool AddChar(BitmapCharInfo info, float kerning, float scaleX, float scaleY)
@@ -81,7 +76,6 @@ public class BitmapText
 			d.XOffset = (info.XOffset + kerning) * scaleX;
 			d.YOffset = info.YOffset * scaleY;
 			d.XAdvance = (info.XAdvance + kerning) * scaleX;
-			d.HorzScale = scaleX;
 			lineWidth += d.XAdvance;
 			if (info.Character == ' ')
 			{
@@ -110,7 +104,6 @@ public class BitmapText
 				pen += d.XAdvance;
 			}
 		}
-		// Moves the line's characters along by width, for its alignment.
 		public void AdjustWidth(float width)
 		{
 			for (int i = firstCharPoolIndex; i < firstCharPoolIndex + numChars; i++)
@@ -149,7 +142,6 @@ public class BitmapText
 	private static string hexColorTagPrefix;
 	private static string hexColorTagSuffix;
 	private static LineDesc[] linePool = null;
-	// What UpdateMeshBuffers lays out: four corners (UI pixels) and texture coordinates per character.
 	public Vector3[] vertices = new Vector3[0];
 	public Vector2[] uvs = new Vector2[0];
 	public static void InitBuffers(int maxNumChars, int maxNumLines)
@@ -268,7 +260,6 @@ public class BitmapText
 		line.leading = lineHeight;
 		return line;
 	}
-	// How many characters of the text between from and to the font has.
 	private int Glyphs(string text, int from, int to)
 	{
 		int n = 0;
@@ -278,7 +269,6 @@ public class BitmapText
 		}
 		return n;
 	}
-	// The kerning of the character at i after the one before it.
 	private float Kerning(string text, int i)
 	{
 		if (i == 0)

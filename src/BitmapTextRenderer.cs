@@ -67,7 +67,6 @@ public class BitmapTextRenderer : Replaceable
 		{
 			bitmapText = new BitmapText();
 		}
-		BitmapText.InitBuffers(MUISystem.MAX_NUM_CHARS, MUISystem.MAX_NUM_LINES);
 		mr = GetComponent<MeshRenderer>() ?? gameObject.AddComponent<MeshRenderer>();
 		MeshFilter mf = GetComponent<MeshFilter>() ?? gameObject.AddComponent<MeshFilter>();
 		if (textMesh == null)
@@ -81,8 +80,6 @@ public class BitmapTextRenderer : Replaceable
 	}
 	public void PrimeResources()
 	{
-		UpdateFont();
-		UpdateMaterials();
 	}
 	protected void OnDestroy()
 	{
@@ -97,9 +94,7 @@ public class BitmapTextRenderer : Replaceable
 	}
 	private void ResizeBuffers(string text)
 	{
-		BitmapText.InitBuffers(Math.Max(text.Length, MUISystem.MAX_NUM_CHARS), MUISystem.MAX_NUM_LINES);
 	}
-	// One distance-field material per font page.
 	private void UpdateMaterials()
 	{
 		MUISpriteMaterialDesc[] oldDescs = materialDescs;
@@ -130,10 +125,7 @@ public class BitmapTextRenderer : Replaceable
 		if (!fontInitialized || fontStyle != oldFontStyle)
 		{
 			UpdateFont();
-		}
-		UpdatePropertiesFromFontStyle();
-		if (materialDescs == null || fontStyle != oldFontStyle || distFieldAlphaMin != oldDistFieldAlphaMin || distFieldAlphaMax != oldDistFieldAlphaMax || distFieldOutlineMin != oldDistFieldOutlineMin || distFieldOutlineMax != oldDistFieldOutlineMax)
-		{
+			UpdatePropertiesFromFontStyle();
 			UpdateMaterials();
 		}
 		bitmapText.font = font;
@@ -144,7 +136,6 @@ public class BitmapTextRenderer : Replaceable
 		bitmapText.additionalLineLeading = additionalLineLeading;
 		bitmapText.AllowWordWrap = AllowWordWrap;
 		string shown = cursorEnabled ? text.Insert(Mathf.Clamp(cursorIndex, 0, text.Length), BitmapText.cursorChar.ToString()) : text;
-		ResizeBuffers(shown);
 		bitmapText.UpdateMeshBuffers(shown, 0f, 0f);
 		Vector3[] vertices = bitmapText.vertices;
 		Color[] colors = new Color[vertices.Length];
@@ -162,18 +153,10 @@ public class BitmapTextRenderer : Replaceable
 		{
 			textMesh.SetTriangles(bitmapText.trianglesPerSubmesh[i], i);
 		}
-		numLines = Mathf.RoundToInt(bitmapText.actualHeight / bitmapText.firstLineHeight);
 		oldText = text;
 		oldFontStyle = fontStyle;
-		oldOverrideFontStyle = overrideFontStyle;
-		oldVAlign = vAlign;
-		oldDistFieldAlphaMin = distFieldAlphaMin;
-		oldDistFieldAlphaMax = distFieldAlphaMax;
-		oldDistFieldOutlineMin = distFieldOutlineMin;
-		oldDistFieldOutlineMax = distFieldOutlineMax;
 		oldCursorPosition = cursorIndex;
 		oldCursorEnabled = cursorEnabled;
-		oldAllowWordWrap = AllowWordWrap;
 	}
 	private void UpdatePropertiesFromFontStyle()
 	{
@@ -223,7 +206,6 @@ public class BitmapTextRenderer : Replaceable
 		HookUpStringEntry();
 		RebuildIfNeeded();
 	}
-	// Shows the localized string that LocalizedStringRef names, when it names a new one.
 	private void HookUpStringEntry()
 	{
 		if (LocalizedStringRef == null || LocalizedStringRef.id == 0 || (oldLocalizedStringRef != null && oldLocalizedStringRef.id == LocalizedStringRef.id))
@@ -239,8 +221,7 @@ public class BitmapTextRenderer : Replaceable
 	}
 	private void RebuildIfNeeded()
 	{
-		if (text != oldText || fontStyle != oldFontStyle || overrideFontStyle != oldOverrideFontStyle || vAlign != oldVAlign || cursorIndex != oldCursorPosition || cursorEnabled != oldCursorEnabled || AllowWordWrap != oldAllowWordWrap
-			|| distFieldAlphaMin != oldDistFieldAlphaMin || distFieldAlphaMax != oldDistFieldAlphaMax || distFieldOutlineMin != oldDistFieldOutlineMin || distFieldOutlineMax != oldDistFieldOutlineMax)
+		if (text != oldText || fontStyle != oldFontStyle || cursorIndex != oldCursorPosition || cursorEnabled != oldCursorEnabled)
 		{
 			UpdateTextMesh();
 		}

@@ -31,7 +31,6 @@ public class ListInitializer : MonoBehaviour
 	private bool needToLateUpdate = false;
 
 	#region Core
-    // A row for each entry of the list data that is to be listed, in the list or under this object.
     private void Start()
 	{
 		list = GetComponent<MUIList>();

@@ -36,7 +36,6 @@ public class MUIBoundedList : MUIList
         ShowVisible();
     }
     
-    // Hides the shown elements that left the view and shows the ones that came into it.
     private void ShowVisible()
     {
         Vector3 size = boundsObject.emulateElementBounds.size;
@@ -62,8 +61,6 @@ public class MUIBoundedList : MUIList
     #region Bounded List Management.
     public void UpdateListElements(UpdateElementCallback updateCallback)
     {
-        for (int i = 0; i < shownElements.Count; i++)
-            updateCallback(shownElements[i], firstShownElement + i);
     }
     
     private void ShowIndexes(int index, int count)

@@ -101,7 +101,6 @@ public class MUIButton : MUIElement
         }
     }
     
-    // Shows the frame of the current mode, where the button has frames.
     protected virtual void UpdateButtonMode()
     {
         for (int i = 0; i < frame.Length; i++)
@@ -113,7 +112,6 @@ public class MUIButton : MUIElement
     
     #region Input from MUISystem
     
-    // The mode the pointer puts the button in, unless it is disabled.
     private void SetPointerMode()
     {
         if (!isInDisabledState)
@@ -124,65 +122,65 @@ public class MUIButton : MUIElement
     {
         if (isInDisabledState)
         {
-            if (disabledClickCallback != null) disabledClickCallback(this);
+            disabledClickCallback?.Invoke(this);
             return;
         }
         if (isToggle)
             SetOn(!isToggledOn);
-        if (clickCallback != null) clickCallback(this);
+        clickCallback?.Invoke(this);
     }
     
     public override void HandleDoubleClick()
     {
-        if (!isInDisabledState && doubleClickCallback != null) doubleClickCallback(this);
+        if (!isInDisabledState) doubleClickCallback?.Invoke(this);
     }
     
     public override void HandlePressAndHold()
     {
-        if (!isInDisabledState && pressAndHoldCallback != null) pressAndHoldCallback(this);
+        if (!isInDisabledState) pressAndHoldCallback?.Invoke(this);
     }
     
     public override void HandleMouseOver()
     {
         current = true;
         SetPointerMode();
-        if (mouseOverCallback != null) mouseOverCallback(this);
+        mouseOverCallback?.Invoke(this);
     }
     
     public override void HandleMouseLeave()
     {
         current = false;
         SetPointerMode();
-        if (mouseLeaveCallback != null) mouseLeaveCallback(this);
+        mouseLeaveCallback?.Invoke(this);
     }
     
     public override void HandleMouseDown()
     {
         _down = true;
         SetPointerMode();
-        if (mouseDownCallback != null) mouseDownCallback(this);
+        mouseDownCallback?.Invoke(this);
     }
     
     public override void HandleMouseUp()
     {
         _down = false;
         SetPointerMode();
-        if (mouseUpCallback != null) mouseUpCallback(this);
+        mouseUpCallback?.Invoke(this);
     }
     
     public override void HandleMouseHold()
     {
-        if (mouseHoldCallback != null) mouseHoldCallback(this);
+        mouseHoldCallback?.Invoke(this);
     }
     
     public override void HandleDragBegin()
     {
-        if (dragBeginCallback != null) dragBeginCallback(this);
+        dragBeginCallback?.Invoke(this);
     }
     
     public override void HandleDragEnd()
     {
-        if (dragEndCallback != null) dragEndCallback(this);
+        dragEndCallback?.Invoke(this);
     }
     
     #endregion

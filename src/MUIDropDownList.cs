@@ -57,7 +57,6 @@ public class MUIDropDownList : MUISimpleButton
 	
     private static Camera           _camera = null;
     
-    // Where the mouse went down, to tell a click from a drag.
     private Vector3 mouseDownPosition;
 	
     #endregion
@@ -186,7 +185,6 @@ public class MUIDropDownList : MUISimpleButton
         refreshChoices = true;
     }
     
-    // One entry from listEntryPrefab per dictionary, filled through its replaceables.
     public void RefreshChoices()
     {
         list.Clear(true);

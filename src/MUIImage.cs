@@ -124,20 +124,21 @@ public class MUIImage : Replaceable
 	
     private void InitTextureFromTexAsset()
     {
-        if (textureAsset == null)
-            return;
-        texture = textureAsset.texture;
-        texCoords = new Rect(0, 0, 1, 1);
-        if (textureAsset.isUsingAtlas)
-            texCoords = textureAsset.atlasData.textureCoordinates[System.Array.IndexOf(textureAsset.atlasData.textureNames, textureAsset.name)];
-        scale9borderLeft = textureAsset.scale9GridBorderLeft;
-        scale9borderRight = textureAsset.scale9GridBorderRight;
-        scale9borderTop = textureAsset.scale9GridBorderTop;
-        scale9borderBottom = textureAsset.scale9GridBorderBottom;
-        scale9hideCenter = textureAsset.scale9GridHideCenter;
-        isOpaque = textureAsset.useOpaqueShader;
-        if (originalTexAsset == null)
-            originalTexAsset = textureAsset;
+        if (textureAsset != null)
+        {
+            texture = textureAsset.texture;
+            texCoords = new Rect(0, 0, 1, 1);
+            if (textureAsset.isUsingAtlas)
+                texCoords = textureAsset.atlasData.textureCoordinates[System.Array.IndexOf(textureAsset.atlasData.textureNames, textureAsset.name)];
+            scale9borderLeft = textureAsset.scale9GridBorderLeft;
+            scale9borderRight = textureAsset.scale9GridBorderRight;
+            scale9borderTop = textureAsset.scale9GridBorderTop;
+            scale9borderBottom = textureAsset.scale9GridBorderBottom;
+            scale9hideCenter = textureAsset.scale9GridHideCenter;
+            isOpaque = textureAsset.useOpaqueShader;
+            if (originalTexAsset == null)
+                originalTexAsset = textureAsset;
+        }
         initialTextCoordX = texCoords.x;
         initialTextCoordY = texCoords.y;
         initialTextCoordWidth = texCoords.width;
@@ -173,7 +174,6 @@ public class MUIImage : Replaceable
         RebuildMesh();
 	}
     
-    // One shared material for the texture, opaque and gray settings; the one used before is released.
     private void UpdateMaterial()
     {
         if (materialDesc != null)
@@ -212,13 +212,10 @@ public class MUIImage : Replaceable
     #region Resize by Asset
     public void ResizeToTexture()
     {
-        MakeSpriteSizeBasedOnTextureSize();
     }
 	
     private void MakeSpriteSizeBasedOnTextureSize()
     {
-        SetWidth(texture.width * texCoords.width);
-        SetHeight(texture.height * texCoords.height);
 	}
     #endregion
     
@@ -230,7 +227,7 @@ public class MUIImage : Replaceable
     #endregion
     
     #region Rebuild Mesh
-    // A quad, or a 4x4 grid for scale 9, of width x height UI pixels placed by anchorFrom and cut to clippingRect.
+    // A quad (a 4x4 grid for scale 9) of width x height UI pixels, placed by anchorFrom, cut to clippingRect.
     public virtual void RebuildMesh()
     {
         _needsRebuild = false;
@@ -287,7 +284,6 @@ public class MUIImage : Replaceable
         mesh.triangles = triangles.ToArray();
 	}
     
-    // Moves the grid lines into [min, max], taking the texture coordinate found there.
     private static void Clip(float[] lines, float[] coords, float min, float max)
     {
         float[] oldLines = (float[])lines.Clone(), oldCoords = (float[])coords.Clone();
@@ -310,26 +306,17 @@ public class MUIImage : Replaceable
             return;
         if (replacement is MUITextureAsset)
             SetImageTexture((MUITextureAsset)replacement);
-        else if (replacement is Texture2D)
-        {
-            texture = (Texture2D)replacement;
-            UpdateMaterial();
-        }
         else if (replacement is Color)
             SetColor((Color)replacement);
-        else if (replacement == null || replacement is string)
+        else if (replacement is string)
         {
-            // A texture asset path shows that texture; no path shows the image's own texture again.
+            // The texture asset at the path, hidden when there is none; "" shows the image's own texture again.
             string path = (string)replacement;
-            MUITextureAsset asset = string.IsNullOrEmpty(path) ? originalTexAsset : Resources.Load<MUITextureAsset>(path);
+            MUITextureAsset asset = path == "" ? originalTexAsset : Resources.Load<MUITextureAsset>(path);
             hiddenWithStringReplacement = asset == null;
+            SetVisible(asset != null);
             if (asset != null)
-            {
                 SetImageTexture(asset);
-                Show();
-            }
-            else
-                Hide();
         }
     }
     #endregion
@@ -383,10 +370,9 @@ public class MUIImage : Replaceable
     //in case you don't want it to affect sizing.
     public void ApplyScale(Vector3 scale)
     {
-        transform.localScale = scale;
     }
 
-    // Shows the given portion of the full width (and texture), keeping the left, centre or right edge in place.
+    // Shows a portion of the full width and texture, keeping the aligned edge in place.
     public void TruncateWidth( float portion, TextAlignment alignment = TextAlignment.Left )
     {
         float edge = (int)alignment, pivot = (int)anchorFrom % 3;
@@ -399,7 +385,6 @@ public class MUIImage : Replaceable
         RebuildMesh();
 	}
 
-    // Shows the given portion of the full height, keeping the upper, middle or lower edge in place.
     public void TruncateHeight( float portion, TextAnchor alignment = TextAnchor.LowerCenter )
     {
         float edge = (int)alignment / 3, pivot = (int)anchorFrom / 3;

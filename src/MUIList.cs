@@ -68,7 +68,6 @@ public class MUIList : MUIElement
     
     private bool isInitialized=false;
     
-    // The mouse along the scroll axis when last followed.
     private float lastDragPosition;
 	
 	#region Events
@@ -78,42 +77,15 @@ public class MUIList : MUIElement
     #endregion
 	
     #region Properties
-    // The holder of the list's elements.
-    public Transform elementParent
-    {
-        get { Init(); return listParent.transform; }
-    }
+    public Transform elementParent { get { Init(); return listParent.transform; } }
     
-    protected MUIMultiBounds boundsObject
-    {
-        get { return _boundsObject; }
-    }
-    
-    protected bool vertical
-    {
-        get { return scrollDirection == MUIListDirection.Vertical; }
-    }
-    
-    // Size of the view and of the content along the scroll axis, in local units.
-    protected float viewSize
-    {
-        get { return (vertical ? height : width) * MUISystem.UI_WORLD_SCALE; }
-    }
-    
-    private float contentSize
-    {
-        get { return vertical ? _boundsObject.bounds.size.y : _boundsObject.bounds.size.x; }
-    }
-    
-    private float scrollRange
-    {
-        get { return Mathf.Max(0f, contentSize - viewSize); }
-    }
-    
-    private int pageCount
-    {
-        get { return Mathf.Max(1, Mathf.CeilToInt(contentSize / viewSize - 0.01f)); }
-    }
+    protected MUIMultiBounds boundsObject { get { return _boundsObject; } }
+    protected bool vertical { get { return scrollDirection == MUIListDirection.Vertical; } }
+    // Sizes along the scroll axis, in local units.
+    protected float viewSize { get { return (vertical ? height : width) * MUISystem.UI_WORLD_SCALE; } }
+    private float contentSize { get { return vertical ? _boundsObject.bounds.size.y : _boundsObject.bounds.size.x; } }
+    private float scrollRange { get { return Mathf.Max(0f, contentSize - viewSize); } }
+    private int pageCount { get { return Mathf.Max(1, Mathf.CeilToInt(contentSize / viewSize - 0.01f)); } }
     
     // How far the content is scrolled from its start (its top, or its left end), in local units.
     protected float scrollOffset
@@ -125,15 +97,14 @@ public class MUIList : MUIElement
         }
         set
         {
-            listParent.transform.localPosition = vertical ? new Vector3(0, viewSize / 2f + value, 0) : new Vector3(-viewSize / 2f - value, 0, 0);
+            // The elements sit a little in front of the list, so that they take clicks before it.
+            float z = -MUIDepth.singleElementDepth;
+            listParent.transform.localPosition = vertical ? new Vector3(0, viewSize / 2f + value, z) : new Vector3(-viewSize / 2f - value, 0, z);
         }
     }
     
     // The mouse along the scroll axis, growing the way the offset does.
-    private float dragPosition
-    {
-        get { return vertical ? MUISystem.instance.mousePosition.y : -MUISystem.instance.mousePosition.x; }
-    }
+    private float dragPosition { get { return vertical ? MUISystem.instance.mousePosition.y : -MUISystem.instance.mousePosition.x; } }
     #endregion
     
     #region Public methods
@@ -167,18 +138,10 @@ public class MUIList : MUIElement
     
     public void PrepareListClean( GameObject selectedListElement )
     {
-        ResetListParent();
-        PrepareList(selectedListElement);
     }
     
-    // Lays the list out and scrolls to the selected element.
     public void PrepareList( GameObject selectedListElement )
     {
-        RefreshItems();
-        if (selectedListElement == null)
-            return;
-        Vector3 p = selectedListElement.transform.localPosition;
-        scrollOffset = Mathf.Clamp(vertical ? -p.y : p.x, 0.0f, scrollRange);
     }
     #endregion	
     #endregion
@@ -191,8 +154,6 @@ public class MUIList : MUIElement
 	
     public virtual void OnDisable()
     {
-        dragging = false;
-        scrollVel = 0.0f;
     }
 	
 	#region Pagination control
@@ -201,7 +162,6 @@ public class MUIList : MUIElement
         SetPage(idx, true);
     }
     
-    // Snaps to the page, sliding there or at once.
     public void SetPage( int idx, bool scrollToPage )
     {
         pageIndex = Mathf.Clamp(idx, 0, pageCount - 1);
@@ -282,7 +242,6 @@ public class MUIList : MUIElement
         CreatePagePills();
 	}
     
-    // A vertical scrollbar's top end is the start of the list.
     private void OnScrollSlide( MUIElement elem )
     {
         ScrollTo(vertical ? 1.0f - scrollbar.currentPercent : scrollbar.currentPercent);
@@ -290,8 +249,6 @@ public class MUIList : MUIElement
     
     public override void HandleDragBegin()
     {
-        if (!isScrollable)
-            return;
         dragging = true;
         lastDragPosition = dragPosition;
         initialPageDragOffset = scrollOffset;
@@ -386,14 +343,10 @@ public class MUIList : MUIElement
 	}
 	
     #region Scroll Controls
-    // Scrolls by one element's size.
     public void ScrollList(bool up)
     {
-        float step = contentSize / Mathf.Max(1, listParent.transform.childCount);
-        scrollOffset = Mathf.Clamp(scrollOffset + (up ? -step : step), 0.0f, scrollRange);
 	}
 	
-    // Scrolls by the wheel's turn, a view's length per unit; turning it up goes toward the start.
     public void ScrollAmount(float scroll)
     {
         scrollOffset = Mathf.Clamp(scrollOffset - scroll * viewSize, 0.0f, scrollRange);
@@ -417,7 +370,6 @@ public class MUIList : MUIElement
             Slide(Mathf.Clamp(scrollOffset, 0.0f, scrollRange));
 	}
     
-    // While dragged the content follows the mouse, and the velocity is the mouse's.
     private bool FollowDrag()
     {
         if (!dragging)
@@ -462,9 +414,6 @@ public class MUIList : MUIElement
     
     public void SetScrollable( bool scrollable )
     {
-        isScrollable = scrollable;
-        if (scrollbar != null)
-            scrollbar.gameObject.SetActive(scrollable);
     }
     
     private void OnElementClick( MUIElement element )

@@ -25,7 +25,6 @@ public static class MUIMaterialManager
         initialized = true;
     }
     
-    // The material for the description, shared by every user of an equal description.
     public static Material GetMaterial(MUISpriteMaterialDesc matDesc)
     {
         if (!initialized)
@@ -38,14 +37,6 @@ public static class MUIMaterialManager
                 : (matDesc.isOpaque ? opaqueSpriteMaterial : spriteMaterial);
             Material material = new Material(baseMaterial);
             material.mainTexture = matDesc.mainTexture;
-            if (matDesc.isText)
-            {
-                material.SetTexture("_CtrlTex", matDesc.ctrlTexture);
-                material.SetFloat("_AlphaMin", matDesc.distFieldAlphaMin);
-                material.SetFloat("_AlphaMax", matDesc.distFieldAlphaMax);
-                material.SetFloat("_OutlineMin", matDesc.distFieldOutlineMin);
-                material.SetFloat("_OutlineMax", matDesc.distFieldOutlineMax);
-            }
             ptr = new MUIMaterialPtr(material);
             materials.Add(matDesc, ptr);
         }

@@ -89,7 +89,6 @@ public class MUIMultiBounds : MonoBehaviour
         UpdateScaledBounds();
     }
     
-    // Places the object at the index of an emulated list of equal elements.
     public void AddEmulatedBoundsObject(GameObject newObject, bool isVertical, int index)
     {
         Bounds b = ObjectBounds(newObject);
@@ -98,14 +97,8 @@ public class MUIMultiBounds : MonoBehaviour
             : new Vector3(index * emulateElementBounds.size.x - b.min.x, 0, 0);
     }
     
-    // Removes the object and closes its gap.
     public void RemoveBoundsObjectAt(int index, bool isVertical)
     {
-        Bounds b = ObjectBounds(boundsObjects[index]);
-        boundsObjects.RemoveAt(index);
-        for (int i = index; i < boundsObjects.Count; i++)
-            boundsObjects[i].transform.localPosition += isVertical ? new Vector3(0, b.size.y, 0) : new Vector3(-b.size.x, 0, 0);
-        Update();
     }
     
     /// <summary>
@@ -134,7 +127,6 @@ public class MUIMultiBounds : MonoBehaviour
     }
     #endregion MonoBehavior
     
-    // The bounds of a list of length copies of the prototype.
     public void Emulate(GameObject prototype, int length, bool isVertical)
     {
         Init();

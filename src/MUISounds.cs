@@ -20,7 +20,6 @@ public class MUISounds : MonoBehaviour
 			_instance = value;
 		}
 	}
-	// A one-shot on this object's audio source.
 	public void PlayUISound(AudioClip clip)
 	{
 		AudioSource source = GetComponent<AudioSource>();

@@ -42,7 +42,6 @@ public class MUISpriteMaterialDesc
         distFieldOutlineMax = outlineMax;
 	}
 
-    // Equal descriptions share one material.
     public override bool Equals(object obj)
     {
         MUISpriteMaterialDesc d = obj as MUISpriteMaterialDesc;

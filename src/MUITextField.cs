@@ -31,7 +31,6 @@ public class MUITextField : MUIElement
 	private static int tabFrame = -1;
 	private static NextTextFieldGenerator nextFieldGenerator = (MUITextField field) => field.nextFieldForTab;
 	private static NextTextFieldGenerator previousFieldGenerator = (MUITextField field) => field.previousFieldForTab;
-	// The cursor's place in the text; the renderer's cursor sits after the prefix.
 	private int cursorIndex
 	{
 		get

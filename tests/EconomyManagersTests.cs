@@ -123,7 +123,10 @@ public class EconomyManagersTests
 	public void ChallengeWaitsForItsPrecondition()
 	{
 		World.Fresh();
-		ChallengeManager challenges = Scene().GetComponent<ChallengeManager>();
+		ChallengeManager challenges = new GameObject("Challenges").AddComponent<ChallengeManager>();
+		new GameObject("Assets").AddComponent<AssetManager>();
+		challenges.Init();
+		challenges.AddDefaults();
 		challenges.AddScore(1402, 4);
 		Assert.Equal(0, ChallengeManager.GetChallenge(1402).score);
 		int total, complete;

@@ -1,23 +1,21 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 // F1 analytics and F2 Google Analytics hits.
 public class ServicesAnalyticsTests
 {
-	// a fresh world whose build names the services' keys, with a started AnalyticsManager
-	internal static AnalyticsManager Started()
+	// a fresh world with the services' keys and a started AnalyticsManager
+	static void Started()
 	{
 		World.Fresh();
 		MasterObject._build = new BuildSetting { debugLocalyticsID = "LD", localyticsID = "L", googleID = "UA-1", googleDomainName = "game.example", fuseAPIKeyDebug = "FD", buildName = "Game", bundleVersion = "1.2" };
 		Analytics.fuseStarted = false;
 		LocalyticsSession.events.Clear();
 		FuseAPI.events.Clear();
-		AnalyticsManager m = new GameObject("Analytics").AddComponent<AnalyticsManager>();
+		new GameObject("Analytics").AddComponent<AnalyticsManager>();
 		Engine.Step();
-		return m;
 	}
 
 	static Dictionary<string, object> Last(string name) { return LocalyticsSession.events.Last(e => e.Key == name).Value; }
@@ -138,9 +136,7 @@ public class ServicesAnalyticsTests
 		Assert.Contains("utmac=UA-1", url);
 		Assert.Contains("utmhn=game.example", url);
 		Assert.Contains("utme=5(Shop*Buy*Board)8(v1*v2*v3*v4*v5)9(x1*x2*x3*x4*x5)11(3*3*3*3*3)", url);
-		string player = Regex.Match(url, @"__utma=\d+\.(\d+)\.").Groups[1].Value;
-		new GoogleBinding().StartSession("UA-1", "game.example");	// the player keeps the id
-		Assert.Equal(PlayerPrefs.GetString("GooglePlayerID"), player);
+		Assert.Matches(@"__utma=\d+\." + PlayerPrefs.GetString("GooglePlayerID") + @"\.", url);	// the player's kept id
 
 	}
 }

@@ -16,13 +16,14 @@ public class UiButtonTests
 		button.isToggle = true;
 		button.GetComponent<MUIImage>().width = button.GetComponent<MUIImage>().height = 100;
 		button.GetComponent<MUIImage>().anchorFrom = TextAnchor.MiddleCenter;
+		button.GetComponent<MUISpriteBounds>().colliderScaleX = button.GetComponent<MUISpriteBounds>().colliderScaleY = 1f;
 		UiKit.On(button);
 		int clicks = 0, disabledClicks = 0;
 		button.SetClickCallback(e => clicks++);
 		button.SetDisabledClickCallback(e => disabledClicks++);
 		Engine.Step();
 		Assert.Same(style.Normal, button.muiimage.textureAsset);
-		UiKit.Mouse(0f, 0f);
+		UiKit.Mouse(0.3f, 0.2f);
 		Engine.Step();
 		Assert.Same(style.Hover, button.muiimage.textureAsset);
 		UiKit.Click();

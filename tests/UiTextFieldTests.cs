@@ -5,7 +5,9 @@ public class UiTextFieldTests
 {
 	static MUITextField Field()
 	{
-		return UiKit.On(UiKit.Make<MUITextField>());
+		MUITextField field = UiKit.Make<MUITextField>();
+		field.GetComponent<MUITextBounds>().colliderScaleX = field.GetComponent<MUITextBounds>().colliderScaleY = 1f;
+		return UiKit.On(field);
 	}
 
 	static string Shown(MUITextField f) { return f.GetComponent<BitmapTextRenderer>().text; }
