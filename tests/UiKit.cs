@@ -1,19 +1,15 @@
 using UnityEngine;
 
-// The UI world for the ui tests: the MUISystem root (its camera at the origin looking down +z, one UI pixel
-// per screen pixel on the 1024x768 screen) and elements on the HUD layer in front of it.
+// The ui tests' world: MUISystem's camera at the origin looking down +z (a UI pixel a screen pixel), elements on HUD.
 static class UiKit
 {
 	public static MUISystem System()
 	{
 		World.Fresh();
-		var go = new GameObject("UI");
-		go.AddComponent<MUISystem>();
-		return go.GetComponent<MUISystem>();
+		return new GameObject("UI").AddComponent<MUISystem>();
 	}
 
-	// An inactive object on the HUD layer holding T, at (x, y) in local units one unit before the camera:
-	// set its fields, then activate it.
+	// T on an inactive HUD object at (x, y), 1 before the camera unless parented: set it up, then On.
 	public static T Make<T>(Transform parent = null, float x = 0f, float y = 0f) where T : Component
 	{
 		var go = new GameObject(typeof(T).Name);
@@ -33,10 +29,17 @@ static class UiKit
 		return t;
 	}
 
-	// Puts the mouse over a world point.
+	public static MUIImage Image(GameObject go, float w, float h, TextAnchor anchor = TextAnchor.MiddleCenter)
+	{
+		MUIImage image = go.GetComponent<MUIImage>() ?? go.AddComponent<MUIImage>();
+		image.width = w;
+		image.height = h;
+		image.anchorFrom = anchor;
+		return image;
+	}
+
 	public static void Mouse(Vector3 p) { Mouse(p.x, p.y); }
 	public static void Mouse(float x, float y) { Input.mousePosition = new Vector3(512f + x * 100f, 384f + y * 100f, 0f); }
-
 	public static void Press(bool down) { Input.SetMouseButton(0, down); Engine.Step(); }
 	public static void Click() { Press(true); Press(false); }
 }

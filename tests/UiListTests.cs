@@ -13,22 +13,15 @@ public class UiListTests
 		return UiKit.On(list);
 	}
 
-	static GameObject Element(float w, float h)
-	{
-		MUIImage image = UiKit.Make<MUIImage>();
-		image.width = w;
-		image.height = h;
-		image.anchorFrom = TextAnchor.MiddleCenter;
-		return UiKit.On(image).gameObject;
-	}
+	static GameObject Element() { return UiKit.On(UiKit.Image(UiKit.Make<MUIImage>().gameObject, 100, 50)).gameObject; }
 
-	static void Drag(float fromY, float toY, int frames)
+	static void Drag(float fromX, float fromY, float toX, float toY, int frames)
 	{
-		UiKit.Mouse(0f, fromY);
+		UiKit.Mouse(fromX, fromY);
 		UiKit.Press(true);
 		for (int i = 1; i <= frames; i++)
 		{
-			UiKit.Mouse(0f, fromY + (toY - fromY) * i / frames);
+			UiKit.Mouse(fromX + (toX - fromX) * i / frames, fromY + (toY - fromY) * i / frames);
 			Engine.Step();
 		}
 		UiKit.Press(false);
@@ -39,21 +32,18 @@ public class UiListTests
 	{
 		UiKit.System();
 		MUIList list = List<MUIList>(MUIListDirection.Vertical, 100, 100);
-		for (int i = 0; i < 5; i++) list.AddListElement(Element(100, 50));
+		for (int i = 0; i < 5; i++) list.AddListElement(Element());
 		Transform content = list.elementParent;
 		Assert.Equal(-1.25f, content.GetChild(2).localPosition.y, 4);
-		Assert.Equal(0.5f, content.localPosition.y, 4);
-		Drag(-0.3f, 0.3f, 6);
-		float released = content.localPosition.y;
+		Drag(0f, -0.3f, 0f, 0.3f, 6);
 		Engine.Run(120);
-		Assert.True(content.localPosition.y > released + 0.1f);
-		Assert.True(content.localPosition.y <= 2f + 0.0001f);
+		Assert.Equal(2f, content.localPosition.y, 3);
 		Input.SetAxis("Mouse ScrollWheel", 0.5f);
 		Engine.Step();
 		Input.SetAxis("Mouse ScrollWheel", 0f);
 		Assert.Equal(1.5f, content.localPosition.y, 3);
 		list.ScrollTo(0f);
-		Drag(0f, -0.5f, 5);
+		Drag(0f, 0f, 0f, -0.5f, 5);
 		Assert.True(content.localPosition.y < 0.2f);
 		Engine.Run(90);
 		Assert.Equal(0.5f, content.localPosition.y, 3);
@@ -64,14 +54,10 @@ public class UiListTests
 	{
 		UiKit.System();
 		MUIList list = List<MUIList>(MUIListDirection.Horizontal, 100, 50);
-		for (int i = 0; i < 3; i++) list.AddListElement(Element(100, 50));
+		for (int i = 0; i < 3; i++) list.AddListElement(Element());
 		var pages = new List<int>();
 		list.MUIListPageChanged += pages.Add;
-		UiKit.Mouse(0.3f, 0f);
-		UiKit.Press(true);
-		for (int i = 1; i <= 30; i++) { UiKit.Mouse(0.3f - 0.02f * i, 0f); Engine.Step(); }
-		Engine.Run(10);
-		UiKit.Press(false);
+		Drag(0.3f, 0f, -0.3f, 0f, 40);
 		Engine.Run(90);
 		Assert.Equal(new[] { 1 }, pages);
 		Assert.Equal(-1.5f, list.elementParent.localPosition.x, 3);
@@ -85,12 +71,32 @@ public class UiListTests
 		list.width = list.height = 100;
 		list.emulatedLength = 20;
 		var shown = new SortedSet<int>();
-		list.SetShowElementCallback(i => { shown.Add(i); return Element(100, 50); });
+		list.SetShowElementCallback(i => { shown.Add(i); return Element(); });
 		list.SetHideElementCallback((o, i) => { shown.Remove(i); Object.Destroy(o); });
 		UiKit.On(list).RefreshItems();
 		Assert.Equal(new[] { 0, 1 }, shown);
 		list.ScrollTo(0.5f);
 		Engine.Step();
 		Assert.Equal(new[] { 9, 10 }, shown);
+	}
+
+	[Fact]
+	public void ListInitializerFillsItsListFromTheListData()
+	{
+		UiKit.System();
+		BitmapTextRenderer headingRow = UiKit.Make<BitmapTextRenderer>();
+		headingRow.name = "HeadingRow";
+		AssetManager.AddAsset(headingRow.gameObject);
+		ListInitializer init = UiKit.Make<ListInitializer>();
+		init.UseMUIList = true;
+		init.listDataPath = new RemoteSyncFolderRef("Json/StoreList.json");
+		init.gameObject.AddComponent<MUIList>().width = 100;
+		UiKit.On(init);
+		Engine.Step();
+		Transform rows = init.GetComponent<MUIList>().elementParent;
+		Assert.Equal(2, rows.childCount);
+		Assert.Equal("OK", rows.GetChild(0).GetComponent<BitmapTextRenderer>().text);
+		Assert.IsType<ListHeadingEntry>(rows.GetChild(0).GetComponent<Replaceable>().customData);
+		Assert.IsType<CurrencyPurchaseEntry>(rows.GetChild(1).GetComponent<Replaceable>().customData);
 	}
 }
