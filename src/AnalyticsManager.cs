@@ -440,8 +440,7 @@ public class AnalyticsManager : Saveable
     /// <summary>
     /// The ascending thresholds the count lies between ("100-200" for 150), or the last and up ("10000+").
     /// </summary>
-    private static string BucketLabel(
-int count, int[] buckets)
+    private static string BucketLabel(int count, int[] buckets)
     {
         int low = 0;
         foreach (int bucket in buckets)

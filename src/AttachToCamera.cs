@@ -18,8 +18,6 @@ public class AttachToCamera : MonoBehaviour
 	
 	void Update ()
 	{
-		Camera cam = Camera.main;
-		if (cam != null && ObjToAttach != null && ObjToAttach.transform.parent != cam.transform)
-			ObjToAttach.transform.parent = cam.transform;
+		ObjToAttach.transform.parent = Camera.main.transform;
 	}
 }

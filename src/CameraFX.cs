@@ -25,8 +25,6 @@ public class CameraFX : MonoBehaviour
 	private float bloomTime = BLOOM_TIME_BLINK;		// time we settled on to count up to
 
 	// no bloom or fisheye effect is on the camera here, so their amounts are kept as they are set
-	private const float BLOOM_MAX = 1.0f;
-	private const float FISHEYE_MAX = 1.0f;
 	private const float FOV_EXTRA = 20.0f;		// degrees added at full FOV
 	private float bloomAmount;
 	private float fisheyeAmount;
@@ -149,12 +147,12 @@ public class CameraFX : MonoBehaviour
 
 	public void SetBloomPct(float pct, bool lerpFromZero)
 	{
-		bloomAmount = Mathf.Lerp(lerpFromZero ? 0 : bloomAmount, BLOOM_MAX, pct);
+		bloomAmount = Mathf.Lerp(lerpFromZero ? 0 : bloomAmount, 1, pct);
 	}
 
 	public void SetFisheyePct(float pct, bool lerpFromZero)
 	{
-		fisheyeAmount = Mathf.Lerp(lerpFromZero ? 0 : fisheyeAmount, FISHEYE_MAX, pct);
+		fisheyeAmount = Mathf.Lerp(lerpFromZero ? 0 : fisheyeAmount, 1, pct);
 	}
 
 	public void SetFOVPct(float pct, bool lerpFromZero)

@@ -4,7 +4,6 @@
 public static class DailyChallengeManager
 {
 	public static bool inDailyChallengeMode;
-	public static int gamesPlayed;
 
 	public static bool IsEventMap()
 	{
@@ -18,7 +17,6 @@ public static class DailyChallengeManager
 
 	public static void StartNextGame()
 	{
-		gamesPlayed++;
 		GameManager.mapType = MapType.DailyEvent;
 		GameManager.flowManager.StartNextEvent();
 	}

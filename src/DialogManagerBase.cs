@@ -168,16 +168,12 @@ public class DialogManagerBase : MonoBehaviour
 	/// <param name="data">The DialogData struct to use when this gets opened from the queue</param>
 	protected void OpenDialog(DialogData data)
 	{
-		Init();
 		if (dialogList.Count >= MAX_NUMBER_OF_DIALOGS)
 		{
 			Debug.LogWarning("Too many dialogs open");
 			return;
 		}
-		if (data.id == 0)
-			data.id = ++lastId;
-		if (data.replacementData == null)
-			data.replacementData = new Dictionary<string, object>();
+		data.id = ++lastId;
 		data.transform = (Transform)Instantiate(data.transform);
 		data.transform.gameObject.SetActive(false);
 		data.transform.parent = transform;

@@ -20,9 +20,7 @@ public class FXLegacyParticleController : MonoBehaviour
 	void OnEnable ()
 	{
 		timer = 0;
-		// the first OnEnable comes before Start, while the emitter still emits
-		if (emitter != null)
-			emitter.emit = true;
+		particleEmitter.emit = true;
 	}
 	
 	// Update is called once per frame

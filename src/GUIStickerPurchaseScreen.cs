@@ -101,15 +101,14 @@ public class GUIStickerPurchaseScreen : GUIScreenBase
 		return (InventoryManager)FindObjectOfType(typeof(InventoryManager));
 	}
 	
-	// the currency store sells both currencies
 	void GetGold(MUIElement elem)
 	{
-		InGamePurchasableData.WantToBuyCashCallback(elem);
+	
 	}
 
 	void GetCash(MUIElement elem)
 	{
-		InGamePurchasableData.WantToBuyCashCallback(elem);
+	
 	}	
 #pragma warning restore 414
 }

@@ -64,7 +64,7 @@ public class GUITuneUpScreen : GUIScreenBase
 
 	void GetGold(MUIElement elem)
 	{
-		InGamePurchasableData.WantToBuyCashCallback(elem);
+    
 	}
 
 

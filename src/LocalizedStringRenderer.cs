@@ -6,11 +6,8 @@ using UnityEngine;
 [RequireComponent(typeof(BitmapTextRenderer))]
 public class LocalizedStringRenderer : MonoBehaviour
 {
-	public string key;
-
 	public void Setup(string key, string kit = null)
 	{
-		this.key = key;
 		BitmapTextRenderer text = GetComponent<BitmapTextRenderer>();
 		if (kit != null)
 		{

@@ -7,7 +7,6 @@ using UnityEngine;
 public class MUIKitSelector : MonoBehaviour
 {
 	public MUITextureAsset[] kits = new MUITextureAsset[0];
-	public string currentKit;
 
 	public void SelectKitByName(string kitName)
 	{
@@ -15,7 +14,6 @@ public class MUIKitSelector : MonoBehaviour
 		{
 			if (kit != null && kit.name == kitName)
 			{
-				currentKit = kitName;
 				GetComponent<MUIImage>().SetImageTexture(kit);
 				return;
 			}

@@ -181,10 +181,9 @@ public class MapEntry : ListEntryData
 			UnlockLocation(element);
 	}
 	
-	// a platinum tune-up opens the map's hard lines
 	void BuyPlatinumTuneUp(MUIElement elem)
 	{
-		if (((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).AttemptPurchase(0, TuningDataWrapper.Live.Price_ToPlatinumTuneUp, new ItemListing[] { new ItemListing(unlock_hard_lines.id, 1) }, true))
+		if (((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).AttemptPurchase(0, TuningDataWrapper.Live.Price_ToPlatinumTuneUp, new ItemListing[0], false))
 			RefreshEntries(elem);
 		else
 			DialogGenerator.DoNotEnoughGoldDialog();

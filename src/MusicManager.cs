@@ -100,18 +100,11 @@ public class MusicManager : Saveable
 		audioSource = GetComponent<AudioSource>();
 		MaxVolume = AudioInterface.mInstance.mMusicPercent;
 		playlists = new Dictionary<string, MusicPlaylistEntry>();
-		JsonManager.Load();
-		foreach (Object asset in JsonManager.RemoteSyncData)
+		foreach (MusicPlaylistEntry playlist in JsonManager.GetData<MusicPlaylistDataWrapper>("MusicPlaylistData").data.entries)
 		{
-			MusicPlaylistDataWrapper wrapper = asset as MusicPlaylistDataWrapper;
-			if (wrapper == null)
-				continue;
-			foreach (MusicPlaylistEntry playlist in wrapper.data.entries)
-			{
-				playlists[playlist.displayName] = playlist;
-				if (playlist.isDefault)
-					nextPlaylist = playlist;
-			}
+			playlists[playlist.displayName] = playlist;
+			if (playlist.isDefault)
+				nextPlaylist = playlist;
 		}
 		if (nextPlaylist != null)
 			PlayPlaylist(nextPlaylist, fadeTime);

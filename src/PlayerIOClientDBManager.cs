@@ -28,7 +28,7 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 		readonly long _score;
 
 		bool _isCurrentPlayer;
-		public bool isCurrentPlayer { get { return _isCurrentPlayer; } set { _isCurrentPlayer = value; }}
+		public bool isCurrentPlayer { set { _isCurrentPlayer = value; }}
 
 		public string key { get { return _key; } }
 		public string name { get { return _name; } }
@@ -54,14 +54,6 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 		readonly uint _rewardAmount;
 		readonly uint _minimumScore;
 		readonly uint _friendRewardAmount;
-
-		public int weekNumber { get { return _weekNumber; } }
-		public string location { get { return _location; } }
-		public string run { get { return _run; } }
-		public string rewardType { get { return _rewardType; } }
-		public uint rewardAmount { get { return _rewardAmount; } }
-		public uint minimumScore { get { return _minimumScore; } }
-		public uint friendRewardAmount { get { return _friendRewardAmount; } }
 	}
 
 	// Use this for initialization

@@ -1,16 +1,12 @@
 using System;
-using System.Collections.Generic;
 
 /// <summary>
-/// Listens on one modal popup queue: it notes each message it is sent, then lets the sender go on.
+/// Listens on one modal popup queue: no popup waits in it, so the sender goes on at once.
 /// </summary>
 public class PopupListener
 {
-	public List<string> messages = new List<string>();
-
 	public void ReceiveMessage(object sender, string message, Action then)
 	{
-		messages.Add(message);
 		then();
 	}
 }

@@ -1,8 +1,7 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Makes popup dialogs (shown by the scene's two-button dialog) and keeps one listener per modal queue.
+/// Makes popup dialogs (shown by the scene's two-button dialog) and listens on the modal queues.
 /// </summary>
 public static class PopupManager
 {
@@ -12,8 +11,6 @@ public static class PopupManager
 	}
 
 	public const string Modal = "Modal";
-
-	static Dictionary<string, PopupListener> listeners = new Dictionary<string, PopupListener>();
 
 	public static PopupDialog CreateDialog(DialogOptions options)
 	{
@@ -25,13 +22,6 @@ public static class PopupManager
 
 	public static PopupListener GetListener(string kind, ModalQueue queue)
 	{
-		string key = kind + "." + queue;
-		PopupListener listener;
-		if (!listeners.TryGetValue(key, out listener))
-		{
-			listener = new PopupListener();
-			listeners[key] = listener;
-		}
-		return listener;
+		return new PopupListener();
 	}
 }

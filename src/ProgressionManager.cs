@@ -9,7 +9,6 @@ public class ProgressionManager
 	public PlayerProfile playerProfile = PlayerProfile.Instance();
 	public PlayerProgression progression;
 	public CashPayout payout = new CashPayout();
-	public bool inRun;
 	public string endRunScreen;
 
 	public ProgressionManager()
@@ -35,7 +34,6 @@ public class ProgressionManager
 
 	public void Quit(bool save, string endScreen = null)
 	{
-		inRun = false;
 		endRunScreen = endScreen;
 		if (save)
 		{
@@ -45,7 +43,6 @@ public class ProgressionManager
 
 	public void GoToLevel(string level)
 	{
-		inRun = true;
 		GameManager_FlowManager.changeToScene = level;
 		GameManager.flowManager.SceneSwitcherStart();
 	}

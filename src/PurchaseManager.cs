@@ -137,7 +137,7 @@ public class PurchaseManager : MonoBehaviour
 		restoreMode = false;
 		state = PurchaseState.Purchasing;
 		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
-		ShowDialog("Status", strings.StatusPurchasingItemText, null, CanceledCallback, null);
+		ShowDialog("Status", strings.StatusPurchasingItemText, null, null, CanceledCallback);
 		if (StoreKitBinding.canMakePayments())
 		{
 			StoreKitBinding.purchaseProduct(entry.appleProductIdentifier, 1);
@@ -287,7 +287,7 @@ public class PurchaseManager : MonoBehaviour
 	{
 		Debug.Log("PurchaseManager: purchase failed: " + error);
 		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
-		ShowDialog("TwoButton", strings.TitleFailedToPurchase, strings.MessageFailedToPurchase, RetryPurchaseCallback, FailedCallback);
+		ShowDialog("TwoButton", strings.TitleFailedToPurchase, strings.MessageFailedToPurchase, RetryPurchaseCallback, CanceledCallback);
 		purchasing = false;
 		if (purchaseFailed != null)
 			purchaseFailed();
@@ -322,7 +322,7 @@ public class PurchaseManager : MonoBehaviour
 		restoreMode = false;
 		state = PurchaseState.Idle;
 		CommonLocalizedStrings strings = CommonLocalizedStrings.instance;
-		ShowDialog("OneButton", strings.TitleConnectionFailed, strings.MessageConnectionFailed, BackToIdleCallback, null);
+		ShowDialog("OneButton", strings.TitleConnectionFailed, strings.MessageConnectionFailed, FailedCallback, null);
 	}
 	
 	//--------

@@ -28,11 +28,6 @@ public class RealTimeManager : MonoBehaviour {
 	/// </summary>
 	public void Awake ()
 	{
-		if (instance != null && instance != this)
-		{
-			Destroy (this);
-			return;
-		}
 		instance = this;
 	}
 

@@ -23,11 +23,6 @@ public class RemoteSyncManager : MonoBehaviour
 	
 	private void Awake()
 	{
-		if (_instance != null && _instance != this)
-		{
-			Destroy(this);
-			return;
-		}
 		_instance = this;
 		singletonGO = gameObject;
 		DontDestroyOnLoad(singletonGO);

@@ -55,23 +55,12 @@ public class SoundEvent : MonoBehaviour
 		/// </summary>
 		public float randChance = 1.0f;
 
-		[NonSerialized] private AudioClip _clip;
-		[NonSerialized] private int _clipFrame = -1;
-
 		/// <summary>
-		/// One of sounds, picked at random once a frame, so that every read during one play gets the same clip.
+		/// One of sounds, picked at random.
 		/// </summary>
 		public AudioClip clip
 		{
-			get
-			{
-				if (_clipFrame != Time.frameCount)
-				{
-					_clip = sounds[UnityEngine.Random.Range(0, sounds.Length)];
-					_clipFrame = Time.frameCount;
-				}
-				return _clip;
-			}
+			get { return sounds[UnityEngine.Random.Range(0, sounds.Length)]; }
 		}
 	}
 

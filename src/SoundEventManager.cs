@@ -83,7 +83,8 @@ public class SoundEventManager : MonoBehaviour
                     soundEntity.AddComponent<SoundEventFX>().Init(subEvent);
                     b.baseVolume = (subEvent.randomizeVolume ? Random.Range(subEvent.minVol, subEvent.maxVol) : subEvent.volume) * _volumeMultiplier;
                     b.audioSource.pitch = subEvent.randomizePitch ? Random.Range(subEvent.minPitch, subEvent.maxPitch) : subEvent.pitch;
-                    float clipDuration = subEvent.clip.length;
+                    b.audioSource.clip = subEvent.clip;
+                    float clipDuration = b.audioSource.clip.length;
                     if (loop == true)
                     {
                         b.SetVol(_volume);
@@ -99,8 +100,6 @@ public class SoundEventManager : MonoBehaviour
 
                     unplayedComponents.RemoveAt(0);
                     playedComponents.Add(subEvent);
-
-                    b.audioSource.clip = subEvent.clip;
 
                     b.audioSource.Play();
                     _endTime = Mathf.Max(_endTime, timer + clipDuration);
@@ -278,15 +277,13 @@ public class SoundEventManager : MonoBehaviour
         {
             _haveEventData = true;
             eventDict = new Dictionary<string, SoundEventGroup>();
-            JsonManager.Load();
-            foreach (SoundEventDataWrapper wrapper in JsonManager.RemoteSyncData.OfType<SoundEventDataWrapper>())
-                foreach (SoundEventEntry entry in wrapper.data.entries)
-                    eventDict[entry.displayName] = new SoundEventGroup
-                    {
-                        Default = entry.soundEvent.Get<SoundEvent>(),
-                        Heavy = entry.soundEvent_Heavy == null ? null : entry.soundEvent_Heavy.Get<SoundEvent>(),
-                        heavyThreshold = entry.heavyThreshold
-                    };
+            foreach (SoundEventEntry entry in JsonManager.GetData<SoundEventDataWrapper>("SoundEventData").data.entries)
+                eventDict[entry.displayName] = new SoundEventGroup
+                {
+                    Default = entry.soundEvent.Get<SoundEvent>(),
+                    Heavy = entry.soundEvent_Heavy == null ? null : entry.soundEvent_Heavy.Get<SoundEvent>(),
+                    heavyThreshold = entry.heavyThreshold
+                };
         }
         SoundEventGroup group;
         if (eventName == null || !eventDict.TryGetValue(eventName, out group))

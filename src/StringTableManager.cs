@@ -1,16 +1,12 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// Looks string keys up in the string table; a key with no entry stands for itself.
+/// Looks string keys up among the game's localized strings (by name); a key with no entry stands for itself.
 /// </summary>
 public static class StringTableManager
 {
-	public static Dictionary<string, string> table = new Dictionary<string, string>();
-
 	public static string GetString(string key)
 	{
-		string value;
-		return table.TryGetValue(key, out value) ? value : key;
+		LocalizedStringEntry entry = JsonManager.GetEntry<LocalizedStringEntry>(key);
+		return entry == null ? key : entry.text;
 	}
 
 	public static string GetKey2(string key1, string key2)

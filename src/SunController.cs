@@ -12,11 +12,6 @@ public class SunController : MonoBehaviour
 		originalShadowStrength = this.light.shadowStrength;
 	}
 
-	private void Update ()
-	{
-		UpdateShadowStrength();
-	}
-
 	internal void UpdateShadowStrength()
 	{
 		Vector3 cameraForward = Camera.main.transform.TransformVector(new Vector3(0f, 0f, -1f));

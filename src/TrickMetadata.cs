@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// What the game shows of each trick: its text from the string table (key "trick_" + trick).
 /// </summary>
@@ -11,7 +9,6 @@ public class TrickMetadata
 	}
 
 	static TrickMetadata instance;
-	Dictionary<TrickName, Entry> entries = new Dictionary<TrickName, Entry>();
 
 	public static TrickMetadata Instance()
 	{
@@ -24,13 +21,8 @@ public class TrickMetadata
 
 	public Entry For(TrickName trick)
 	{
-		Entry entry;
-		if (!entries.TryGetValue(trick, out entry))
-		{
-			entry = new Entry();
-			entry.text = StringTableManager.GetString("trick_" + trick);
-			entries[trick] = entry;
-		}
+		Entry entry = new Entry();
+		entry.text = StringTableManager.GetString("trick_" + trick);
 		return entry;
 	}
 }

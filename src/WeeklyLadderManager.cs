@@ -4,7 +4,6 @@
 public static class WeeklyLadderManager
 {
 	public static bool inWeeklyLadderMode;
-	public static int eventNumber;
 
 	public static bool IsInWeeklyLadderMode()
 	{
@@ -13,7 +12,6 @@ public static class WeeklyLadderManager
 
 	public static void StartNextEvent()
 	{
-		eventNumber++;
 		GameManager.flowManager.StartNextLadderGame();
 	}
 }

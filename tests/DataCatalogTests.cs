@@ -19,7 +19,7 @@ public class DataCatalogTests
 	}
 
 	[Fact]
-	public void LookupsSearchDerivedTypesAndMissYieldNull()
+	public void LookupsSearchDerivedTypesMissYieldNullAndALaterAssetReplaces()
 	{
 		World.Fresh();
 		var extra = ScriptableObject.CreateInstance<LocalizedStringDataWrapper>();
@@ -30,13 +30,8 @@ public class DataCatalogTests
 		Assert.Null(JsonManager.GetEntry<BuildSetting>(10));
 		Assert.Null(JsonManager.GetEntry<LocalizedStringEntry>("No such string"));
 		Assert.Null(JsonManager.GetData<BundleListWrapper>("Nothing"));
-	}
 
-	[Fact]
-	public void ALaterAssetOfTheSameNameReplacesTheEarlier()
-	{
-		World.Fresh();
-		JsonManager.Load();
+		// a later asset of the same name (remote sync data) replaces the earlier
 		var remote = ScriptableObject.CreateInstance<LocalizedStringDataWrapper>();
 		remote.name = "LocalizedStrings";
 		remote.data = new LocalizedStringData { entries = new[] { new LocalizedStringEntry("Okay") { id = 100 } } };
@@ -55,21 +50,15 @@ public class DataCatalogTests
 		MasterObject.SetLanguage(SystemLanguage.English);
 	}
 
-	[Theory]
-	[InlineData(SystemLanguage.Japanese, "Cancel")]
-	[InlineData(SystemLanguage.ChineseSimplified, "Cancel")]
-	public void TextFallsBackToEnglish(SystemLanguage language, string expected)
-	{
-		World.Fresh();
-		MasterObject.SetLanguage(language);
-		Assert.Equal(expected, JsonManager.GetEntry<LocalizedStringEntry>("Cancel").text);
-		MasterObject.SetLanguage(SystemLanguage.English);
-	}
-
 	[Fact]
-	public void HungarianReadsEitherSpelling()
+	public void TextFallsBackToEnglishAndReadsEitherHungarianSpelling()
 	{
 		World.Fresh();
+		var cancel = JsonManager.GetEntry<LocalizedStringEntry>("Cancel");
+		MasterObject.SetLanguage(SystemLanguage.Japanese);
+		Assert.Equal("Cancel", cancel.text);
+		MasterObject.SetLanguage(SystemLanguage.ChineseSimplified);
+		Assert.Equal("Cancel", cancel.text);
 		MasterObject.SetLanguage(SystemLanguage.Hungarian);
 		Assert.Equal("Mégse", new LocalizedStringEntry("Cancel") { Hugarian = "Mégse" }.text);
 		Assert.Equal("Mégsem", new LocalizedStringEntry("Cancel") { Hugarian = "Mégse", Hungarian = "Mégsem" }.text);

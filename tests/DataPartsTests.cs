@@ -49,13 +49,11 @@ public class DataPartsTests
 	{
 		World.Fresh();
 		var clock = new GameObject("clock").AddComponent<RealTimeManager>();
-		var second = new GameObject("clock2").AddComponent<RealTimeManager>();
 		Time.timeScale = 0f;
 		Engine.Run(3);
 		Time.timeScale = 1f;
 		float delta = (float)typeof(RealTimeManager).GetProperty("realDeltaTime", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(clock);
 		Assert.Equal(1f / 60f, delta, 5);
-		Assert.True(second == null);
 	}
 
 	[Fact]

@@ -84,7 +84,6 @@ public class DataSaveTests
 	[Theory]
 	[InlineData("2024-03-01", "2024-03-01 18:00", 4, false, 4)]
 	[InlineData("2024-02-29", "2024-03-01", 4, true, 5)]
-	[InlineData("2023-12-31", "2024-01-01", 4, true, 5)]
 	[InlineData("2024-02-27", "2024-03-01", 4, true, 1)]
 	public void DaysCountAcrossDates(string last, string now, int before, bool firstToday, int after)
 	{

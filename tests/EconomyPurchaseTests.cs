@@ -6,8 +6,8 @@ using Xunit;
 // D4: real-money purchases through the StoreKit stand-in, which answers unpaid unless a test allows payments.
 public class EconomyPurchaseTests
 {
-	static int failed, succeeded, done;
-	static readonly Action Failed = () => failed++, Succeeded = () => succeeded++, Done = () => done++;
+	static int failed, canceled, succeeded, done;
+	static readonly Action Failed = () => failed++, Canceled = () => canceled++, Succeeded = () => succeeded++, Done = () => done++;
 
 	static Transform DialogPrefab(string name)
 	{
@@ -25,7 +25,7 @@ public class EconomyPurchaseTests
 	{
 		PurchaseManager.purchasing = false;
 		PurchaseManager.checkedBillingSupport = false;
-		failed = succeeded = done = 0;
+		failed = canceled = succeeded = done = 0;
 		GameObject go = EconomyManagersTests.Scene();
 		DialogManager dialogs = go.AddComponent<DialogManager>();
 		dialogs.StatusDialogPrefab = DialogPrefab("Status");
@@ -48,12 +48,12 @@ public class EconomyPurchaseTests
 
 	static void Subscribe(bool on)
 	{
-		PurchaseManager.purchaseFailed -= Failed; PurchaseManager.purchaseSuceeded -= Succeeded; PurchaseManager.purchaseDone -= Done;
-		if (on) { PurchaseManager.purchaseFailed += Failed; PurchaseManager.purchaseSuceeded += Succeeded; PurchaseManager.purchaseDone += Done; }
+		PurchaseManager.purchaseFailed -= Failed; PurchaseManager.purchaseCanceled -= Canceled; PurchaseManager.purchaseSuceeded -= Succeeded; PurchaseManager.purchaseDone -= Done;
+		if (on) { PurchaseManager.purchaseFailed += Failed; PurchaseManager.purchaseCanceled += Canceled; PurchaseManager.purchaseSuceeded += Succeeded; PurchaseManager.purchaseDone += Done; }
 	}
 
 	[Fact]
-	public void UnpaidPurchaseFailsRetriesAndGrantsNothing()
+	public void UnpaidPurchaseFailsRetriesCancelsAndGrantsNothing()
 	{
 		World.Fresh();
 		DialogManager dialogs = Scene();
@@ -64,13 +64,13 @@ public class EconomyPurchaseTests
 		{
 			PurchaseManager.Purchase(1501);
 			Engine.Step();
-			Assert.Equal(1, failed);
-			Assert.Equal(1, done);
+			Assert.Equal((1, 1), (failed, done));
 			Assert.StartsWith("OneButton", Click(dialogs, "ok"));
 			Assert.StartsWith("TwoButton", Click(dialogs, "ok"));
-			Assert.Equal(2, failed);
 			Click(dialogs, "ok");
 			Assert.StartsWith("TwoButton", Click(dialogs, "cancel"));
+			Assert.Equal((2, 1, 3), (failed, canceled, done));
+			Assert.StartsWith("OneButton", Click(dialogs, "ok"));
 		}
 		finally { Subscribe(false); }
 		Assert.Equal(0, succeeded);

@@ -165,6 +165,7 @@ public class GraphicsEffectTests
 		marker.AddComponent<TurnOffBehaviour>();
 
 		Engine.Run(31);
+		sun.UpdateShadowStrength();
 		Assert.Equal(0.25f, sun.light.shadowStrength, 4);
 		Assert.Equal(1f, far.intensity, 3);
 		Assert.Equal(0.129f, R(water).material.GetTextureOffset("_BumpMap").y, 3);

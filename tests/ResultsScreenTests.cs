@@ -19,7 +19,6 @@ static class ResultsKit
 		GameManager.mapType = MapType.Normal;
 		GameManager.flowManager = new GameManager_FlowManager();
 		LadderManager.inLadderMode = DailyChallengeManager.inDailyChallengeMode = WeeklyLadderManager.inWeeklyLadderMode = false;
-		WeeklyLadderManager.eventNumber = 0;
 		AssetLibrary.assets.Clear();
 		Application.loadedLevelName = "Park";
 		dialogs = Dialogs();
@@ -118,7 +117,6 @@ public class ResultsScreenTests
 		WeeklyLadderManager.inWeeklyLadderMode = special == 3;
 		Click(r.transform, "button_next");
 		Assert.Equal((mode, nextMap, 1), (GameManager.gameMode, GameManager.mapType, GameManager.flowManager.gamesStarted));
-		Assert.Equal(special == 3 ? 1 : 0, WeeklyLadderManager.eventNumber);
 	}
 
 	[Fact]

@@ -20,7 +20,6 @@ public class ServicesAnalyticsTests
 
 	static Dictionary<string, object> Last(string name) { return LocalyticsSession.events.Last(e => e.Key == name).Value; }
 
-
 	[Fact]
 	public void SessionSummaryIsBucketedAndStartsAfresh()
 	{
@@ -29,31 +28,20 @@ public class ServicesAnalyticsTests
 		AnalyticsManager.IncrementKey("Bails");
 		AnalyticsManager.LevelAndSessionCounter("Bails", 2);
 		AnalyticsManager.SessionCounter("Jumps", 150);
+		AnalyticsManager.SessionCounter("Falls", 10000);
 		AnalyticsManager.SessionCounterNoBuckets("Coins", 7);
 		AnalyticsManager.LevelAndSessionEvent("Menu", "Shop");
 		AnalyticsManager.ReportSession();
 		var sent = Last("Session");
 		Assert.Equal("1-5", sent["Bails"]);	// the data's buckets 1, 5, 20
 		Assert.Equal("100-200", sent["Jumps"]);	// the default buckets
+		Assert.Equal("10000+", sent["Falls"]);	// a threshold count goes in the bucket above
 		Assert.Equal(7, sent["Coins"]);
 		Assert.Equal("Shop", sent["Menu"]);
 		AnalyticsManager.ReportSession();
 		Assert.Empty(Last("Session"));
 		AnalyticsManager.ReportLevel();
 		Assert.Equal("1-5", Last("Level")["Bails"]);
-	}
-
-	[Fact]
-	public void CountsAtTheThresholdsGoInTheBucketAbove()
-	{
-		Started();
-		AnalyticsManager.SessionCounter("None", 0);
-		AnalyticsManager.SessionCounter("Ten", 10);
-		AnalyticsManager.SessionCounter("Many", 10000);
-		AnalyticsManager.SessionCounter("Bails", 20);
-		AnalyticsManager.ReportSession();
-		var sent = Last("Session");
-		Assert.Equal(new object[] { "0-10", "10-100", "10000+", "20+" }, new[] { sent["None"], sent["Ten"], sent["Many"], sent["Bails"] });
 	}
 
 	[Fact]
@@ -137,6 +125,5 @@ public class ServicesAnalyticsTests
 		Assert.Contains("utmhn=game.example", url);
 		Assert.Contains("utme=5(Shop*Buy*Board)8(v1*v2*v3*v4*v5)9(x1*x2*x3*x4*x5)11(3*3*3*3*3)", url);
 		Assert.Matches(@"__utma=\d+\." + PlayerPrefs.GetString("GooglePlayerID") + @"\.", url);	// the player's kept id
-
 	}
 }

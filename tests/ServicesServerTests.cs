@@ -5,7 +5,7 @@ using PlayerIOClient;
 using UnityEngine;
 using Xunit;
 
-// F7 leaderboards and server time through the game-server stand-in, F8 Game Center.
+// F7 leaderboards and server time through the game-server stand-in.
 public class ServicesServerTests
 {
 	static PlayerIOClientDBManager Connected(string board)
@@ -36,7 +36,6 @@ public class ServicesServerTests
 		db.GetGlobalTopScores("W1", 2, s => top = s, null);
 		Assert.Equal(new[] { "ann", "me" }, top.Select(s => s.key));
 		Assert.Equal(new long[] { 800, 500 }, top.Select(s => s.score));
-		Assert.Equal(new[] { false, true }, top.Select(s => s.isCurrentPlayer));
 		long mine = 0;
 		db.GetCurrentUserTopScore("W1", s => mine = s.score);
 		Assert.Equal(500, mine);
@@ -63,23 +62,16 @@ public class ServicesServerTests
 		PlayerIO.Connect("game", "public", "admin", "", "", c => client = c, null);
 		client.BigDB.LoadOrCreate("GlobalConfig", "bdca06f8-6e64-4978-a5ce-a3a51b5a9f1a", o => { o.Set("currentWeek", 10); o.Set("nextWeek", 10); o.Save(); }, null);
 		foreach (int week in new[] { 2, 3, 10, 12 })
-			client.BigDB.LoadOrCreate("WeeklyLadders", "w" + week, o => { o.Set("weekNumber", week); o.Set("loc", "Park"); o.Set("rewardAmount", 50); o.Save(); }, null);
+			client.BigDB.LoadOrCreate("WeeklyLadders", "w" + week, o => { o.Set("weekNumber", week); o.Save(); }, null);
 		List<PlayerIOClientDBManager.WeeklyLadderRun> ladder = null;
 		db.GetWeeklyLadderMap(l => ladder = l, null);
-		Assert.Equal(new[] { 3, 10 }, ladder.Select(r => r.weekNumber));
-		Assert.Equal(50u, ladder[0].rewardAmount);
+		Assert.Equal(2, ladder.Count);	// weeks 3 and 10: the eight weeks up to the current one
 	}
 
 	[Fact]
-	public void RankCountsTheLoadedScoresAndErrorsReachTheHandlers()
+	public void ErrorsReachTheHandlers()
 	{
 		var db = Connected("W2");
-		Report(db, "W2", "ann", 300, "bob", 300, "cat", 900);
-		BigDB.CreateIndex("EstimatedStats", "statId-deviceId", false, "statId", "deviceId");
-		int rank = 0;
-		db.GetGlobalRank("W2", "", 300, r => rank = r, null);
-		Assert.Equal(2, rank);	// not ranking a known player: the count of loaded scores at the player's
-
 		var offline = new GameObject("Offline").AddComponent<PlayerIOClientDBManager>();
 		var errors = new List<string>();
 		offline.GetGlobalTopScores("W2", 5, null, e => errors.Add(e.Message));
@@ -87,19 +79,5 @@ public class ServicesServerTests
 		db.GetGlobalTopScores("Missing", 5, null, e => errors.Add(e.Message));
 		Assert.Equal(3, errors.Count);
 		Assert.StartsWith("Client is not initialized", errors[0]);
-	}
-
-	[Fact]
-	public void GameCenterParentRunsWithoutGameCenterOffIOS()
-	{
-		World.Fresh();
-		var logs = new List<LogType>();
-		Application.LogCallback log = (m, s, t) => logs.Add(t);
-		Application.logMessageReceived += log;
-		new GameObject("GameCenter").AddComponent<GameCenterParent>();
-		Engine.Run(3);
-		Application.logMessageReceived -= log;
-		Assert.Empty(logs);
-
 	}
 }

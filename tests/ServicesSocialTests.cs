@@ -60,7 +60,6 @@ public class ServicesSocialTests
 		TwitterBinding.consumerKey = "key";
 		ScreensKit.Click(error, "ok");	// retry: log in again, then post
 		Assert.Equal(new[] { "Hi" }, TwitterBinding.posts);
-
 	}
 
 	[Fact]
@@ -149,12 +148,10 @@ public class ServicesSocialTests
 
 	[Fact]
 	public void ReviewYesOpensTheReviewPage()
-
 	{
 		World.Fresh();
 		DialogManager dialogs = ScreensKit.Dialogs();
 		MasterObject.synchedBuild = new SynchedBuildData { appleReviewURL = "https://example.invalid/review" };
-
 		new GameObject("Review").AddComponent<ReviewManager>().Init();
 		ReviewManager.AskForReview(48);
 		Transform ask = ScreensKit.Shown(dialogs);

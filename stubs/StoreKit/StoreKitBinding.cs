@@ -1,9 +1,7 @@
 // Stand-in for the StoreKit billing plugin's calls into the App Store. It reaches no store: it answers unpaid,
 // so payments are off, product requests fail and every purchase fails through StoreKitManager.purchaseFailedEvent.
 // Only a test may set paymentsAllowed to take the paid path; then purchases succeed and are kept for restore.
-using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace Prime31
 {
@@ -33,9 +31,6 @@ namespace Prime31
 			}
 			StoreKitTransaction transaction = new StoreKitTransaction();
 			transaction.productIdentifier = productIdentifier;
-			transaction.quantity = quantity;
-			transaction.transactionIdentifier = (completedTransactions.Count + 1).ToString();
-			transaction.base64EncodedTransactionReceipt = Convert.ToBase64String(Encoding.UTF8.GetBytes(productIdentifier + ":" + transaction.transactionIdentifier));
 			completedTransactions.Add(transaction);
 			StoreKitManager.PurchaseSuccessful(transaction);
 		}

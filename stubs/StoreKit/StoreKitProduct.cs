@@ -4,11 +4,6 @@ namespace Prime31
 	public class StoreKitProduct
 	{
 		public string productIdentifier;
-		public string title;
-		public string description;
-		public string price;
-		public string currencySymbol;
-		public string currencyCode;
 		public string formattedPrice;
 	}
 }

@@ -4,13 +4,5 @@ namespace Prime31
 	public class StoreKitTransaction
 	{
 		public string productIdentifier;
-		public string transactionIdentifier;
-		public string base64EncodedTransactionReceipt;
-		public int quantity;
-
-		public override string ToString()
-		{
-			return productIdentifier + " x" + quantity + " (" + transactionIdentifier + ")";
-		}
 	}
 }

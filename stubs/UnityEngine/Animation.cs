@@ -7,12 +7,11 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public sealed class AnimationClip : Object
 	{
 		public float length;
-		public float frameRate = 60f;
 		public WrapMode wrapMode;
 	}
 
@@ -24,7 +23,6 @@ namespace UnityEngine
 		public float weight;
 		public float speed = 1f;
 		public float time;
-		public int layer;
 		public WrapMode wrapMode;
 
 		public float length { get { return clip == null ? 0f : clip.length; } }
@@ -68,8 +66,6 @@ namespace UnityEngine
 			states.Add(new AnimationState { name = newName, clip = clip, wrapMode = clip.wrapMode });
 		}
 		public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
-		public void RemoveClip(AnimationClip clip) { states.RemoveAll(s => s.clip == clip); }
-		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
 		public int GetClipCount() { return states.Count; }
 
 		// Plays the default clip, or the named state, from its start; the other states stop.
@@ -85,20 +81,11 @@ namespace UnityEngine
 			played.time = 0f;
 			return true;
 		}
-		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 
 		public void Stop()
 		{
 			foreach (AnimationState s in states) { s.enabled = false; s.time = 0f; }
 		}
-		public void Stop(string name)
-		{
-			AnimationState s = this[name];
-			if (s != null) { s.enabled = false; s.time = 0f; }
-		}
-		public void Rewind() { foreach (AnimationState s in states) s.time = 0f; }
-		public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.time = 0f; }
 
 		void Start()
 		{
@@ -139,15 +126,9 @@ namespace UnityEngine
 			}
 		}
 
-		public float speed = 1f;
-
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
 		public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void ResetTrigger(string name) { parameters[name] = false; }
 	}
 }

@@ -5,23 +5,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform
-	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5,
-		WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17, MetroPlayerX86 = 18, WP8Player = 20
-	}
+	public enum RuntimePlatform { OSXEditor = 0, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
 
 	public enum SystemLanguage
 	{
 		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
 		Finnish, French, German, Greek, Hebrew, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
 		Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-		Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown, Hungarian, Hugarian = Hungarian
+		Ukrainian, Vietnamese, ChineseSimplified, Hungarian
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable }
 
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Error, Warning, Log, Exception }
 
 	public static class Application
 	{
@@ -35,12 +31,8 @@ namespace UnityEngine
 		public static bool isEditor { get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor; } }
 		public static bool isMobilePlatform { get { return platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.Android; } }
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
-		public static string version = "1.0";
 		public static string persistentDataPath = System.IO.Path.Combine(AppContext.BaseDirectory, "PersistentData");
-		public static string dataPath = AppContext.BaseDirectory;
 		public static string loadedLevelName = "";
-		public static int loadedLevel;
 		public static readonly List<string> openedURLs = new List<string>();
 		public static bool quitRequested;
 
@@ -73,13 +65,9 @@ namespace UnityEngine
 			Application.Log(text, "", type);
 		}
 		public static void Log(object message) { Write(message, LogType.Log); }
-		public static void Log(object message, Object context) { Write(message, LogType.Log); }
 		public static void LogWarning(object message) { Write(message, LogType.Warning); }
-		public static void LogWarning(object message, Object context) { Write(message, LogType.Warning); }
 		public static void LogError(object message) { Write(message, LogType.Error); }
-		public static void LogError(object message, Object context) { Write(message, LogType.Error); }
 		public static void LogException(Exception e) { Write(e, LogType.Exception); }
-		public static void LogFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Log); }
 
 		// Lines and rays are drawn by the editor's scene view only; the stand-in keeps the ends of those given
 		// this frame (the frame loop clears them).
@@ -87,7 +75,6 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 start, Vector3 end) { drawnLines.Add((start, end)); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { DrawLine(start, end); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { DrawLine(start, end); }
-		public static void DrawRay(Vector3 start, Vector3 dir) { DrawLine(start, start + dir); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { DrawLine(start, start + dir); }
 	}
 }

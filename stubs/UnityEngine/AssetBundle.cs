@@ -1,6 +1,5 @@
-// Part of the engine stand-in: AssetBundle, a named set of assets. The offline WWW delivers none; a host
-// or test may make one from assets it has. Unload empties it, and Unload(true) also destroys the assets
-// loaded from it.
+// Part of the engine stand-in: AssetBundle, a named set of assets. The offline WWW delivers none. Unload
+// empties it, and Unload(true) also destroys the assets loaded from it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,16 +8,9 @@ namespace UnityEngine
 {
 	public sealed class AssetBundle : Object
 	{
-		List<Object> assets;
+		List<Object> assets = new List<Object>();
 		readonly List<Object> loaded = new List<Object>();
 
-		public AssetBundle(params Object[] assets) { this.assets = assets.ToList(); }
-
-		public Object mainAsset { get { return assets.FirstOrDefault(); } }
-		public bool Contains(string name) { return assets.Any(a => a.name == name); }
-
-		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-		public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
 		public Object LoadAsset(string name, Type type)
 		{
 			Object found = assets.FirstOrDefault(a => a.name == name && type.IsInstanceOfType(a));

@@ -18,11 +18,8 @@ namespace UnityEngine
 
 	public class AddComponentMenu : Attribute
 	{
-		public string componentMenu;
-
 		public AddComponentMenu(string menuName)
 		{
-			componentMenu = menuName;
 		}
 	}
 
@@ -44,13 +41,8 @@ namespace UnityEngine
 
 	public class RangeAttribute : PropertyAttribute
 	{
-		public float min;
-		public float max;
-
 		public RangeAttribute(float min, float max)
 		{
-			this.min = min;
-			this.max = max;
 		}
 	}
 }

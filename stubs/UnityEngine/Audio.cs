@@ -9,8 +9,6 @@ namespace UnityEngine
 	public sealed class AudioClip : Object
 	{
 		public float length { get; private set; }
-		public int samples { get; private set; }
-		public int channels { get; private set; }
 		public int frequency { get; private set; }
 
 		AudioClip() : this("", 0f) { }
@@ -20,20 +18,12 @@ namespace UnityEngine
 		{
 			this.name = name;
 			this.length = length;
-			channels = 1;
 			frequency = 44100;
-			samples = (int)(length * frequency);
-		}
-
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-		{
-			return new AudioClip(name, (float)lengthSamples / frequency) { samples = lengthSamples, channels = channels, frequency = frequency };
 		}
 	}
 
 	public sealed class AudioListener : Behaviour
 	{
-		public static float volume = 1f;
 		public static bool pause;
 	}
 
@@ -48,7 +38,6 @@ namespace UnityEngine
 		public bool loop;
 		public bool mute;
 		public bool playOnAwake = true;
-		public bool bypassEffects;
 		public bool ignoreListenerPause;
 		public float minDistance = 1f;
 		public float maxDistance = 500f;
@@ -79,17 +68,6 @@ namespace UnityEngine
 			if (clip != null) oneShotsLeft = oneShotsLeft.Concat(new[] { clip.length }).ToArray();
 		}
 
-		// A new object with a source that plays the clip there and is destroyed when it ends.
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-		{
-			var go = new GameObject("One shot audio");
-			go.transform.position = position;
-			AudioSource source = go.AddComponent<AudioSource>();
-			source.clip = clip;
-			source.Play();
-			Destroy(go, clip.length);
-		}
-
 		void OnEnable()
 		{
 			if (playOnAwake && clip != null) Play();
@@ -110,30 +88,11 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class AudioLowPassFilter : Behaviour
-	{
-		public float cutoffFrequency = 5000f;
-		public float lowpassResonanceQ = 1f;
-	}
+	public sealed class AudioLowPassFilter : Behaviour { }
 
-	public sealed class AudioHighPassFilter : Behaviour
-	{
-		public float cutoffFrequency = 5000f;
-		public float highpassResonanceQ = 1f;
-	}
+	public sealed class AudioHighPassFilter : Behaviour { }
 
-	public enum AudioReverbPreset { Off, Generic, PaddedCell, Room, Bathroom, Livingroom, Stoneroom, Auditorium, Concerthall, Cave, Arena, Hangar, CarpetedHallway, Hallway, StoneCorridor, Alley, Forest, City, Mountains, Quarry, Plain, ParkingLot, SewerPipe, Underwater, Drugged, Dizzy, Psychotic, User }
+	public sealed class AudioReverbFilter : Behaviour { }
 
-	public sealed class AudioReverbFilter : Behaviour
-	{
-		public AudioReverbPreset reverbPreset = AudioReverbPreset.User;
-	}
-
-	public sealed class AudioEchoFilter : Behaviour
-	{
-		public float delay = 500f;
-		public float decayRatio = 0.5f;
-		public float wetMix = 1f;
-		public float dryMix = 1f;
-	}
+	public sealed class AudioEchoFilter : Behaviour { }
 }

@@ -8,8 +8,7 @@ namespace UnityEngine
 {
 	public sealed class Camera : Behaviour
 	{
-		float? customAspect;
-		Matrix4x4? customProjection, customWorldToCamera;
+		Matrix4x4? customProjection;
 
 		public float depth;
 		public float fieldOfView = 60f;
@@ -35,13 +34,8 @@ namespace UnityEngine
 		public float pixelWidth { get { return pixelRect.width; } }
 		public float pixelHeight { get { return pixelRect.height; } }
 
-		// Width over height of the viewport, unless set.
-		public float aspect
-		{
-			get { return customAspect ?? (pixelHeight == 0f ? 1f : pixelWidth / pixelHeight); }
-			set { customAspect = value; }
-		}
-		public void ResetAspect() { customAspect = null; }
+		// Width over height of the viewport.
+		public float aspect { get { return pixelHeight == 0f ? 1f : pixelWidth / pixelHeight; } }
 
 		public Matrix4x4 projectionMatrix
 		{
@@ -50,13 +44,8 @@ namespace UnityEngine
 		}
 		public void ResetProjectionMatrix() { customProjection = null; }
 
-		// Camera space looks down -z: the inverse of the transform, with z flipped.
-		public Matrix4x4 worldToCameraMatrix
-		{
-			get { return customWorldToCamera ?? Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * transform.worldToLocalMatrix; }
-			set { customWorldToCamera = value; }
-		}
-		public void ResetWorldToCameraMatrix() { customWorldToCamera = null; }
+		// The view always follows the transform here: there is no custom one to drop.
+		public void ResetWorldToCameraMatrix() { }
 
 		Matrix4x4 Perspective() { return Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane); }
 
@@ -87,19 +76,12 @@ namespace UnityEngine
 			return transform.position + transform.rotation * local;
 		}
 
-		public Vector3 ViewportToScreenPoint(Vector3 position)
-		{
-			Rect p = pixelRect;
-			return new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z);
-		}
-
 		public Vector3 ScreenToViewportPoint(Vector3 position)
 		{
 			Rect p = pixelRect;
 			return new Vector3((position.x - p.x) / p.width, (position.y - p.y) / p.height, position.z);
 		}
 
-		public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
 
 		// From the near plane, through the point, away from the camera.

@@ -22,7 +22,7 @@ namespace UnityEngine
 		{
 			Time.Advance();
 			Debug.drawnLines.Clear();
-			foreach (Component c in Live()) if (!c.started) { c.started = true; StartComponent(c); }
+			foreach (Component c in Live(false)) { c.started = true; StartComponent(c); }
 			foreach (Component c in Live()) Send(c, "Update", null);
 			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray())
 				foreach (Coroutine co in c.coroutines.ToArray()) if (c.go.activeInHierarchy) co.Resume();
@@ -63,13 +63,15 @@ namespace UnityEngine
 
 		static void Broadcast(string message, object arg)
 		{
-			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray()) Send(c, message, arg);
+			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray()) if (c.awoken) Send(c, message, arg);
 		}
 
-		static IEnumerable<Component> Live()
+		// The frame's components, started or not yet; each is checked as it comes, so one that an earlier
+		// message destroyed, disabled or deactivated is passed over.
+		static IEnumerable<Component> Live(bool started = true)
 		{
-			return objects.ToArray().Where(g => g.activeInHierarchy).SelectMany(g => g.components.ToArray())
-				.Where(c => c && c.awoken && (!(c is Behaviour b) || b.enabled)).ToArray();
+			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray())
+				if (c && c.awoken && c.started == started && c.go.activeInHierarchy && (!(c is Behaviour b) || b.enabled)) yield return c;
 		}
 
 		static void StartComponent(Component c)
@@ -114,8 +116,8 @@ namespace UnityEngine
 				foreach (Transform child in g.transform.children.ToArray()) DestroyNow(child.gameObject);
 				bool active = g.activeInHierarchy;
 				foreach (Component c in g.components.ToArray()) EndComponent(c, active);
-				g.transform.SetParent(null, false);
 				g.destroyed = true;
+				g.transform.SetParent(null, false);
 				objects.Remove(g);
 			}
 			else if (o is Component c)
@@ -188,8 +190,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -201,30 +201,22 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone = true;
-		public float progress = 1f;
-		public bool allowSceneActivation = true;
-		public int priority;
 	}
 
 	// A running coroutine: a stack of enumerators and what the top one waits for.
 	public sealed class Coroutine : YieldInstruction
 	{
-		readonly MonoBehaviour owner;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object waitFor;
 		float resumeAt;
 		int steppedFrame = -1;
 		internal bool finished;
-		internal string methodName, invokeName;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+		internal Coroutine(IEnumerator routine)
 		{
-			this.owner = owner;
 			if (routine == null) finished = true;
 			else stack.Push(routine);
 		}
-
-		internal bool Runs(IEnumerator routine) { return stack.Contains(routine); }
 
 		internal void Resume()
 		{
@@ -266,11 +258,8 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get { return fixedStep; } }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float unscaledTime { get { return realtimeSinceStartup; } }
 		public static int frameCount { get; private set; }
-		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale { get { return scale; } set { scale = value; } }
-		public static float timeSinceLevelLoad { get { return time; } }
 
 		internal static void Advance()
 		{

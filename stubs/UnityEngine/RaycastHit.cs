@@ -1,10 +1,8 @@
-// Part of the engine stand-in (stands in for UnityEngine.RaycastHit): where a ray met a collider.
+// Part of the engine stand-in (stands in for UnityEngine.RaycastHit): the collider a ray met and how far along the ray.
 namespace UnityEngine
 {
 	public struct RaycastHit
 	{
-		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
 		public Collider collider;
 	}
