@@ -29,7 +29,6 @@ public class BitmapFont
 	}
 	public void Reload()
 	{
-		Init(fontData, textures, controlTextures, (int)texScale, originalFontSize);
 	}
 	public void GetOffsets(char character, out int xOffset, out int yOffset, out int xAdvance)
 	{

@@ -178,7 +178,7 @@ public class BitmapTextRenderer : Replaceable
 	}
 	public void SetText(LocalizedStringEntry entry)
 	{
-		stringEntry = oldStringEntry = entry;
+		stringEntry = entry;
 		SetText(entry.text);
 	}
 	public void SetText(int id)

@@ -36,8 +36,7 @@ public class ListInitializer : MonoBehaviour
 		list = GetComponent<MUIList>();
 		foreach (ManagedEntryRef entryRef in listDataPath.GetData<ListDataWrapper>().data.entries)
 		{
-			ListEntryData entry = entryRef.GetData<ListEntryData>();
-			Transform row = entry == null ? null : entry.Create();
+			Transform row = entryRef.GetData<ListEntryData>().Create();
 			if (row == null)
 				continue;
 			row.gameObject.SetActive(true);

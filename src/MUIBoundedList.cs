@@ -30,15 +30,15 @@ public class MUIBoundedList : MUIList
             return;
         ShowIndexes(0, 1);
         GameObject prototype = shownElements[0];
-        boundsObject.Emulate(prototype, emulatedLength, vertical);
+        _boundsObject.Emulate(prototype, emulatedLength, vertical);
         prototype.transform.localPosition = Vector3.zero;
-        boundsObject.AddEmulatedBoundsObject(prototype, vertical, 0);
+        _boundsObject.AddEmulatedBoundsObject(prototype, vertical, 0);
         ShowVisible();
     }
     
     private void ShowVisible()
     {
-        Vector3 size = boundsObject.emulateElementBounds.size;
+        Vector3 size = _boundsObject.emulateElementBounds.size;
         float elementSize = vertical ? size.y : size.x;
         if (elementSize <= 0)
             return;
@@ -70,7 +70,7 @@ public class MUIBoundedList : MUIList
             GameObject obj = showElementCallback(i);
             obj.transform.SetParent(listParent.transform, false);
             obj.transform.localPosition = Vector3.zero;
-            boundsObject.AddEmulatedBoundsObject(obj, vertical, i);
+            _boundsObject.AddEmulatedBoundsObject(obj, vertical, i);
             if (shownElements.Count == 0 || i < firstShownElement)
                 firstShownElement = i;
             shownElements.Insert(i - firstShownElement, obj);

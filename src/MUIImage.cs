@@ -62,8 +62,6 @@ public class MUIImage : Replaceable
     
     protected bool needsRebuild
     {
-        get
-        { return _needsRebuild; }
         set
         { _needsRebuild = value; }
     }
@@ -313,7 +311,6 @@ public class MUIImage : Replaceable
             // The texture asset at the path, hidden when there is none; "" shows the image's own texture again.
             string path = (string)replacement;
             MUITextureAsset asset = path == "" ? originalTexAsset : Resources.Load<MUITextureAsset>(path);
-            hiddenWithStringReplacement = asset == null;
             SetVisible(asset != null);
             if (asset != null)
                 SetImageTexture(asset);
@@ -354,16 +351,10 @@ public class MUIImage : Replaceable
     
     public void SetWidth(float newWidth)
     {
-        width = initialWidth = newWidth;
-        widthDefaults = false;
-        needsRebuild = true;
     }
     
     public void SetHeight(float newHeight)
     {
-        height = initialHeight = newHeight;
-        heightDefaults = false;
-        needsRebuild = true;
     }
     
     //NOTE: This changes the actual scale of the transform.  Keep this in mind

@@ -19,7 +19,7 @@ public class MUIList : MUIElement
     private const float springForce = 200.0f;
 
     public BoxCollider boxCollider;
-    private MUIMultiBounds _boundsObject;
+    protected MUIMultiBounds _boundsObject;
     public MUIListDirection scrollDirection = MUIListDirection.Vertical;
 
     public float width=0, height=0; 
@@ -79,7 +79,6 @@ public class MUIList : MUIElement
     #region Properties
     public Transform elementParent { get { Init(); return listParent.transform; } }
     
-    protected MUIMultiBounds boundsObject { get { return _boundsObject; } }
     protected bool vertical { get { return scrollDirection == MUIListDirection.Vertical; } }
     // Sizes along the scroll axis, in local units.
     protected float viewSize { get { return (vertical ? height : width) * MUISystem.UI_WORLD_SCALE; } }
@@ -112,10 +111,6 @@ public class MUIList : MUIElement
     #region Attributes
     private void ResetDefaultValues()
     {
-        scrollVel = 0.0f;
-        linearDrag = 5.0f;
-        invLinearDrag = 1.0f / linearDrag;
-        springDampening = 25.0f;
 	}
     #endregion
 
@@ -159,7 +154,6 @@ public class MUIList : MUIElement
 	#region Pagination control
     public void SetPage( int idx )
     {
-        SetPage(idx, true);
     }
     
     public void SetPage( int idx, bool scrollToPage )
@@ -178,8 +172,6 @@ public class MUIList : MUIElement
 	
     public void RecreatePagePills()
     {
-        DestroyPagePills();
-        CreatePagePills();
 	}
 	
     // One empty pill per page in a row under the list, and the filled pill on the current page.
@@ -208,13 +200,6 @@ public class MUIList : MUIElement
 	
     private void DestroyPagePills()
     {
-        if (emptyPills == null)
-            return;
-        foreach (MUIImage pill in emptyPills)
-            Destroy(pill.gameObject);
-        Destroy(filledPill.gameObject);
-        emptyPills = null;
-        filledPill = null;
 	}
 	
 	#endregion
@@ -232,7 +217,6 @@ public class MUIList : MUIElement
         boxCollider = GetComponent<BoxCollider>();
         CreateListParent();
         inputFlags |= MUIInputFlags.Draggable;
-        ResetDefaultValues();
         if (scrollbar != null)
         {
             scrollbar.SetSlidingCallback(OnScrollSlide);
@@ -257,8 +241,6 @@ public class MUIList : MUIElement
     // A horizontal list settles on the nearest page, or turns one page when flicked.
     public override void HandleDragEnd()
     {
-        if (!dragging)
-            return;
         dragging = false;
         if (vertical)
             return;

@@ -30,7 +30,6 @@ public class MUIMultiBounds : MonoBehaviour
         boundsObjects.Clear();
         emulateLength = 0;
         bounds = new Bounds();
-        UpdateScaledBounds();
     }
     
     private void Start()
@@ -63,7 +62,6 @@ public class MUIMultiBounds : MonoBehaviour
     // Any new objects won't be tracked in bounds unless they are visible or Activated before adding them.
     public void AddBoundsObject(GameObject newObject)
     {
-        AddBoundsObject(newObject, true);
     }
     
     public void AddBoundsObject(GameObject newObject, bool isVertical)
@@ -86,7 +84,6 @@ public class MUIMultiBounds : MonoBehaviour
             bounds = b;
         bounds.Encapsulate(b);
         boundsObjects.Add(newObject);
-        UpdateScaledBounds();
     }
     
     public void AddEmulatedBoundsObject(GameObject newObject, bool isVertical, int index)
@@ -106,7 +103,6 @@ public class MUIMultiBounds : MonoBehaviour
     /// </summary>
     private void UpdateScaledBounds()
     {
-        trueBounds = new Bounds(Vector3.Scale(bounds.center, transform.lossyScale), Vector3.Scale(bounds.size, transform.lossyScale));
     }
     
     #region MonoBehavior
@@ -119,7 +115,6 @@ public class MUIMultiBounds : MonoBehaviour
             foreach (GameObject obj in boundsObjects)
                 bounds.Encapsulate(ObjectBounds(obj));
         }
-        UpdateScaledBounds();
     }
     
     private void OnDrawGizmos()
@@ -132,11 +127,9 @@ public class MUIMultiBounds : MonoBehaviour
         Init();
         emulateElementBounds = ObjectBounds(prototype);
         emulateLength = length;
-        emulateVertical = isVertical;
         Vector3 size = emulateElementBounds.size;
         bounds = isVertical
             ? new Bounds(new Vector3(emulateElementBounds.center.x, -size.y * length / 2f, 0), new Vector3(size.x, size.y * length, size.z))
             : new Bounds(new Vector3(size.x * length / 2f, emulateElementBounds.center.y, 0), new Vector3(size.x * length, size.y, size.z));
-        UpdateScaledBounds();
 	}
 }

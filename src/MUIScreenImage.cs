@@ -14,32 +14,24 @@ public class MUIScreenImage : MUIImage
     #region Screen Anchor
     public TextAnchor anchor1
     {
-        get
-        { return _anchor1; }
         set
         { _anchor1 = value; MakeDirty(); }
 	}
 	
     public Vector2 offset1
     {
-        get
-        { return _offset1; }
         set
         { _offset1 = value; MakeDirty(); }
 	}
 	
     public TextAnchor anchor2
     {
-        get
-        { return _anchor2; }
         set
         { _anchor2 = value; MakeDirty(); }
 	}
 	
     public Vector2 offset2
     {
-        get
-        { return _offset2; }
         set
         { _offset2 = value; MakeDirty(); }
 	}

@@ -20,8 +20,6 @@ public class MUISimpleButton : MUIButton
 	// Style specific initialization
     public override void Start()
 	{
-        RefreshMUIImage();
-        base.Start();
         UpdateButtonMode();
 	}
 	

@@ -113,13 +113,6 @@ public class MUISlider : MUIElement
 	}
 	public void SetDisabled(bool disabled)
 	{
-		this.disabled = disabled;
-		elementState = disabled ? State.Disabled : State.Visible;
-		boxCollider.enabled = !disabled;
-		if (disabled)
-		{
-			dragging = false;
-		}
 	}
 	public override void HandleDragBegin()
 	{

@@ -22,12 +22,7 @@ public class MUISounds : MonoBehaviour
 	}
 	public void PlayUISound(AudioClip clip)
 	{
-		AudioSource source = GetComponent<AudioSource>();
-		if (source == null)
-		{
-			source = gameObject.AddComponent<AudioSource>();
-		}
-		source.PlayOneShot(clip);
+		(GetComponent<AudioSource>() ?? gameObject.AddComponent<AudioSource>()).PlayOneShot(clip);
 	}
 	public void PlayUISoundEvent(string eventName)
 	{

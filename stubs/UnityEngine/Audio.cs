@@ -9,7 +9,6 @@ namespace UnityEngine
 	public sealed class AudioClip : Object
 	{
 		public float length { get; private set; }
-		public int frequency { get; private set; }
 
 		AudioClip() : this("", 0f) { }
 
@@ -18,7 +17,6 @@ namespace UnityEngine
 		{
 			this.name = name;
 			this.length = length;
-			frequency = 44100;
 		}
 	}
 

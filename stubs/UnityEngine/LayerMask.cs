@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
 
 		public static int NameToLayer(string layerName) { return Array.IndexOf(layerNames, layerName); }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < layerNames.Length ? layerNames[layer] : ""; }
 
 		public static int GetMask(params string[] names)
 		{

@@ -5,9 +5,7 @@ namespace UnityEngine
 
 	public sealed class Light : Behaviour
 	{
-		public Color color = Color.white;
 		public float intensity = 1f;
-		public float range = 10f;
 		public float shadowStrength = 1f;
 		public Flare flare;
 	}

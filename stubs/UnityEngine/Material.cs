@@ -1,4 +1,4 @@
-// Part of the engine stand-in: Material, a shader plus named properties (floats, colors, textures and
+// Part of the engine stand-in: Material, a shader plus named properties (colors, textures and
 // their offsets and scales). It keeps what it is given and draws nothing. The property table is replaced
 // on each change, so a copy made by Instantiate keeps its own values.
 using System.Collections.Generic;
@@ -9,8 +9,6 @@ namespace UnityEngine
 	{
 		Dictionary<string, object> props = new Dictionary<string, object>();
 		int queue = -1;
-
-		Material() : this((Shader)null) { }
 
 		public Material(Shader shader)
 		{
@@ -39,8 +37,6 @@ namespace UnityEngine
 		void Set(string key, object value) { props = new Dictionary<string, object>(props) { [key] = value }; }
 		T Get<T>(string key, T unset) { return props.TryGetValue(key, out object v) && v is T t ? t : unset; }
 
-		public void SetFloat(string propertyName, float value) { Set("f:" + propertyName, value); }
-		public float GetFloat(string propertyName) { return Get("f:" + propertyName, 0f); }
 		// A color never set reads white, the shaders' usual default.
 		public void SetColor(string propertyName, Color value) { Set("c:" + propertyName, value); }
 		public Color GetColor(string propertyName) { return Get("c:" + propertyName, Color.white); }

@@ -107,43 +107,5 @@ namespace UnityEngine
 			m.m32 = -1f;
 			return m;
 		}
-
-		// Gauss-Jordan elimination with partial pivoting; a singular matrix gives the zero matrix.
-		public Matrix4x4 inverse
-		{
-			get
-			{
-				Matrix4x4 a = this, inv = identity;
-				for (int c = 0; c < 4; c++)
-				{
-					int p = c;
-					for (int r = c + 1; r < 4; r++)
-						if (Mathf.Abs(a[r, c]) > Mathf.Abs(a[p, c])) p = r;
-					if (a[p, c] == 0f) return new Matrix4x4();
-					for (int k = 0; k < 4; k++)
-					{
-						float t = a[c, k]; a[c, k] = a[p, k]; a[p, k] = t;
-						t = inv[c, k]; inv[c, k] = inv[p, k]; inv[p, k] = t;
-					}
-					float d = a[c, c];
-					for (int k = 0; k < 4; k++)
-					{
-						a[c, k] /= d;
-						inv[c, k] /= d;
-					}
-					for (int r = 0; r < 4; r++)
-					{
-						if (r == c) continue;
-						float f = a[r, c];
-						for (int k = 0; k < 4; k++)
-						{
-							a[r, k] -= f * a[c, k];
-							inv[r, k] -= f * inv[c, k];
-						}
-					}
-				}
-				return inv;
-			}
-		}
 	}
 }

@@ -9,8 +9,7 @@ namespace UnityEngine
 	public sealed class Mesh : Object
 	{
 		Vector3[] verts = new Vector3[0], norms = new Vector3[0];
-		Vector4[] tans = new Vector4[0];
-		Vector2[] uvs = new Vector2[0], uvs2 = new Vector2[0];
+		Vector2[] uvs = new Vector2[0];
 		Color[] cols = new Color[0];
 		int[][] subMeshes = { new int[0] };
 		Bounds meshBounds;
@@ -19,9 +18,7 @@ namespace UnityEngine
 
 		public Vector3[] vertices { get { return Copy(verts); } set { verts = Copy(value); } }
 		public Vector3[] normals { get { return Copy(norms); } set { norms = Copy(value); } }
-		public Vector4[] tangents { get { return Copy(tans); } set { tans = Copy(value); } }
 		public Vector2[] uv { get { return Copy(uvs); } set { uvs = Copy(value); } }
-		public Vector2[] uv2 { get { return Copy(uvs2); } set { uvs2 = Copy(value); } }
 		public Color[] colors { get { return Copy(cols); } set { cols = Copy(value); } }
 		public int vertexCount { get { return verts.Length; } }
 		public Bounds bounds { get { return meshBounds; } set { meshBounds = value; } }
@@ -45,7 +42,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int[] GetTriangles(int submesh) { return Copy(subMeshes[submesh]); }
 		public void SetTriangles(int[] triangles, int submesh)
 		{
 			var copy = (int[][])subMeshes.Clone();
@@ -58,9 +54,7 @@ namespace UnityEngine
 		{
 			verts = new Vector3[0];
 			norms = new Vector3[0];
-			tans = new Vector4[0];
 			uvs = new Vector2[0];
-			uvs2 = new Vector2[0];
 			cols = new Color[0];
 			subMeshes = new int[subMeshes.Length][];
 			for (int i = 0; i < subMeshes.Length; i++) subMeshes[i] = new int[0];

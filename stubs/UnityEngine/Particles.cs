@@ -15,21 +15,13 @@ namespace UnityEngine
 		public float energy;
 		public float startEnergy;
 		public float size;
-		public float rotation;
 		public Color color;
 	}
 
 	// ParticleAnimator's color keys; each has its own time in the particle's life.
 	public struct GradientColorKey
 	{
-		public Color color;
 		public float time;
-
-		public GradientColorKey(Color col, float time)
-		{
-			color = col;
-			this.time = time;
-		}
 	}
 
 	public sealed class ParticleEmitter : Behaviour
@@ -45,12 +37,9 @@ namespace UnityEngine
 		public bool useWorldSpace = true;
 
 		public Particle[] particles { get { return (Particle[])list.Clone(); } set { list = (Particle[])value.Clone(); } }
-		public int particleCount { get { return list.Length; } }
 
 		public void ClearParticles() { list = new Particle[0]; }
 
-		// One burst of a count between minEmission and maxEmission.
-		public void Emit() { Emit(Mathf.RoundToInt(Mathf.Lerp(minEmission, maxEmission, Random.value))); }
 		public void Emit(int count)
 		{
 			var born = new Particle[count];
@@ -78,7 +67,6 @@ namespace UnityEngine
 	public sealed class ParticleAnimator : Component
 	{
 		public GradientColorKey[] colorAnimation = new GradientColorKey[0];
-		public bool autodestruct;
 	}
 
 	// Particles are not simulated one by one: a system counts its play time and, once emission stops,
@@ -93,13 +81,6 @@ namespace UnityEngine
 		public bool playOnAwake = true;
 		public float startLifetime = 5f;
 		public float playbackSpeed = 1f;
-
-		// Seconds into the system's duration.
-		public float time { get { return loop ? age % duration : Math.Min(age, duration); } }
-
-		public bool isPlaying { get { return playing && !paused; } }
-		public bool isPaused { get { return paused; } }
-		public bool isStopped { get { return !IsAlive(false); } }
 
 		IEnumerable<ParticleSystem> WithChildren(bool withChildren)
 		{
@@ -118,13 +99,8 @@ namespace UnityEngine
 		}
 		public void Stop() { Stop(true); }
 		public void Stop(bool withChildren) { foreach (ParticleSystem s in WithChildren(withChildren)) s.EndEmission(); }
-		public void Pause() { Pause(true); }
-		public void Pause(bool withChildren) { foreach (ParticleSystem s in WithChildren(withChildren)) s.paused = s.playing; }
 		public void Clear() { Clear(true); }
 		public void Clear(bool withChildren) { foreach (ParticleSystem s in WithChildren(withChildren)) s.tailLeft = 0f; }
-
-		public bool IsAlive() { return IsAlive(true); }
-		public bool IsAlive(bool withChildren) { return WithChildren(withChildren).Any(s => s.playing || s.tailLeft > 0f); }
 
 		void EndEmission()
 		{

@@ -1,7 +1,6 @@
 // Part of the engine stand-in: Renderer and its kinds (MeshRenderer, SkinnedMeshRenderer) and MeshFilter.
 // They keep their materials, meshes and settings and draw nothing. As in the engine, reading `material`
-// or `materials` gives the renderer its own copies of the shared materials, and reading MeshFilter.mesh
-// gives the filter its own copy of the shared mesh.
+// or `materials` gives the renderer its own copies of the shared materials.
 using System.Linq;
 
 namespace UnityEngine
@@ -14,8 +13,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		public bool castShadows = true;
 		public bool receiveShadows = true;
-		public int lightmapIndex = -1;
-		public Vector4 lightmapScaleOffset = new Vector4(1f, 1f, 0f, 0f);
 
 		public Material sharedMaterial
 		{
@@ -55,29 +52,10 @@ namespace UnityEngine
 	public class SkinnedMeshRenderer : Renderer
 	{
 		public Transform[] bones = new Transform[0];
-		public Transform rootBone;
-		public Mesh sharedMesh;
 	}
 
 	public sealed class MeshFilter : Component
 	{
-		Mesh shared;
-		bool ownsMesh;
-
-		public Mesh sharedMesh { get { return shared; } set { shared = value; ownsMesh = false; } }
-
-		public Mesh mesh
-		{
-			get
-			{
-				if (!ownsMesh)
-				{
-					shared = shared == null ? new Mesh() : (Mesh)Instantiate(shared);
-					ownsMesh = true;
-				}
-				return shared;
-			}
-			set { sharedMesh = value; }
-		}
+		public Mesh sharedMesh { get; set; }
 	}
 }

@@ -11,10 +11,8 @@ namespace UnityEngine
 		const string OfflineError = "no network: the engine stand-in is offline";
 
 		public WWW(string url) : this(url, null, null) { }
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			this.url = url;
 			requestedURLs.Add(url);
 			error = OfflineError;
 		}
@@ -23,12 +21,10 @@ namespace UnityEngine
 
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
-		public string url { get; private set; }
 		public bool isDone { get { return true; } }
 		public float progress { get { return 1f; } }
 		public string error { get; private set; }
 		public string text { get { return ""; } }
-		public byte[] bytes { get { return new byte[0]; } }
 		public AssetBundle assetBundle { get { return null; } }
 
 		public override bool keepWaiting { get { return !isDone; } }
