@@ -92,8 +92,7 @@ public class AssetManager : MonoBehaviour
         if (wrapper == null)
         {
             // the storage list is a json data asset
-            JsonManager.Load();
-            wrapper = JsonManager.RemoteSyncData.Find(o => o is AssetStorageDataWrapper) as AssetStorageDataWrapper;
+            wrapper = JsonManager.GetData<AssetStorageDataWrapper>("AssetStorageData");
         }
         if (wrapper != null && wrapper.data != null && wrapper.data.entries != null)
         {

@@ -27,8 +27,7 @@ public class EncryptedPlayerPrefs
 	public static void SaveEncryption(string key, string type, string value)
 	{
 		int keyIndex = Random.Range(0, keys.Length);
-		byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(type + "_" + privateKey + "_" + keys[keyIndex] + "_" + value));
-		PlayerPrefs.SetString(key + "_encryption_check", System.Convert.ToHexString(hash).ToLowerInvariant());
+		PlayerPrefs.SetString(key + "_encryption_check", GameLogic.EncryptionMD5.Transform(type + "_" + privateKey + "_" + keys[keyIndex] + "_" + value));
 		PlayerPrefs.SetInt(key + "_used_key", keyIndex);
 	}
 	

@@ -1,5 +1,5 @@
 /*
- * Check string for a saved int: the MD5 digest of the value, as lower-case hex.
+ * Check string for a saved value: the MD5 digest of its text, as lower-case hex.
  */
 using System;
 using System.Globalization;
@@ -11,7 +11,12 @@ namespace GameLogic
 	{
 		public static string Transform(int value)
 		{
-			byte[] hash = System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(value.ToString(CultureInfo.InvariantCulture)));
+			return Transform(value.ToString(CultureInfo.InvariantCulture));
+		}
+
+		public static string Transform(string text)
+		{
+			byte[] hash = System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(text));
 			return Convert.ToHexString(hash).ToLowerInvariant();
 		}
 	}

@@ -28,11 +28,9 @@ public class MUIBoundedList : MUIList
             HideIndexes(firstShownElement, 1);
         if (emulatedLength == 0)
             return;
+        // The first element, shown at the start, gives every element's size.
         ShowIndexes(0, 1);
-        GameObject prototype = shownElements[0];
-        _boundsObject.Emulate(prototype, emulatedLength, vertical);
-        prototype.transform.localPosition = Vector3.zero;
-        _boundsObject.AddEmulatedBoundsObject(prototype, vertical, 0);
+        _boundsObject.Emulate(shownElements[0], emulatedLength, vertical);
         ShowVisible();
     }
     

@@ -143,7 +143,7 @@ public class MUIDropDownList : MUISimpleButton
         MUISystem.instance.Update();
         if (Input.GetMouseButtonDown(0))
             mouseDownPosition = Input.mousePosition;
-        if (listPanel.activeSelf && Input.GetMouseButtonUp(0) && !mouseOver && (Input.mousePosition - mouseDownPosition).magnitude < 5f)
+        if (listPanel.activeSelf && Input.GetMouseButtonUp(0) && !mouseOver && (Input.mousePosition - mouseDownPosition).magnitude < MUISystem.DRAG_THRESHOLD)
         {
             HideList();
             autoHiddenThisFrame = true;

@@ -71,7 +71,7 @@ public class MUIImage : Replaceable
         _needsRebuild = true;
     }
     
-    // Frees the textures of the images on static objects; each loads its texture asset again when rebuilt.
+    // Frees the textures of the images on static objects and marks each for a rebuild.
     public static void ReleaseStaticImages()
     {
         foreach (MUIImage image in FindObjectsOfType(typeof(MUIImage)))

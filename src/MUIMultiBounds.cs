@@ -112,8 +112,8 @@ public class MUIMultiBounds : MonoBehaviour
         if (emulateLength == 0 && boundsObjects.Count > 0)
         {
             bounds = ObjectBounds(boundsObjects[0]);
-            foreach (GameObject obj in boundsObjects)
-                bounds.Encapsulate(ObjectBounds(obj));
+            for (int i = 1; i < boundsObjects.Count; i++)
+                bounds.Encapsulate(ObjectBounds(boundsObjects[i]));
         }
     }
     

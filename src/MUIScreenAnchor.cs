@@ -25,10 +25,16 @@ public class MUIScreenAnchor : MonoBehaviour
     
     public bool refreshInLateUpate = false;
     
+    // The anchor's point of the view: (0,0) at the lower left, (1,1) at the upper right.
+    private static Vector2 AnchorViewport(TextAnchor anchor)
+    {
+        return new Vector2((int)anchor % 3 / 2f, 1f - (int)anchor / 3 / 2f);
+    }
+    
     // The point of the UI camera's view at the anchor, in the space of t's parent at t's depth.
     public static Vector3 ScreenPoint(Transform t, TextAnchor anchor)
     {
-        return ViewportPoint(t, new Vector2((int)anchor % 3 / 2f, 1f - (int)anchor / 3 / 2f));
+        return ViewportPoint(t, AnchorViewport(anchor));
     }
     
     public static Vector3 ViewportPoint(Transform t, Vector2 viewport)
@@ -42,7 +48,7 @@ public class MUIScreenAnchor : MonoBehaviour
     {
         if (ignoreAnchor)
             return;
-        Vector3 viewport = new Vector3((int)screenAnchor % 3 / 2f, 1f - (int)screenAnchor / 3 / 2f, 0);
+        Vector3 viewport = AnchorViewport(screenAnchor);
         if (worldAnchor != null)
             viewport = Camera.main.WorldToViewportPoint(worldAnchor.transform.position);
         Vector3 offset = new Vector3(x, y, 0);

@@ -18,7 +18,7 @@ public class MUISystem : MonoBehaviour
 	public const int MAX_NUM_LINES = 64;
 	private const float DOUBLE_CLICK_TIME = 0.3f;
 	// Screen pixels the mouse must move, while pressed, before a press becomes a drag.
-	private const float DRAG_THRESHOLD = 5f;
+	internal const float DRAG_THRESHOLD = 5f;
 	public static bool simulateBuild = false;
 	[RequireType(typeof(BuildSetting))]
 	public ManagedEntryRef test;

@@ -7,7 +7,8 @@ using Xunit;
 
 public class ToolsMemoryTests
 {
-	static List<string> CaptureLog()
+	// Collects each log line as "type: text".
+	internal static List<string> CaptureLog()
 	{
 		var log = new List<string>();
 		Application.logMessageReceived += (text, stack, type) => log.Add(type + ": " + text);

@@ -24,19 +24,12 @@ public class ToolsSampleCases : TestCase
 
 public class ToolsUnitTestTests
 {
-	static List<string> CaptureLog()
-	{
-		var log = new List<string>();
-		Application.logMessageReceived += (text, stack, type) => log.Add(type + ": " + text);
-		return log;
-	}
-
 	[Fact]
 	public void RunnerRunsTheNamedClassesAndReportsToTheLogAndAnXmlFile()
 	{
 		World.Fresh();
 		Directory.CreateDirectory(Application.persistentDataPath);
-		List<string> log = CaptureLog();
+		List<string> log = ToolsMemoryTests.CaptureLog();
 		var runner = new GameObject("tests").AddComponent<Unity3D_TestRunner>();
 		runner.namesOfClassesToTest = new[] { "UnitUnitTests", "NoSuchTests" };
 		Engine.Step();
@@ -68,7 +61,7 @@ public class ToolsUnitTestTests
 		Xunit.Assert.Equal("equal exception assertion failed: expected System.Exception: wanted but got null", messages[1]);
 		Xunit.Assert.Equal("equal string assertion failed: expected a<b but got a&b", messages[2]);
 
-		List<string> log = CaptureLog();
+		List<string> log = ToolsMemoryTests.CaptureLog();
 		new Unity3D_TestReporter().LogResults(result);
 		Xunit.Assert.Equal("Log: 5 tests run, 3 failed", log[0]);
 		Xunit.Assert.Equal(3, log.Count(l => l.StartsWith("Error: equal")));

@@ -13,19 +13,19 @@ public static class ChartboostBinding
 	public static void cacheInterstitial(string location)
 	{
 		cached.Add(location);
-		ChartboostManager.Raise(ChartboostManager.didCacheInterstitialEvent, location);
+		ChartboostManager.didCacheInterstitialEvent?.Invoke(location);
 	}
 
 	public static void showInterstitial(string location)
 	{
 		if (!cached.Remove(location))
 		{
-			ChartboostManager.Raise(ChartboostManager.didFailToLoadInterstitialEvent, location);
+			ChartboostManager.didFailToLoadInterstitialEvent?.Invoke(location);
 			return;
 		}
 		Debug.Log("Interstitial: shown at " + location);
 		shown.Add(location);
-		ChartboostManager.Raise(ChartboostManager.didFinishInterstitialEvent, location);
+		ChartboostManager.didFinishInterstitialEvent?.Invoke(location);
 	}
 }
 
@@ -34,10 +34,4 @@ public static class ChartboostManager
 	public static Action<string> didCacheInterstitialEvent;
 	public static Action<string> didFailToLoadInterstitialEvent;
 	public static Action<string> didFinishInterstitialEvent;
-
-	internal static void Raise(Action<string> handlers, string location)
-	{
-		if (handlers != null)
-			handlers(location);
-	}
 }

@@ -30,21 +30,21 @@ namespace Prime31
 		{
 			loggedIn = !string.IsNullOrEmpty(consumerKey);
 			if (loggedIn)
-				TwitterManager.Raise(TwitterManager.loginSucceededEvent, username);
+				TwitterManager.loginSucceededEvent?.Invoke(username);
 			else
-				TwitterManager.Raise(TwitterManager.loginFailedEvent, "no consumer key");
+				TwitterManager.loginFailedEvent?.Invoke("no consumer key");
 		}
 
 		public static void postStatusUpdate(string status)
 		{
 			if (!loggedIn)
 			{
-				TwitterManager.Raise(TwitterManager.requestDidFailEvent, "not logged in");
+				TwitterManager.requestDidFailEvent?.Invoke("not logged in");
 				return;
 			}
 			Debug.Log("Twitter: posted " + status);
 			posts.Add(status);
-			TwitterManager.Raise<object>(TwitterManager.requestDidFinishEvent, status);
+			TwitterManager.requestDidFinishEvent?.Invoke(status);
 		}
 	}
 
@@ -54,11 +54,5 @@ namespace Prime31
 		public static Action<string> loginFailedEvent;
 		public static Action<object> requestDidFinishEvent;
 		public static Action<string> requestDidFailEvent;
-
-		internal static void Raise<T>(Action<T> handlers, T value)
-		{
-			if (handlers != null)
-				handlers(value);
-		}
 	}
 }

@@ -33,21 +33,14 @@ namespace UnityEngine
 
 	public sealed class Animation : Behaviour, IEnumerable
 	{
-		List<AnimationState> stateList = new List<AnimationState>();
-		int ownerId;
+		List<AnimationState> states = new List<AnimationState>();
 
-		// A copy made by Instantiate gets its own states on first use (its instance id differs).
-		List<AnimationState> states
+		// A copy made by Instantiate gets its own states.
+		internal override Object CloneMembers()
 		{
-			get
-			{
-				if (ownerId != GetInstanceID())
-				{
-					stateList = stateList.Select(s => s.Copy()).ToList();
-					ownerId = GetInstanceID();
-				}
-				return stateList;
-			}
+			var copy = (Animation)base.CloneMembers();
+			copy.states = states.Select(s => s.Copy()).ToList();
+			return copy;
 		}
 
 		public AnimationClip clip;
@@ -109,21 +102,14 @@ namespace UnityEngine
 	// The state machine is not run: it holds the parameters that scripts set and read.
 	public sealed class Animator : Behaviour
 	{
-		Dictionary<string, object> parameterTable = new Dictionary<string, object>();
-		int ownerId;
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
 
-		// A copy made by Instantiate gets its own parameters on first use (its instance id differs).
-		Dictionary<string, object> parameters
+		// A copy made by Instantiate gets its own parameters.
+		internal override Object CloneMembers()
 		{
-			get
-			{
-				if (ownerId != GetInstanceID())
-				{
-					parameterTable = new Dictionary<string, object>(parameterTable);
-					ownerId = GetInstanceID();
-				}
-				return parameterTable;
-			}
+			var copy = (Animator)base.CloneMembers();
+			copy.parameters = new Dictionary<string, object>(parameters);
+			return copy;
 		}
 
 		public void SetBool(string name, bool value) { parameters[name] = value; }

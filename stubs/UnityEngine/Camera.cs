@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		public static Camera[] allCameras
 		{
-			get { return FindObjectsOfType(typeof(Camera)).Cast<Camera>().Where(c => c.enabled).ToArray(); }
+			get { return FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
 		}
 
 		public Rect pixelRect

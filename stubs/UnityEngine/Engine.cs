@@ -24,7 +24,7 @@ namespace UnityEngine
 			Debug.drawnLines.Clear();
 			foreach (Component c in Live(false)) { c.started = true; StartComponent(c); }
 			foreach (Component c in Live()) Send(c, "Update", null);
-			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray())
+			foreach (Component c in AllComponents())
 				foreach (Coroutine co in c.coroutines.ToArray()) if (c.go.activeInHierarchy) co.Resume();
 			foreach (Component c in Live()) Send(c, "LateUpdate", null);
 			// Each enabled camera renders: the scripts on its object get the render messages.
@@ -39,7 +39,7 @@ namespace UnityEngine
 				pendingDestroys.Remove(d);
 				DestroyNow(d.Key);
 			}
-			foreach (Component c in objects.ToArray().SelectMany(g => g.components)) c.coroutines.RemoveAll(co => co.finished);
+			foreach (Component c in AllComponents()) c.coroutines.RemoveAll(co => co.finished);
 			Input.EndFrame();
 		}
 
@@ -63,15 +63,21 @@ namespace UnityEngine
 
 		static void Broadcast(string message, object arg)
 		{
-			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray()) if (c.awoken) Send(c, message, arg);
+			foreach (Component c in AllComponents()) if (c.awoken) Send(c, message, arg);
 		}
+
+		// Every component of every object, as the frame begins to go through them.
+		static Component[] AllComponents() { return objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray(); }
+
+		// A behaviour counts while enabled; other components always do.
+		static bool IsEnabled(Component c) { return !(c is Behaviour b) || b.enabled; }
 
 		// The frame's components, started or not yet; each is checked as it comes, so one that an earlier
 		// message destroyed, disabled or deactivated is passed over.
 		static IEnumerable<Component> Live(bool started = true)
 		{
-			foreach (Component c in objects.ToArray().SelectMany(g => g.components.ToArray()).ToArray())
-				if (c && c.awoken && c.started == started && c.go.activeInHierarchy && (!(c is Behaviour b) || b.enabled)) yield return c;
+			foreach (Component c in AllComponents())
+				if (c && c.awoken && c.started == started && c.go.activeInHierarchy && IsEnabled(c)) yield return c;
 		}
 
 		static void StartComponent(Component c)
@@ -88,7 +94,7 @@ namespace UnityEngine
 				c.awoken = true;
 				Send(c, "Awake", null);
 			}
-			if (c && (!(c is Behaviour b) || b.enabled)) Send(c, "OnEnable", null);
+			if (c && IsEnabled(c)) Send(c, "OnEnable", null);
 		}
 
 		internal static void ActiveChanged(GameObject g, bool nowActive)
@@ -98,7 +104,7 @@ namespace UnityEngine
 				if (nowActive) Wake(c);
 				else
 				{
-					if (c.awoken && (!(c is Behaviour b) || b.enabled)) Send(c, "OnDisable", null);
+					if (c.awoken && IsEnabled(c)) Send(c, "OnDisable", null);
 					foreach (Coroutine co in c.coroutines) co.finished = true;
 				}
 			}
@@ -131,7 +137,7 @@ namespace UnityEngine
 
 		static void EndComponent(Component c, bool active)
 		{
-			if (active && c.awoken && (!(c is Behaviour b) || b.enabled)) Send(c, "OnDisable", null);
+			if (active && c.awoken && IsEnabled(c)) Send(c, "OnDisable", null);
 			foreach (Coroutine co in c.coroutines) co.finished = true;
 			if (c.awoken) Send(c, "OnDestroy", null);
 			c.destroyed = true;
@@ -167,12 +173,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static bool Send(Object target, string name, object arg)
-		{
-			if (Find(target.GetType(), name) == null) return false;
-			Call(target, name, arg);
-			return true;
-		}
+		internal static void Send(Object target, string name, object arg) { Call(target, name, arg); }
 
 		internal static Type FindType(string name)
 		{

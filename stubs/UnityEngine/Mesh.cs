@@ -1,7 +1,6 @@
 // Part of the engine stand-in: Mesh, a plain holder of vertex data and triangle lists. Nothing is drawn.
 // Every array is copied in and out and replaced on change, as the engine does, so a mesh copy made by
 // Instantiate never shares data with its original.
-using System;
 using System.Linq;
 
 namespace UnityEngine
@@ -67,8 +66,8 @@ namespace UnityEngine
 			Vector3 min = verts[0], max = verts[0];
 			foreach (Vector3 v in verts)
 			{
-				min = new Vector3(Math.Min(min.x, v.x), Math.Min(min.y, v.y), Math.Min(min.z, v.z));
-				max = new Vector3(Math.Max(max.x, v.x), Math.Max(max.y, v.y), Math.Max(max.z, v.z));
+				min = Vector3.Min(min, v);
+				max = Vector3.Max(max, v);
 			}
 			meshBounds = new Bounds((min + max) * 0.5f, max - min);
 		}

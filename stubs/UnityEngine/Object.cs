@@ -18,7 +18,8 @@ namespace UnityEngine
 		public Object() { loaded.Add(this); }
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		internal Object CloneMembers()
+		// A copy of the fields; a kind whose fields hold its own mutable collections copies those too.
+		internal virtual Object CloneMembers()
 		{
 			Object o = (Object)MemberwiseClone();
 			o.id = ++nextId;

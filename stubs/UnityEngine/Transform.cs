@@ -28,12 +28,15 @@ namespace UnityEngine
 			{
 				position = pos;
 				rotation = rot;
-				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
-				localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+				localScale = Div(scale, p == null ? Vector3.one : p.lossyScale);
 			}
 			if (wasActive != go.activeInHierarchy) Engine.ActiveChanged(go, !wasActive);
 		}
-		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
+		// Divides by each component, giving 0 where that is 0.
+		static Vector3 Div(Vector3 a, Vector3 b)
+		{
+			return new Vector3(b.x == 0f ? 0f : a.x / b.x, b.y == 0f ? 0f : a.y / b.y, b.z == 0f ? 0f : a.z / b.z);
+		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
@@ -83,8 +86,7 @@ namespace UnityEngine
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 inParent = parentTransform == null ? p : parentTransform.InverseTransformPoint(p);
-			Vector3 v = Quaternion.Inverse(localRotation) * (inParent - localPosition);
-			return new Vector3(Div(v.x, localScale.x), Div(v.y, localScale.y), Div(v.z, localScale.z));
+			return Div(Quaternion.Inverse(localRotation) * (inParent - localPosition), localScale);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 TransformVector(Vector3 v) { return TransformPoint(v) - TransformPoint(Vector3.zero); }
