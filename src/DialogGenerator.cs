@@ -18,7 +18,7 @@ public class DialogGenerator
         string tier = boardEntry.deliveryTime.ToString();
         System.Collections.Generic.Dictionary<string, object> data = new System.Collections.Generic.Dictionary<string, object>();
         data["title"] = "BOARD DELIVERY";
-        data["message"] = "Your board arrives in " + TuningValue("Time_ToDeliver" + tier) + " hours. Deliver it now for " + TuningValue("Price_ToDeliver" + tier) + " gold?";
+        data["message"] = "Your board arrives in " + TuningDataWrapper.Value("Time_ToDeliver" + tier) + " hours. Deliver it now for " + TuningDataWrapper.Value("Price_ToDeliver" + tier) + " gold?";
         data["ok"] = new MUIButton.ButtonReplacementData(DeliverBoardImmediately, boardEntry);
         data["cancel"] = (MUICallback)DialogManager.Close;
         DialogManager.instance.OpenDialogByName("TwoButton", data);
@@ -27,9 +27,9 @@ public class DialogGenerator
     // the bonus's strength at this level (TuningData ColBonus_[bonus]_[level]) and at the next
     public static void DoBonusDialog(CollectionBonus bonus, int levelToDisplay, bool showNextLevel)
     {
-        string message = bonus + " bonus: " + TuningValue("ColBonus_" + bonus + "_" + levelToDisplay);
+        string message = bonus + " bonus: " + TuningDataWrapper.Value("ColBonus_" + bonus + "_" + levelToDisplay);
         if (showNextLevel && levelToDisplay < 5)
-            message += "\nNext level: " + TuningValue("ColBonus_" + bonus + "_" + (levelToDisplay + 1));
+            message += "\nNext level: " + TuningDataWrapper.Value("ColBonus_" + bonus + "_" + (levelToDisplay + 1));
         DialogManager.Open("OneButton", "COLLECTION BONUS", message, DialogManager.Close, null);
     }
 
@@ -50,11 +50,6 @@ public class DialogGenerator
         DialogManager.Open("OneButton", "STATS", "Your stats count everything you have done in the game.", DialogManager.Close, null);
     }
 
-    private static object TuningValue(string field)
-    {
-        return typeof(TuningData).GetField(field).GetValue(TuningDataWrapper.Live);
-    }
-
     // the currency store sells both currencies
     private static void GetGold(MUIElement elem)
     {
@@ -71,7 +66,7 @@ public class DialogGenerator
         EquippableEntry boardEntry = (EquippableEntry)element.customData;
         InventoryManager inventory = (InventoryManager)Object.FindObjectOfType(typeof(InventoryManager));
         DialogManager.Close(element);
-        if (!inventory.AttemptPurchase(0, (int)TuningValue("Price_ToDeliver" + boardEntry.deliveryTime), new ItemListing[] { new ItemListing(boardEntry.item.id, 1) }, true))
+        if (!inventory.AttemptPurchase(0, (int)TuningDataWrapper.Value("Price_ToDeliver" + boardEntry.deliveryTime), new ItemListing[] { new ItemListing(boardEntry.item.id, 1) }, true))
             DoNotEnoughGoldDialog();
     }
 }

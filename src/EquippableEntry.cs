@@ -47,7 +47,6 @@ public class EquippableEntry : SimplePurchasableData
 	public override void Refresh(Transform t)
 	{
 		base.Refresh(t);
-		AddItemRef(item);
 		InventoryManager inventory = (InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager));
 		EquipmentManager equipment = (EquipmentManager)UnityEngine.Object.FindObjectOfType(typeof(EquipmentManager));
 		Util.DoReplacements(t, new Dictionary<string, object> {

@@ -203,7 +203,7 @@ public class MapEntry : ListEntryData
 	// pays the map's price (TuningData Price_ToUnlock[map]) and keeps its unlock rule
 	void UnlockLocation(MUIElement elem)
 	{
-		int price = (int)typeof(TuningData).GetField("Price_ToUnlock" + displayName).GetValue(TuningDataWrapper.Live);
+		int price = (int)TuningDataWrapper.Value("Price_ToUnlock" + displayName);
 		if (((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).AttemptPurchase(price, 0, new ItemListing[] { new ItemListing(unlock.id, 1) }, true))
 			RefreshEntries(elem);
 		else

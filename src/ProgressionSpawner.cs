@@ -45,12 +45,7 @@ public class ProgressionSpawner : MonoBehaviour
 
         foreach (Camera cam in startCameras)
         {
-            contains = false;
-            foreach (Camera blurCam in startBlurCameras)
-            {
-                if (cam.name.Contains(blurCam.name))
-                    contains = true;
-            }
+            contains = startBlurCameras.Any(blurCam => cam.name.Contains(blurCam.name));
             if (!contains)
             {
                 if (cam.GetComponent<ResolutionScaler>() != null ||

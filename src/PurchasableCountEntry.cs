@@ -24,7 +24,6 @@ public class PurchasableCountEntry : SimplePurchasableData
 	public override void Refresh(Transform t)
 	{
 		base.Refresh(t);
-		AddItemRef(item);
 		Util.DoReplacements(t, new Dictionary<string, object> {
 			{ "header", header }, { "description", description }, { "icon", icon.Get<Texture2D>() },
 			{ "count", ((InventoryManager)UnityEngine.Object.FindObjectOfType(typeof(InventoryManager))).GetItemCount(item.id).ToString() },

@@ -142,10 +142,14 @@ public class SimpleInventoryManager :  InventoryManager
 		return null;
 	}
 	
-	// the number of the upgrade's partial items already owned
 	internal override int GetUpgradableItemLevel(int item)
 	{
-		UpgradableItemEntry entry = GetUpgradableItemEntry(item);
+		return UpgradeLevel(GetUpgradableItemEntry(item));
+	}
+	
+	// the number of the upgrade's partial items already owned
+	private int UpgradeLevel(UpgradableItemEntry entry)
+	{
 		int level = 0;
 		if (entry != null)
 		{
@@ -162,7 +166,7 @@ public class SimpleInventoryManager :  InventoryManager
 	internal override int GetNextUpgradeCost(int id)
 	{
 		UpgradableItemEntry entry = GetUpgradableItemEntry(id);
-		int level = GetUpgradableItemLevel(id);
+		int level = UpgradeLevel(entry);
 		if (entry == null || level >= entry.individualItems.Length)
 			return -1;
 		return entry.individualItems[level].baseCurrencyCost;
@@ -175,7 +179,7 @@ public class SimpleInventoryManager :  InventoryManager
 		foreach (UpgradableItemEntry entry in CatalogEntries<UpgradableItemEntry>())
 		{
 			if (entry.individualItems.Length > 0)
-				minimum = Math.Min(minimum, GetUpgradableItemLevel(entry.individualItems[0].item.id));
+				minimum = Math.Min(minimum, UpgradeLevel(entry));
 		}
 		return minimum == int.MaxValue ? 0 : minimum;
 	}

@@ -16,4 +16,10 @@ public class TuningDataWrapper : ScriptableObject
 	{
 		get { return Resources.Load<TuningDataWrapper>("TuningData").data; }
 	}
+	
+	// the live tuning value named by a TuningData field, e.g. "Price_ToUnlock" + a map's name
+	public static object Value(string field)
+	{
+		return typeof(TuningData).GetField(field).GetValue(Live);
+	}
 }

@@ -9,18 +9,6 @@ public class EconomyPurchaseTests
 	static int failed, canceled, succeeded, done;
 	static readonly Action Failed = () => failed++, Canceled = () => canceled++, Succeeded = () => succeeded++, Done = () => done++;
 
-	static Transform DialogPrefab(string name)
-	{
-		Transform dialog = new GameObject(name).transform;
-		foreach (string key in new[] { "ok", "cancel" })
-		{
-			MUIButton button = new GameObject(key).AddComponent<MUIButton>();
-			button.replacementKey = key;
-			button.transform.parent = dialog;
-		}
-		return dialog;
-	}
-
 	static DialogManager Scene()
 	{
 		PurchaseManager.purchasing = false;
@@ -28,9 +16,9 @@ public class EconomyPurchaseTests
 		failed = canceled = succeeded = done = 0;
 		GameObject go = EconomyManagersTests.Scene();
 		DialogManager dialogs = go.AddComponent<DialogManager>();
-		dialogs.StatusDialogPrefab = DialogPrefab("Status");
-		dialogs.OneButtonDialogPrefab = DialogPrefab("OneButton");
-		dialogs.TwoButtonDialogPrefab = DialogPrefab("TwoButton");
+		dialogs.StatusDialogPrefab = ScreensKit.Prefab("Status");
+		dialogs.OneButtonDialogPrefab = ScreensKit.Prefab("OneButton");
+		dialogs.TwoButtonDialogPrefab = ScreensKit.Prefab("TwoButton");
 		DialogManager.Initialize();
 		go.AddComponent<PurchaseManager>();
 		Engine.Step();

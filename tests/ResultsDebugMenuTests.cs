@@ -45,7 +45,7 @@ public class ResultsDebugMenuTests
 	public void BaseActionsDeleteSavesHideTheHudReInitAndDisable()
 	{
 		var m = Menu();
-		var hud = Screen<GUIScreenBase>(null);
+		var hud = MakeScreen<GUIScreenBase>(null);
 		GUIManager.ChangeScreen(hud, false, true);
 		PlayerPrefs.SetInt("saved", 1);
 		Do(m, "DeleteSaveData", "DisableHUD", "ReInit");

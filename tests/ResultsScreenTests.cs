@@ -24,24 +24,6 @@ static class ResultsKit
 		dialogs = Dialogs();
 	}
 
-	// a hidden screen whose buttons, texts and objects are children named after their fields
-	public static T Screen<T>(Transform ui) where T : GUIScreenBase
-	{
-		var go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		go.transform.parent = ui;
-		T s = go.AddComponent<T>();
-		s.lowEndOnlyElements = s.highEndOnlyElements = new GameObject[0];
-		foreach (FieldInfo f in typeof(T).GetFields())
-			if (f.FieldType == typeof(MUIButton) || f.FieldType == typeof(BitmapTextRenderer) || f.FieldType == typeof(GameObject))
-			{
-				var c = new GameObject(f.Name);
-				c.transform.parent = go.transform;
-				f.SetValue(s, f.FieldType == typeof(GameObject) ? c : (object)c.AddComponent(f.FieldType));
-			}
-		return s;
-	}
-
 	// the title of the dialog on show, or null; Answer clicks its button
 	public static string Popup() { return Shown(dialogs) ? Text(Shown(dialogs), "title") : null; }
 	public static void Answer(string button) { Click(Shown(dialogs), button); Engine.Run(2); }
@@ -53,7 +35,7 @@ public class ResultsScreenTests
 	static GUIResultsScreen Results(GameMode mode, int energy)
 	{
 		Fresh();
-		var r = Screen<GUIResultsScreen>(new GameObject("UI").transform);
+		var r = MakeScreen<GUIResultsScreen>(new GameObject("UI").transform);
 		Add<MUIButton>("exit", r.transform).replacementKey = "exit";
 		Add<MUIButton>("gameCenter", r.transform).replacementKey = "gameCenter";
 		r.gameObject.SetActive(true);
@@ -123,7 +105,7 @@ public class ResultsScreenTests
 	public void ShareShowsTheScoreOnTheShareScreenAndGameCenterPushesLeaderboards()
 	{
 		var r = Results(GameMode.EVENT, 0);
-		var share = Screen<GUIShareScreen>(r.transform.parent);
+		var share = MakeScreen<GUIShareScreen>(r.transform.parent);
 		r.text_score.text = "1234";
 		Click(r.transform, "button_share");
 		Assert.True(share.gameObject.activeSelf);

@@ -24,8 +24,22 @@ static class ScreensKit
 		return s;
 	}
 
+	// a hidden screen whose object and component fields are children named after the fields
+	public static T MakeScreen<T>(Transform parent) where T : GUIScreenBase
+	{
+		T s = Hidden<T>(typeof(T).Name, parent);
+		foreach (FieldInfo f in typeof(T).GetFields())
+			if (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType))
+			{
+				var go = new GameObject(f.Name);
+				go.transform.parent = s.transform;
+				f.SetValue(s, f.FieldType == typeof(GameObject) ? go : (object)go.AddComponent(f.FieldType));
+			}
+		return s;
+	}
+
 	// a dialog prefab with "title" and "message" texts and "ok" and "cancel" buttons
-	static Transform Prefab(string name)
+	public static Transform Prefab(string name)
 	{
 		var go = new GameObject(name);
 		go.SetActive(false);

@@ -1,4 +1,3 @@
-using System.Reflection;
 using Prime31;
 using UnityEngine;
 using Xunit;
@@ -11,16 +10,7 @@ public class ScreensPanelTests
 	{
 		new GameObject("UI").AddComponent<GUIManager>().ClearBackStack();
 		previous = Hidden<RecordingScreen>("Previous", null);
-		T screen = Hidden<T>(typeof(T).Name, null);
-		foreach (FieldInfo f in typeof(T).GetFields())
-		{
-			var go = new GameObject(f.Name);
-			go.transform.parent = screen.transform;
-			if (f.FieldType == typeof(GameObject)) f.SetValue(screen, go);
-			else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(screen, go.AddComponent(f.FieldType));
-			else Object.Destroy(go);
-		}
-		return screen;
+		return MakeScreen<T>(null);
 	}
 
 	static void Open(GUIScreenBase previous, GUIScreenBase screen)
