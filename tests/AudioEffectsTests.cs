@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -40,7 +39,7 @@ public class AudioEffectsTests
 		shot.transform.SetParent(pool);
 		shot.transform.position = new Vector3(4, 0, 0);
 		PooledAudioOneShot oneShot = shot.AddComponent<PooledAudioOneShot>();
-		typeof(PooledAudioOneShot).GetField("killTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(oneShot, 0.5f);
+		oneShot.killTime = 0.5f;
 		oneShot.SetPrefabOverride(prefab);
 		Engine.Run(29);
 		Xunit.Assert.True(shot.activeSelf);

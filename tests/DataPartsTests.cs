@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -52,7 +51,7 @@ public class DataPartsTests
 		Time.timeScale = 0f;
 		Engine.Run(3);
 		Time.timeScale = 1f;
-		float delta = (float)typeof(RealTimeManager).GetProperty("realDeltaTime", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(clock);
+		float delta = clock.realDeltaTime;
 		Assert.Equal(1f / 60f, delta, 5);
 	}
 
@@ -79,7 +78,7 @@ public class DataPartsTests
 		var go = DataWorld.Scene(typeof(RemoteSyncManager), typeof(SimpleBundleManager));
 		Engine.Run(3);
 		var sync = go.GetComponent<RemoteSyncManager>();
-		Assert.Equal(RemoteSyncManagerState.Idle, typeof(RemoteSyncManager).GetField("state", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sync));
+		Assert.Equal(RemoteSyncManagerState.Idle, sync.state);
 		Assert.Contains("RemoteSyncManager: no newer data (no network: the engine stand-in is offline)", logs);
 		bool called = false;
 		RemoteSyncManager.RemoteSyncCallback += () => called = true;

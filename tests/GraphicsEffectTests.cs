@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -35,7 +34,7 @@ public class GraphicsEffectTests
 		Assert.Equal(2 * 6 * 6, mesh.triangles.Length);
 
 		var follower = new GameObject("follower").transform;
-		typeof(SplineManager).GetMethod("SetTransformWithSplineWorldPos", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, new object[] { follower, 0.25f });
+		manager.SetTransformWithSplineWorldPos(follower, 0.25f);
 		Assert.Equal(1f, follower.position.x, 4);
 		Assert.Equal(1f, follower.forward.x, 4);
 
