@@ -188,6 +188,7 @@ public class SaveDataInterface : MonoBehaviour {
 			foreach (Saveable saveable in SaveableList) {
 				saveable.Save ();
 			}
+			Saveable.SaveProperties (SaveKVP);
 		}
 
 		// update timestamp
@@ -222,6 +223,7 @@ public class SaveDataInterface : MonoBehaviour {
 
 		// loop through all the saveable objects and load all their variables
 		if (SaveableList != null) {
+			Saveable.LoadProperties (LoadKVP);
 			foreach (Saveable saveable in SaveableList) {
 				saveable.Load ();
 			}

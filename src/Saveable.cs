@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -12,7 +13,7 @@ public abstract class Saveable : MonoBehaviour {
 	/// This name of the class (used for saving, so we can distinguish it from other classes which might have the same variable names)
 	/// </summary>
 	private string _className;
-	delegate void UpdateDictionary(string name, object val);
+	internal delegate void UpdateDictionary(string name, object val);
 
 	/// <summary>
 	/// The player's data properties, shared by every Saveable
@@ -105,7 +106,63 @@ public abstract class Saveable : MonoBehaviour {
 	/// Sets a player data property
 	/// </summary>
 	protected void SetProperty(string key, object value) {
-		playerDataProps[key] = value;
+		playerDataProps[key] = value is Hashtable ? ((Hashtable)value).Clone() : value;
+	}
+
+	/// <summary>
+	/// Saves each player data property with update (SaveDataInterface's SaveKVP), a Hashtable of ints as one string of its pairs, then their names and types
+	/// </summary>
+	internal static void SaveProperties(UpdateDictionary update) {
+		string names = "";
+		foreach (KeyValuePair<string, object> pair in playerDataProps) {
+			object val = pair.Value;
+			if (val is Hashtable) {
+				val = "";
+				foreach (DictionaryEntry item in (Hashtable)pair.Value) {
+					val += item.Key + "=" + item.Value + ";";
+				}
+			}
+			update(PropertyEntry(pair.Key, val), val);
+			names += pair.Key + ":" + pair.Value.GetType() + ";";
+		}
+		update(PropertyEntry("", names), names);
+	}
+
+	/// <summary>
+	/// Reads the saved player data properties back with update (SaveDataInterface's LoadKVP)
+	/// </summary>
+	internal static void LoadProperties(UpdateDictionary update) {
+		foreach (string name in ((string)LoadProperty("", typeof(string), update)).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) {
+			string[] parts = name.Split(':');
+			Type type = Type.GetType(parts[1]);
+			object val = LoadProperty(parts[0], type == typeof(Hashtable) ? typeof(string) : type, update);
+			if (type == typeof(Hashtable)) {
+				Hashtable table = new Hashtable();
+				foreach (string item in ((string)val).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) {
+					string[] pair = item.Split('=');
+					table[int.Parse(pair[0])] = int.Parse(pair[1]);
+				}
+				val = table;
+			}
+			playerDataProps[parts[0]] = val;
+		}
+	}
+
+	// loads a property's save entry, made with the default of its type
+	private static object LoadProperty(string key, Type type, UpdateDictionary update) {
+		object val = type == typeof(string) ? "" : Activator.CreateInstance(type);
+		string name = PropertyEntry(key, val);
+		update(name, val);
+		return SaveDataInterface.SaveEntriesDictionary[name].Get();
+	}
+
+	// the name of a player data property's save entry, made with val where it is missing
+	private static string PropertyEntry(string key, object val) {
+		string name = "Saveable_playerDataProps_" + key;
+		if (!SaveDataInterface.SaveEntriesDictionary.ContainsKey(name)) {
+			SaveDataInterface.SaveEntriesDictionary.Add(name, new SaveDataInterface.DataEntry(val, name));
+		}
+		return name;
 	}
 
 	/// <summary>

@@ -7,7 +7,9 @@ public class TapCounter : Saveable
 {
 	public static int pinged;
 	public override void AddDefaults() { SetDictionaryValue("taps", 0); }
-	public void Tap() { Increment("taps"); }
+	public void Tap() { Increment("taps"); SetProperty("lastTaps", Taps()); }
+	public object Property(string key) { return playerDataProps[key]; }
+	public static void ForgetProperties() { playerDataProps.Clear(); }
 	public int Taps() { return (int)GetDictionaryEntry("taps").Get(); }
 	public void PingAll(Action done) { MessageAll("TapCounter", "Ping", done); }
 	void Ping() { pinged++; }
@@ -29,6 +31,7 @@ public class DataSaveTests
 		taps = DataWorld.Scene(typeof(TapCounter)).GetComponent<TapCounter>();
 		Engine.Step();
 		Assert.Equal(2, taps.Taps());
+		Assert.Equal(2, taps.Property("lastTaps"));
 		bool done = false;
 		TapCounter.pinged = 0;
 		taps.PingAll(() => done = true);

@@ -10,6 +10,7 @@ public static class DataWorld
 		Engine.Reset();
 		JsonManager.Clear();
 		MasterObject.initialized = false;
+		TapCounter.ForgetProperties();
 		Application.persistentDataPath = saves + "-elsewhere";
 		PlayerPrefs.HasKey("");
 		Application.persistentDataPath = saves;

@@ -24,8 +24,8 @@ public class EconomyManagersTests
 	// saves, quits, and starts again with the saved prefs
 	static GameObject Restart()
 	{
-		SaveDataInterface.Save();
-		Engine.Reset();
+		Engine.Quit();
+		DataWorld.Restart();
 		return Scene();
 	}
 
@@ -114,9 +114,12 @@ public class EconomyManagersTests
 		challenges.AddScore(1401, 1);
 		ChallengeManager.challengeCompleted -= counted;
 		Assert.Equal(1, completed);
+		challenges.SetScore(1402, 6);
+		challenges.SetScore(1401, 3);
 
 		Restart();
-		Assert.Equal(5, ChallengeManager.GetChallenge(1401).score);
+		Assert.Equal(3, ChallengeManager.GetChallenge(1401).score);
+		Assert.Equal(6, ChallengeManager.GetChallenge(1402).score);
 	}
 
 	[Fact]
