@@ -1,5 +1,5 @@
 /// <summary>
-/// What the player's profile knows of one deck: its asset id (collection id * 10000 + number).
+/// What the player's profile knows of one deck: its asset id (the deck's entry id).
 /// </summary>
 public class EquippableMetaData
 {

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The player's profile: currencies and xp, the progression being played, owned stickers and decks,
-/// daily events, boosts and the player stats. Currencies and xp are kept in PlayerPrefs.
+/// daily events, boosts and the player stats. Cash and gold are the inventory's base and premium currency;
+/// xp and energy are kept in PlayerPrefs.
 /// </summary>
 public class PlayerProfile
 {
@@ -11,8 +12,6 @@ public class PlayerProfile
 	public static PlayerStats stats = new PlayerStats();
 	static PlayerProfile instance;
 
-	public int cash = PlayerPrefs.GetInt("PlayerProfile_cash", 0);
-	public int gold = PlayerPrefs.GetInt("PlayerProfile_gold", 0);
 	public int xp = PlayerPrefs.GetInt("PlayerProfile_xp", 0);
 	public ProgressionData currentProgressionData;
 	public PlayerProgression playerProgression = new PlayerProgression();
@@ -20,6 +19,28 @@ public class PlayerProfile
 	public BoardUnlockManager boardUnlockManager = new BoardUnlockManager();
 	public DailyEventManager dailyEventManager = new DailyEventManager();
 	public PlayerBoosts boostManager = new PlayerBoosts();
+
+	public PlayerProfile()
+	{
+		stats.SetValue("NumEnergy", PlayerPrefs.GetInt("PlayerProfile_NumEnergy", 0));
+	}
+
+	internal static InventoryManager inventory
+	{
+		get { return (InventoryManager)Object.FindObjectOfType(typeof(InventoryManager)); }
+	}
+
+	public int cash
+	{
+		get { return inventory.baseCurrency; }
+		set { inventory.baseCurrency = value; }
+	}
+
+	public int gold
+	{
+		get { return inventory.premiumCurrency; }
+		set { inventory.premiumCurrency = value; }
+	}
 
 	public static PlayerProfile Instance()
 	{
@@ -32,9 +53,8 @@ public class PlayerProfile
 
 	public void Save()
 	{
-		PlayerPrefs.SetInt("PlayerProfile_cash", cash);
-		PlayerPrefs.SetInt("PlayerProfile_gold", gold);
 		PlayerPrefs.SetInt("PlayerProfile_xp", xp);
+		PlayerPrefs.SetInt("PlayerProfile_NumEnergy", stats.GetIntValue("NumEnergy", false));
 		PlayerPrefs.Save();
 	}
 

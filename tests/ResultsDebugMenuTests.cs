@@ -8,9 +8,9 @@ using static ScreensKit;
 public class ResultsDebugMenuTests
 {
 	// a debug menu whose button prefab is a button with a label and whose info prefab holds a list and a text
-	static CustomizableDebugMenu Menu()
+	static CustomizableDebugMenu Menu(bool restart = false)
 	{
-		Fresh();
+		Fresh(restart);
 		var m = Add<CustomizableDebugMenu>("Debug", null);
 		m.oneButtonPrefab = Add<MUIButton>("Button", null).transform;
 		Add<BitmapTextRenderer>("label", m.oneButtonPrefab);
@@ -36,9 +36,9 @@ public class ResultsDebugMenuTests
 		Assert.False(list.gameObject.activeSelf);
 		Do(m, "Debug");
 		Assert.True(list.gameObject.activeSelf);
-		Do(m, "Add 100 Gold", "Debug");
+		Do(m, "Add XP 100", "Debug");
 		Assert.False(list.gameObject.activeSelf);
-		Assert.Equal(100, PlayerProfile.Instance().gold);
+		Assert.Equal(100, PlayerProfile.Instance().xp);
 	}
 
 	[Fact]
@@ -60,8 +60,8 @@ public class ResultsDebugMenuTests
 	public void ActionsChangeThePlayersState()
 	{
 		var m = Menu();
+		EconomyManagersTests.Scene();
 		var p = PlayerProfile.Instance();
-		p.boardUnlockManager.GetDeckMetaData(10001, true);
 		Add<BoostManager>("Boosts", null).boostPurchaseData = new PurchasableCountEntryData { entries = new[] { new PurchasableCountEntry() } };
 		Add<AssetLibrary>("Library", null).data = new AssetLibraryData { entries = new[] { new AssetLibraryEntry { lightShadowStrength = 0.5f } } };
 		var sun = Add<CascadedShadows>("sun", Add<ShadowRenderer>("Shadows", null).transform).gameObject.AddComponent<Light>();
@@ -71,9 +71,9 @@ public class ResultsDebugMenuTests
 		var notes = Add<NotificationManager>("Notes", null);
 		notes.additionalDialogPrefabs = new[] { note };
 		notes.NotificationTime = 9;
-		Do(m, "Add 100 Cash", "Add 100 Gold", "Sub 50 Gold", "Add 1 Gold", "Add XP 1000", "FillEnergy", "ConsumeEnergy", "UnlockAll", "Add Stats", "GiveBoosts",
+		Do(m, "Add 100 Cash", "Add 100 Gold", "Sub 50 Gold", "Add 1 Gold", "Add XP 1000", "FillEnergy", "ConsumeEnergy", "Add Stats", "GiveBoosts",
 			"ToggleMarkers", "ToggleAutoPlay", "EndRun", "SaveGame", "AddScore", "Goto Scan Screen", "ToggleLowEnd", "RefreshDailyEvents", "ShadowsOn", "Load TestLine", "TestNotifications");
-		Assert.Equal((101, 51, 1001, 101, 4, 1, 1, 1, 1, 1), (p.cash, p.gold, p.xp, PlayerPrefs.GetInt("PlayerProfile_cash"), Energy, p.boardUnlockManager.purchasedDecks.Count,
+		Assert.Equal((601, 61, 1001, 1001, 4, 1, 1, 1, 1), (p.cash, p.gold, p.xp, PlayerPrefs.GetInt("PlayerProfile_xp"), Energy,
 			PlayerProfile.stats.GetIntValue("Test Integer Stat", false), p.boostManager.boosts.Count, AcidManager.Instance().netSaves, CurrentGameInfo.Instance().currentGameProgress.Count));
 		Assert.True(TuningDataWrapper.Live.Setting_UseInputMarkers && TuningDataWrapper.Live.Setting_AutoPlay && GlobalDeviceInfo.Instance().hasOptedForLowGraphics);
 		Assert.Equal(("Beach", "Screen_End_Run", "ScanDecisionScreen", 0.5f, DateTime.UtcNow.Date), (Application.loadedLevelName, ProgressionManager.Instance().endRunScreen, MMenu.currentScreen, sun.shadowStrength, p.dailyEventManager.generatedOn));
@@ -84,25 +84,25 @@ public class ResultsDebugMenuTests
 	}
 
 	[Fact]
-	public void DumpsPrintProgressionLineInputsAndMemory()
+	public void OnTheShippedDataTheMenuSharesThePurseKeepsEnergyUnlocksDecksAndDumpsTheProgressions()
 	{
 		var m = Menu();
-		var chars = ScriptableObject.CreateInstance<CharacterEntryDataWrapper>();
-		chars.data = new CharacterEntryData { name = "Skater", entries = new[] { new CharacterEntry { id = 9907, character = chars } } };
-		var prog = ScriptableObject.CreateInstance<ProgressionDataWrapper>();
-		prog.name = "PROGRESSION_Progression_Skatepark_NonVIP";
-		prog.data = new ProgressionData { id = 9907, freeMapPayout = new CashPayout { cash = 10 }, tricksToLand = new[] { TrickName.Ollie, TrickName.KickFlip } };
-		Add<AssetManager>("Assets", null).allAssets = new System.Collections.Generic.List<UnityEngine.Object> { chars, prog };
+		var inventory = EconomyManagersTests.Scene().GetComponent<SimpleInventoryManager>();
 		string log = "";
 		Application.LogCallback keep = (text, trace, type) => log += text;
 		Application.logMessageReceived += keep;
-		Do(m, "Debug", "DumpProgression", "Skatepark Progression", "PrintMemory", "DumpLineInputs");
+		Do(m, "Debug", "Add 100 Gold", "UnlockAll", "FillEnergy", "Downtown Progression");
+		Assert.Equal((110, 1, 150), (inventory.premiumCurrency, inventory.GetItemCount(1102), ProgressionManager.Instance().payout.cash));
+		Do(m, "Skatepark Progression", "DumpProgression", "PrintMemory", "DumpLineInputs");
 		Application.logMessageReceived -= keep;
-		Assert.Contains("Skater\tv2 total tricks", log);
+		Assert.Contains("Skater\tv1 total tricks\r\nSkater\tv2 total tricks\r\nSkater\tv2 total tricks\r\n", log);
 		Assert.Contains("Kick Flip", log);
-		Assert.Equal(10, ProgressionManager.Instance().payout.cash);
-		Assert.Same(prog.data, PlayerProfile.Instance().currentProgressionData);
-		Assert.Contains("ProgressionDataWrapper: 1", m.transform.GetChild(1).Find("text").GetComponent<BitmapTextRenderer>().text);
+		Assert.Equal((200, "Skatepark"), (ProgressionManager.Instance().payout.cash, PlayerProfile.Instance().currentProgressionData.displayName));
+		Assert.Contains("ProgressionDataWrapper: 2", m.transform.GetChild(1).Find("text").GetComponent<BitmapTextRenderer>().text);
 		Assert.False(m.GetComponentInChildren<MUIList>(true).gameObject.activeSelf);
+		Engine.Quit();
+		Menu(true);
+		PlayerProfile.Instance();
+		Assert.Equal(5, Energy);
 	}
 }

@@ -9,9 +9,13 @@ static class ResultsKit
 {
 	static DialogManager dialogs;
 
-	public static void Fresh()
+	// restart: the next run of the program, on the prefs saved
+	public static void Fresh(bool restart = false)
 	{
-		World.Fresh();
+		if (restart)
+			DataWorld.Restart();
+		else
+			World.Fresh();
 		foreach (var t in new[] { typeof(PlayerProfile), typeof(ProgressionManager), typeof(AssetManager), typeof(GlobalDeviceInfo), typeof(AcidManager), typeof(CurrentGameInfo), typeof(ShadowRenderer) })
 			t.GetField("instance", (BindingFlags)60).SetValue(null, null);
 		PlayerProfile.stats = new PlayerStats();
