@@ -59,6 +59,8 @@ public class MUIBoundedList : MUIList
     #region Bounded List Management.
     public void UpdateListElements(UpdateElementCallback updateCallback)
     {
+        for (int i = 0; i < shownElements.Count; i++)
+            updateCallback(shownElements[i], firstShownElement + i);
     }
     
     private void ShowIndexes(int index, int count)

@@ -210,10 +210,14 @@ public class MUIImage : Replaceable
     #region Resize by Asset
     public void ResizeToTexture()
     {
+        MakeSpriteSizeBasedOnTextureSize();
     }
 	
     private void MakeSpriteSizeBasedOnTextureSize()
     {
+        width = texture.width * texCoords.width;
+        height = texture.height * texCoords.height;
+        needsRebuild = true;
 	}
     #endregion
     
@@ -304,6 +308,13 @@ public class MUIImage : Replaceable
             return;
         if (replacement is MUITextureAsset)
             SetImageTexture((MUITextureAsset)replacement);
+        else if (replacement is Texture2D)
+        {
+            texture = (Texture2D)replacement;
+            if (initialized)
+                UpdateMaterial();
+            needsRebuild = true;
+        }
         else if (replacement is Color)
             SetColor((Color)replacement);
         else if (replacement is string)
@@ -351,16 +362,23 @@ public class MUIImage : Replaceable
     
     public void SetWidth(float newWidth)
     {
+        width = newWidth;
+        widthDefaults = false;
+        needsRebuild = true;
     }
     
     public void SetHeight(float newHeight)
     {
+        height = newHeight;
+        heightDefaults = false;
+        needsRebuild = true;
     }
     
     //NOTE: This changes the actual scale of the transform.  Keep this in mind
     //in case you don't want it to affect sizing.
     public void ApplyScale(Vector3 scale)
     {
+        transform.localScale = scale;
     }
 
     // Shows a portion of the full width and texture, keeping the aligned edge in place.

@@ -149,11 +149,13 @@ public class MUIList : MUIElement
 	
     public virtual void OnDisable()
     {
+        dragging = false;
     }
 	
 	#region Pagination control
     public void SetPage( int idx )
     {
+        SetPage(idx, true);
     }
     
     public void SetPage( int idx, bool scrollToPage )
@@ -172,6 +174,8 @@ public class MUIList : MUIElement
 	
     public void RecreatePagePills()
     {
+        DestroyPagePills();
+        CreatePagePills();
 	}
 	
     // One empty pill per page in a row under the list, and the filled pill on the current page.
@@ -200,6 +204,13 @@ public class MUIList : MUIElement
 	
     private void DestroyPagePills()
     {
+        if (emptyPills != null)
+            foreach (MUIImage pill in emptyPills)
+                Destroy(pill.gameObject);
+        emptyPills = null;
+        if (filledPill != null)
+            Destroy(filledPill.gameObject);
+        filledPill = null;
 	}
 	
 	#endregion
@@ -233,7 +244,7 @@ public class MUIList : MUIElement
     
     public override void HandleDragBegin()
     {
-        dragging = true;
+        dragging = isScrollable;
         lastDragPosition = dragPosition;
         initialPageDragOffset = scrollOffset;
     }
@@ -254,7 +265,8 @@ public class MUIList : MUIElement
     
     public override void HandleScrollWheel(float amount)
     {
-        ScrollAmount(amount);
+        if (isScrollable)
+            ScrollAmount(amount);
     }
     #endregion
 	
@@ -316,6 +328,13 @@ public class MUIList : MUIElement
     {
         if (!FollowDrag())
             Slide(pageSnapOffset);
+        if (loopList && listParent.transform.childCount > 1)
+        {
+            if (scrollOffset > scrollRange)
+                MoveLeftMostElement();
+            else if (scrollOffset < 0.0f)
+                MoveRightMostElement();
+        }
 	}
 
     public void ScrollTo(float percentage)
@@ -325,8 +344,13 @@ public class MUIList : MUIElement
 	}
 	
     #region Scroll Controls
+    // One page towards the start (up) or the end.
     public void ScrollList(bool up)
     {
+        if (vertical)
+            ScrollAmount(up ? 1.0f : -1.0f);
+        else
+            SetPage(pageIndex + (up ? -1 : 1));
 	}
 	
     public void ScrollAmount(float scroll)
@@ -386,16 +410,37 @@ public class MUIList : MUIElement
     }
     #endregion
     
+    // Puts the first element behind the last, keeping the view on the same elements.
     private void MoveLeftMostElement()
     {
+        Transform second = listParent.transform.GetChild(1);
+        float x = second.localPosition.x;
+        listParent.transform.GetChild(0).SetAsLastSibling();
+        RefreshItems();
+        ShiftScroll(second.localPosition.x - x);
     }
     
+    // Puts the last element before the first, keeping the view on the same elements.
     private void MoveRightMostElement()
     {
+        Transform first = listParent.transform.GetChild(0);
+        float x = first.localPosition.x;
+        listParent.transform.GetChild(listParent.transform.childCount - 1).SetAsFirstSibling();
+        RefreshItems();
+        ShiftScroll(first.localPosition.x - x);
+    }
+    
+    private void ShiftScroll(float shift)
+    {
+        scrollOffset += shift;
+        initialPageDragOffset += shift;
+        pageSnapOffset += shift;
+        pageIndex = Mathf.RoundToInt(pageSnapOffset / viewSize);
     }
     
     public void SetScrollable( bool scrollable )
     {
+        isScrollable = scrollable;
     }
     
     private void OnElementClick( MUIElement element )

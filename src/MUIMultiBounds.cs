@@ -62,6 +62,7 @@ public class MUIMultiBounds : MonoBehaviour
     // Any new objects won't be tracked in bounds unless they are visible or Activated before adding them.
     public void AddBoundsObject(GameObject newObject)
     {
+        AddBoundsObject(newObject, true);
     }
     
     public void AddBoundsObject(GameObject newObject, bool isVertical)
@@ -94,8 +95,14 @@ public class MUIMultiBounds : MonoBehaviour
             : new Vector3(index * emulateElementBounds.size.x - b.min.x, 0, 0);
     }
     
+    // Untracks the object and moves the ones after it back into its place.
     public void RemoveBoundsObjectAt(int index, bool isVertical)
     {
+        Vector3 size = ObjectBounds(boundsObjects[index]).size;
+        boundsObjects.RemoveAt(index);
+        for (int i = index; i < boundsObjects.Count; i++)
+            boundsObjects[i].transform.localPosition += isVertical ? new Vector3(0, size.y, 0) : new Vector3(-size.x, 0, 0);
+        Update();
     }
     
     /// <summary>
@@ -103,6 +110,7 @@ public class MUIMultiBounds : MonoBehaviour
     /// </summary>
     private void UpdateScaledBounds()
     {
+        trueBounds = new Bounds(Vector3.Scale(bounds.center, transform.lossyScale), Vector3.Scale(bounds.size, transform.lossyScale));
     }
     
     #region MonoBehavior
@@ -115,6 +123,7 @@ public class MUIMultiBounds : MonoBehaviour
             for (int i = 1; i < boundsObjects.Count; i++)
                 bounds.Encapsulate(ObjectBounds(boundsObjects[i]));
         }
+        UpdateScaledBounds();
     }
     
     private void OnDrawGizmos()

@@ -103,6 +103,10 @@ public class MUIScreenAnchor : MonoBehaviour
     // For dynamic use
     public void SetAnchor(GameObject a, float xOffset = 0, float yOffset = 0)
     {
+        worldAnchor = a;
+        x = xOffset;
+        y = yOffset;
+        RefreshPosition();
     }
     
     public void OnDrawGizmos()

@@ -113,6 +113,7 @@ public class MUISlider : MUIElement
 	}
 	public void SetDisabled(bool disabled)
 	{
+		this.disabled = disabled;
 	}
 	public override void HandleDragBegin()
 	{

@@ -24,8 +24,10 @@ public class UiImageTests
 		Assert.Same(shared, b.mr.sharedMaterial);
 		a.SetGray(true);
 		b.SetGray(true);
+		b.SetWidth(200);
 		Engine.Step();
 		Assert.True(shared == null);
+		Assert.Equal(2f, b.GetComponent<MeshFilter>().sharedMesh.bounds.size.x, 4);
 		a.SetColor(Color.black);
 		Assert.All(mesh.colors, c => Assert.Equal(Color.black, c));
 		a.TruncateWidth(0.25f, TextAlignment.Right);

@@ -107,12 +107,19 @@ public class UiInputTests
 		slider.gameObject.SetActive(true);
 		UiKit.On(settings);
 		Engine.Step();
+		void Drag()
+		{
+			UiKit.Mouse(-0.6f, 0f);
+			UiKit.Press(true);
+			UiKit.Mouse(0.45f, 0f);
+			Engine.Step();
+			UiKit.Press(false);
+		}
+		slider.SetDisabled(true);
+		Drag();
 		Assert.Equal(-0.45f, slider.Indicator.transform.localPosition.x, 4);
-		UiKit.Mouse(-0.6f, 0f);
-		UiKit.Press(true);
-		UiKit.Mouse(0.45f, 0f);
-		Engine.Step();
-		UiKit.Press(false);
+		slider.SetDisabled(false);
+		Drag();
 		Assert.Equal(0.75f, AudioInterface.mInstance.mMusicPercent, 4);
 		Assert.Equal(0.45f, slider.Indicator.transform.localPosition.x, 4);
 		AudioInterface.mInstance = new AudioInterface();

@@ -50,7 +50,7 @@ public class UiListTests
 	}
 
 	[Fact]
-	public void HorizontalListSnapsToThePageDraggedPastHalfway()
+	public void HorizontalListSnapsToThePageDraggedPastHalfwayOrSet()
 	{
 		UiKit.System();
 		MUIList list = List<MUIList>(MUIListDirection.Horizontal, 100, 50);
@@ -61,6 +61,24 @@ public class UiListTests
 		Engine.Run(90);
 		Assert.Equal(new[] { 1 }, pages);
 		Assert.Equal(-1.5f, list.elementParent.localPosition.x, 3);
+		list.SetPage(2);
+		Engine.Run(90);
+		Assert.Equal(new[] { 1, 2 }, pages);
+		Assert.Equal(-2.5f, list.elementParent.localPosition.x, 3);
+	}
+
+	[Fact]
+	public void LoopingListWrapsItsFirstElementBehindItsLast()
+	{
+		UiKit.System();
+		MUIList list = List<MUIList>(MUIListDirection.Horizontal, 100, 50);
+		list.loopList = true;
+		GameObject first = Element();
+		list.AddListElement(first);
+		list.AddListElement(Element());
+		Drag(0.4f, 0f, -0.8f, 0f, 40);
+		Assert.Same(first.transform, list.elementParent.GetChild(1));
+		Assert.Equal(1.5f, first.transform.localPosition.x, 3);
 	}
 
 	[Fact]
@@ -98,5 +116,11 @@ public class UiListTests
 		Assert.Equal("OK", rows.GetChild(0).GetComponent<BitmapTextRenderer>().text);
 		Assert.IsType<ListHeadingEntry>(rows.GetChild(0).GetComponent<Replaceable>().customData);
 		Assert.IsType<CurrencyPurchaseEntry>(rows.GetChild(1).GetComponent<Replaceable>().customData);
+		rows.GetChild(1).gameObject.AddComponent<SkinManager>();
+		MUIImage icon = UiKit.Make<MUIImage>(rows.GetChild(1));
+		icon.replacementKey = "icon0";
+		UiKit.On(icon);
+		ListEntryData.RefreshEntries(init.GetComponent<MUIList>());
+		Assert.Same(new AssetManagerRef("Art/Blank").Get<Texture2D>(), icon.mr.sharedMaterial.mainTexture);
 	}
 }

@@ -42,6 +42,8 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public int GetChildCount() { return children.Count; }
 		public Transform GetChild(int index) { return children[index]; }
+		public void SetAsFirstSibling() { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); }
+		public void SetAsLastSibling() { parentTransform.children.Remove(this); parentTransform.children.Add(this); }
 		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 		public bool IsChildOf(Transform p)
 		{
