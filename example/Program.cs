@@ -35,9 +35,23 @@ public static class Program
 		input.AddComponent<FocusHandler>();
 		input.AddComponent<InputEx>();
 
+		// The dialog prefabs are art, which is not written: each is a blank inactive object of its name, set
+		// where the scene references it.
+		foreach (string name in new[] { "Status", "ZeroButton", "OneButton", "TwoButton", "Loading", "Textfield" })
+			typeof(DialogManager).GetField(name + "DialogPrefab").SetValue(camera.GetComponent<DialogManager>(), Placeholder(name));
+		camera.GetComponent<NotificationManager>().additionalDialogPrefabs = new[] { Placeholder("Notification") };
+
+		PoolManager.startFromBeginning = true;
 		foreach (GameObject g in new[] { camera, ui, audio, input }) g.SetActive(true);
 		Engine.Run(frames);
 		Engine.Quit();
 		Console.WriteLine("Ran " + Time.frameCount + " frames.");
+	}
+
+	static Transform Placeholder(string name)
+	{
+		var placeholder = new GameObject(name);
+		placeholder.SetActive(false);
+		return placeholder.transform;
 	}
 }

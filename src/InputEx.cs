@@ -53,6 +53,11 @@ public class InputEx : MonoBehaviour
 		ClearInput();
 	}
 	
+	private void Update()
+	{
+		UpdateInput();
+	}
+	
 	// Releases all inputs back to their raw state
 	public static void ClearInput()
 	{

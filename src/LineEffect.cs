@@ -103,6 +103,7 @@ public class LineEffect : MonoBehaviour
 	public float trailMinVel=1.0f;				// if vel along y axis less than this amount over 'maxTrailTime', we start clamping trail length
 	protected float skippedTrailLength=0.0f;	// trail length of points that we skipped (to solve 'clear at the end' problem)
 	protected float skippedTrailTime=0;
+	private float trailClearSpeed;				// the tail's speed: the longest length the trail reached, over maxTrailTime
 	/// <summary>
 	/// This has no initializer, so it is null until something assigns a list.
 	/// </summary>
@@ -230,6 +231,7 @@ public class LineEffect : MonoBehaviour
 		totalLength = 0;
 		skippedTrailLength = 0;
 		skippedTrailTime = 0;
+		trailClearSpeed = 0;
 		trailTimes.Clear();
 		initializedTrailTracer = false;
 		forceTrailFade = false;
@@ -449,7 +451,8 @@ public class LineEffect : MonoBehaviour
 		float length = 0;
 		for (int i = 1; i < basePositions.Count; i++)
 			length += (basePositions[i] - basePositions[i - 1]).magnitude;
-		float eat = Mathf.Max(length / maxTrailTime, trailMinVel) * Time.deltaTime;
+		trailClearSpeed = Mathf.Max(trailClearSpeed, length / maxTrailTime);
+		float eat = Mathf.Max(trailClearSpeed, trailMinVel) * Time.deltaTime;
 		while (basePositions.Count > 1)
 		{
 			Vector3 seg = basePositions[1] - basePositions[0];

@@ -1,6 +1,7 @@
 /// <summary>
-/// A player statistic shown by a StatsEntry. The code names no value; the stats data picks them.
+/// A player statistic shown by a StatsEntry: the name of a value that PlayerProfile.stats keeps.
 /// </summary>
 public enum Stat
 {
+	NumEnergy
 }

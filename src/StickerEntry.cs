@@ -17,7 +17,7 @@ public class StickerEntry : EquippableEntry
 	{
 		GUIStickerPurchaseScreen screen = (GUIStickerPurchaseScreen)Resources.FindObjectsOfTypeAll(typeof(GUIStickerPurchaseScreen))[0];
 		screen.stickerEntry = this;
-		GUIManager.ChangeScreen(screen);
+		GUIManager.ChangeScreen(screen, true, false);
 	}
 }
 #pragma warning restore 219, 414

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -55,6 +56,34 @@ public class DataStartTests
 		Assert.Equal(1, days.consecutiveDays);
 		Engine.Quit();
 		Assert.Equal(2, PlayerPrefs.GetInt(SaveDataInterface.SAVECOUNT_IDENTIFIER));
+	}
+
+	[Fact]
+	public void ExampleStartsTheSceneFromItsBeginningAndTheBackKeyOffersExit()
+	{
+		World.Fresh();
+		MasterObject.initialized = PoolManager.startFromBeginning = false;
+		new GameObject("Effects").AddComponent<EffectManager>().blurCameras = new Camera[0];
+		new GameObject("Spawner").AddComponent<ProgressionSpawner>();
+		var exceptions = new List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+		Application.logMessageReceived += keep;
+		try
+		{
+			Program.Main(new[] { "2" });
+			Assert.Equal(-2, Camera.main.depth);
+			Input.SetKey(KeyCode.Escape, true);
+			Engine.Step();
+			Assert.Equal(1, DialogManager.instance.transform.childCount);
+			var title = (LocalizedStringEntry)((DialogData)ScreensKit.Get(DialogManager.instance, "activeDialog")).replacementData["title"];
+			Assert.Equal("Exit the game?", title.text);
+			Assert.Empty(exceptions);
+		}
+		finally
+		{
+			Application.logMessageReceived -= keep;
+			PoolManager.startFromBeginning = false;
+		}
 	}
 
 	[Fact]

@@ -76,6 +76,19 @@ public class EconomyRowsTests
 	}
 
 	[Fact]
+	public void StatsRowShowsThePlayersEnergy()
+	{
+		World.Fresh();
+		EconomyManagersTests.Scene();
+		PlayerProfile.stats.SetValue("NumEnergy", 7);
+		Transform row = new GameObject("Row").transform;
+		Probe left = Part<Probe>(row, "left_value"), right = Part<Probe>(row, "right_value");
+		JsonManager.GetEntry<StatsEntry>(2751).Refresh(row);
+		Assert.Equal("7", left.value);
+		Assert.Equal("7", right.value);
+	}
+
+	[Fact]
 	public void MapLeaderboardsComeFromTheGameServer()
 	{
 		World.Fresh();

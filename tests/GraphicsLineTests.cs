@@ -85,7 +85,7 @@ public class GraphicsLineTests
 	public void TrailFollowsTheObjectAndClearsWithinItsTime()
 	{
 		World.Fresh();
-		var effect = NewEffect(e => { e.isTrail = true; e.maxTrailPoints = 10; e.curvePoints = 1; });
+		var effect = NewEffect(e => { e.isTrail = true; e.maxTrailPoints = 10; e.curvePoints = 1; e.maxTrailTime = 1.5f; });
 		var lr = Line(effect);
 		for (int i = 0; i < 30; i++)
 		{
@@ -95,6 +95,12 @@ public class GraphicsLineTests
 		}
 		Assert.Equal(P(5.8f), lr.GetPosition(lr.positionCount - 1));
 		Engine.Run(60 * 3);
+		Assert.Equal(1, lr.positionCount);
+		effect.maxTrailPoints = 20;
+		effect.transform.position = P(9f);
+		Engine.Step();
+		Assert.Equal(P(9f), lr.GetPosition(1));
+		Engine.Run(90);
 		Assert.Equal(1, lr.positionCount);
 	}
 

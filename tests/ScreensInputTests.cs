@@ -22,9 +22,8 @@ public class ScreensInputTests
 
 		InputEx.SendButtonDown("Jump");
 		InputEx.ConsumeKey(KeyCode.Space);
-		Engine.Step();
 		InputEx.SetShooterCam(true);
-		InputEx.UpdateInput();
+		Engine.Step();
 		Assert.Empty(Buttons("overrideButtonsDown"));
 		Assert.Empty(Buttons("keysConsumed"));
 		Assert.Contains("Jump", Buttons("overrideButtonsPressed"));

@@ -71,9 +71,11 @@ public class ScreensPanelTests
 		var scene = EconomyManagersTests.Scene();
 		var m = Dialogs();
 		var sticker = Show<GUIStickerPurchaseScreen>(out var previous);
-		sticker.stickerEntry = new StickerEntry { item = new ManagedEntryRef(1122), slot = new ManagedEntryRef(1002),
+		var entry = new StickerEntry { item = new ManagedEntryRef(1122), slot = new ManagedEntryRef(1002),
 			baseCurrencyCost = 100, premiumCurrencyCost = 20, icon = new AssetManagerRef("Art/Blank") };
-		Open(previous, sticker);
+		GUIManager.ChangeScreen(previous);
+		entry.StickerClickedCallback(null);
+		Engine.Step();
 		Assert.Equal("20", Text(sticker.transform, "text_gold"));
 
 		Click(sticker.transform, "button_gold");
