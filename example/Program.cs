@@ -41,7 +41,6 @@ public static class Program
 			typeof(DialogManager).GetField(name + "DialogPrefab").SetValue(camera.GetComponent<DialogManager>(), Placeholder(name));
 		camera.GetComponent<NotificationManager>().additionalDialogPrefabs = new[] { Placeholder("Notification") };
 
-		PoolManager.startFromBeginning = true;
 		foreach (GameObject g in new[] { camera, ui, audio, input }) g.SetActive(true);
 		Engine.Run(frames);
 		Engine.Quit();

@@ -6,5 +6,5 @@ public class PoolManager
 	/// <summary>
 	/// True when the scene starts from its beginning, so the spawners reset it (ProgressionSpawner.Start).
 	/// </summary>
-	public static bool startFromBeginning;
+	public static bool startFromBeginning = true;
 }

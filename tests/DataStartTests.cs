@@ -63,7 +63,7 @@ public class DataStartTests
 	public void ExampleStartsTheSceneFromItsBeginningAndTheBackKeyOffersExit()
 	{
 		World.Fresh();
-		MasterObject.initialized = PoolManager.startFromBeginning = false;
+		MasterObject.initialized = false;
 		new GameObject("Effects").AddComponent<EffectManager>().blurCameras = new Camera[0];
 		new GameObject("Spawner").AddComponent<ProgressionSpawner>();
 		var exceptions = new List<string>();
@@ -83,7 +83,6 @@ public class DataStartTests
 		finally
 		{
 			Application.logMessageReceived -= keep;
-			PoolManager.startFromBeginning = false;
 		}
 	}
 

@@ -46,7 +46,6 @@ public class EconomySceneTests
 	public void ScenesStartOrdersCamerasSpawnsAndEnablesItsObjects()
 	{
 		World.Fresh();
-		PoolManager.startFromBeginning = true;
 		MasterObject.initialized = true;
 		try
 		{
@@ -82,7 +81,6 @@ public class EconomySceneTests
 		}
 		finally
 		{
-			PoolManager.startFromBeginning = false;
 			MasterObject.initialized = false;
 			GlobalDeviceInfo.didExitApp = false;
 		}
