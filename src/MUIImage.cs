@@ -311,6 +311,7 @@ public class MUIImage : Replaceable
         else if (replacement is Texture2D)
         {
             texture = (Texture2D)replacement;
+            texCoords = new Rect(0, 0, 1, 1);
             if (initialized)
                 UpdateMaterial();
             needsRebuild = true;

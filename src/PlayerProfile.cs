@@ -20,7 +20,7 @@ public class PlayerProfile
 	public DailyEventManager dailyEventManager = new DailyEventManager();
 	public PlayerBoosts boostManager = new PlayerBoosts();
 
-	public PlayerProfile()
+	static PlayerProfile()
 	{
 		stats.SetValue("NumEnergy", PlayerPrefs.GetInt("PlayerProfile_NumEnergy", 0));
 	}

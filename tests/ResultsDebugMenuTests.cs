@@ -8,9 +8,9 @@ using static ScreensKit;
 public class ResultsDebugMenuTests
 {
 	// a debug menu whose button prefab is a button with a label and whose info prefab holds a list and a text
-	static CustomizableDebugMenu Menu(bool restart = false)
+	static CustomizableDebugMenu Menu()
 	{
-		Fresh(restart);
+		Fresh();
 		var m = Add<CustomizableDebugMenu>("Debug", null);
 		m.oneButtonPrefab = Add<MUIButton>("Button", null).transform;
 		Add<BitmapTextRenderer>("label", m.oneButtonPrefab);
@@ -101,8 +101,8 @@ public class ResultsDebugMenuTests
 		Assert.Contains("ProgressionDataWrapper: 2", m.transform.GetChild(1).Find("text").GetComponent<BitmapTextRenderer>().text);
 		Assert.False(m.GetComponentInChildren<MUIList>(true).gameObject.activeSelf);
 		Engine.Quit();
-		Menu(true);
-		PlayerProfile.Instance();
+		Fresh(true);
+		Assert.True(TimeAttackManager.CanRun());
 		Assert.Equal(5, Energy);
 	}
 }

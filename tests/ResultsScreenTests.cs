@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 using static ResultsKit;
@@ -18,7 +19,11 @@ static class ResultsKit
 			World.Fresh();
 		foreach (var t in new[] { typeof(PlayerProfile), typeof(ProgressionManager), typeof(AssetManager), typeof(GlobalDeviceInfo), typeof(AcidManager), typeof(CurrentGameInfo), typeof(ShadowRenderer) })
 			t.GetField("instance", (BindingFlags)60).SetValue(null, null);
-		PlayerProfile.stats = new PlayerStats();
+		// PlayerProfile's static constructor once more, as the next run of the program runs it
+		var cctor = new DynamicMethod("PlayerProfile_cctor", null, null, typeof(PlayerProfile), true);
+		cctor.GetILGenerator().Emit(OpCodes.Call, typeof(PlayerProfile).TypeInitializer);
+		cctor.GetILGenerator().Emit(OpCodes.Ret);
+		cctor.Invoke(null, null);
 		GameManager.gameMode = GameMode.EVENT;
 		GameManager.mapType = MapType.Normal;
 		GameManager.flowManager = new GameManager_FlowManager();

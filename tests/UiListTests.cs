@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -122,5 +123,8 @@ public class UiListTests
 		UiKit.On(icon);
 		ListEntryData.RefreshEntries(init.GetComponent<MUIList>());
 		Assert.Same(new AssetManagerRef("Art/Blank").Get<Texture2D>(), icon.mr.sharedMaterial.mainTexture);
+		Engine.Step();
+		Vector2[] uv = icon.GetComponent<MeshFilter>().sharedMesh.uv;
+		Assert.Equal((0f, 1f, 0f, 1f), (uv.Min(u => u.x), uv.Max(u => u.x), uv.Min(u => u.y), uv.Max(u => u.y)));
 	}
 }
