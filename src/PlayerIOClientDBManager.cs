@@ -188,13 +188,17 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 				leaderboardObject.Save();
 			}
 		}, delegate(PlayerIOError error) {
+			Debug.LogError(error);
 		});
 	}
 
 	public void GetWeeklyLadderMap(System.Action<List<WeeklyLadderRun>> completionHandler, System.Action<string> errorCallback)
 	{
 		if (_client == null) {
-			return;	// error ?
+			if (errorCallback != null) {
+				errorCallback("Client is not initialized, unable to get the weekly ladder map.");
+			}
+			return;
 		}
 
 		_client.BigDB.Load("GlobalConfig", "bdca06f8-6e64-4978-a5ce-a3a51b5a9f1a", delegate(DatabaseObject db) {
@@ -452,7 +456,7 @@ public class PlayerIOClientDBManager : MonoBehaviour {
 		_client.BigDB.LoadKeys("GamePlayers", facebookIds, delegate(DatabaseObject[] players) {
 			List<LeaderboardScore> leaderboardScores = new List<LeaderboardScore> ();
 			foreach(DatabaseObject db in players) {
-				if (db == null) {
+				if (db == null || !db.Contains("bestScore"+leaderboardId)) {
 					continue;
 				}
 				LeaderboardScore newScore = new LeaderboardScore(db.Key, db.GetString("playerName"+leaderboardId), db.GetInt("bestScore"+leaderboardId));

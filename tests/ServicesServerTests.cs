@@ -31,6 +31,7 @@ public class ServicesServerTests
 	public void WeeklyScoresReachTheLeaderboardsAndTheServerTimeSyncs()
 	{
 		var db = Connected("W1");
+		Report(db, "W9", "carl", 100);	// a friend who never scored on W1
 		Report(db, "W1", "ann", 800, "bob", 300, "me", 500, "me", 400);
 		List<PlayerIOClientDBManager.LeaderboardScore> top = null;
 		db.GetGlobalTopScores("W1", 2, s => top = s, null);
@@ -40,7 +41,7 @@ public class ServicesServerTests
 		db.GetCurrentUserTopScore("W1", s => mine = s.score);
 		Assert.Equal(500, mine);
 		List<PlayerIOClientDBManager.LeaderboardScore> friends = null;
-		db.GetFriendsTopScores("W1", new[] { "bob", "nobody" }, s => friends = s, null);
+		db.GetFriendsTopScores("W1", new[] { "bob", "carl", "nobody" }, s => friends = s, null);
 		Assert.Equal("bob", friends.Single().key);
 
 		var logs = new List<string>();
