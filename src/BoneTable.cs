@@ -33,7 +33,7 @@ public class BoneTable : ScriptableObject
 
         public void AddNewEmptyBoneMapEntry()
         {
-            BoneMappingTable.Add(new BoneMap());
+            BoneMappingTable.Add(ScriptableObject.CreateInstance<BoneMap>());
         } //AddNewEmptyBoneMapEntry()
 
 	public void RemoveBoneMapEntry(int index)

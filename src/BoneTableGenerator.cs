@@ -55,7 +55,7 @@ public static class BoneTableGenerator
 
         foreach (BonePair pair in GenerateBonePairs(paths, data.gameObject))
         {
-            BoneMap map = new BoneMap();
+            BoneMap map = ScriptableObject.CreateInstance<BoneMap>();
             for (int side = 0; side < 2; ++side)
             {
                 int pathIndex = side == 0 ? pair.LeftBoneIndex : pair.RightBoneIndex;

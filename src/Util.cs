@@ -403,8 +403,8 @@ public class Util
 		Debug.DrawLine(NW_LF_bottom, SW_LF_bottom, color);		
 		Debug.DrawLine(NE_RT_top, NE_RT_bottom, color);
 		Debug.DrawLine(NW_LF_top, NW_LF_bottom, color);		
-		Debug.DrawLine(NW_LF_top, SW_LF_top, color);
-		Debug.DrawLine(NW_LF_bottom, SW_LF_bottom, color);		
+		Debug.DrawLine(SW_LF_top, SE_RT_top, color);
+		Debug.DrawLine(SW_LF_bottom, SE_RT_bottom, color);		
 		Debug.DrawLine(SE_RT_top, NE_RT_top, color);
 		Debug.DrawLine(SW_LF_top, SW_LF_bottom, color);		
 		Debug.DrawLine(SE_RT_top, SE_RT_bottom, color);
