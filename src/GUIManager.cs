@@ -131,6 +131,9 @@ public class GUIManager : MonoBehaviour {
 
 	public static void ExitScreen(){
 		curScreen.SetEnabled(false);
+		if( backButtonData == null || backButtonData.Count == 0 ) {
+			return;
+		}
 		ChangeScreen(backButtonData[backButtonData.Count-1], true, true);
 		backButtonData.RemoveAt(backButtonData.Count-1);
 	}

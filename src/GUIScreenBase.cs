@@ -24,11 +24,11 @@ public class GUIScreenBase : MonoBehaviour {
 	}
 
     /// <summary>
-    /// setup for highend
+    /// setup for the device's quality
     /// </summary>
     public virtual void OnEnable()
     {
-        EnableQualityElements(true);
+        EnableQualityElements(!GlobalDeviceInfo.Instance().hasOptedForLowGraphics);
     }
 
     /// <summary>

@@ -116,6 +116,13 @@ public class ScreensNavigationTests
 		Assert.True(a.gameObject.activeSelf);
 		Assert.False(b.gameObject.activeSelf);
 		Assert.Equal("-+-+", a.told);
+
+		var low = new GameObject("low");
+		b.lowEndOnlyElements = new[] { low };
+		GlobalDeviceInfo.Instance().hasOptedForLowGraphics = true;
+		GUIManager.ChangeScreen(b);
+		GlobalDeviceInfo.Instance().hasOptedForLowGraphics = false;
+		Assert.True(low.activeSelf);
 	}
 
 	[Fact]
@@ -136,6 +143,8 @@ public class ScreensNavigationTests
 		GUIManager.ExitScreen();
 		Assert.True(b.gameObject.activeSelf);
 		Assert.False(c.gameObject.activeSelf);
+		GUIManager.ExitScreen();	// nothing left to go back to
+		Assert.False(b.gameObject.activeSelf);
 	}
 
 	[Fact]
