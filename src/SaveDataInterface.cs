@@ -69,7 +69,7 @@ public class SaveDataInterface : MonoBehaviour {
 			} else if (objectType == typeof(System.DateTime)) {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
 				System.DateTime valDate = (System.DateTime)data;
-				PlayerPrefs.SetString (name, MD5.TransformValueString (valDate.ToString(), encryptionKeyIndex, name) );
+				PlayerPrefs.SetString (name, MD5.TransformValueString (valDate.ToString("o"), encryptionKeyIndex, name) );
 			} else  {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
 				Debug.LogWarning("AAAA");
@@ -109,7 +109,7 @@ public class SaveDataInterface : MonoBehaviour {
 			}
 			else if (objectType == typeof(System.DateTime)) {
 				string str = MD5.ReverseTransformValueString (PlayerPrefs.GetString (name), keyIndex, name);
-				valDate = System.DateTime.Parse (str);
+				valDate = System.DateTime.Parse (str, null, System.Globalization.DateTimeStyles.RoundtripKind);
 				data = valDate;
 			}
 			else {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using GameLogic;
 using UnityEngine;
 using Xunit;
@@ -45,6 +46,8 @@ public class DataSaveTests
 		World.Fresh();
 		var date = new DateTime(2024, 2, 29, 13, 45, 10);
 		object[] values = { 42, 2.5f, "héllo", true, date };
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");	// saved under one culture, loaded under another
 		for (int i = 0; i < values.Length; i++)
 		{
 			var e = new SaveDataInterface.DataEntry(values[i], "v" + i);
@@ -53,6 +56,7 @@ public class DataSaveTests
 		}
 		PlayerPrefs.Save();
 		DataWorld.Restart();
+		CultureInfo.CurrentCulture = new CultureInfo("en-US");
 		object[] defaults = { 0, 0f, "", false, DateTime.MinValue };
 		for (int i = 0; i < values.Length; i++)
 		{
@@ -60,6 +64,7 @@ public class DataSaveTests
 			e.Load();
 			Assert.Equal(values[i], e.Get());
 		}
+		CultureInfo.CurrentCulture = culture;
 	}
 
 	[Fact]
