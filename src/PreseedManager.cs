@@ -22,7 +22,7 @@ public class PreseedManager : MonoBehaviour
 		{
 			for (int i = 0; i < p.numberOfPreseeds; i++)
 			{
-				Transform clone = Instantiate(p.prefab) as Transform;
+				Transform clone = Instantiate(p.prefab);
 				clone.parent = transform;
 				clone.gameObject.SetActive(false);
 				yield return null;

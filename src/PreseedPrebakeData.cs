@@ -48,7 +48,7 @@ public class PreseedPrebakeData : MonoBehaviour
         foreach (PreseedPrebakeInfo p in prebakeInfo)
         {
             //instantiate the object in the scene
-            Transform clone = Instantiate(p.obj) as Transform;
+            Transform clone = Instantiate(p.obj);
 
             //if its a secondary prebake, we want the main prebake to already have instantiated all the particle reference objects first
             if (isSecondaryPrebake == true)

@@ -92,11 +92,11 @@ public class SaveDataInterface : MonoBehaviour {
 			System.DateTime valDate;
 			Type objectType = defaultData.GetType ();
 			if(objectType == typeof(int)) {
-				valInt = (int)(MD5.ReverseTransformValueInt (PlayerPrefs.GetInt (name), keyIndex, name));
+				valInt = MD5.ReverseTransformValueInt (PlayerPrefs.GetInt (name), keyIndex, name);
 				data = valInt;
 			}
 			else if (objectType == typeof(float)) {
-				valFloat = (float)(MD5.ReverseTransformValueFloat (PlayerPrefs.GetFloat (name), keyIndex, name));
+				valFloat = MD5.ReverseTransformValueFloat (PlayerPrefs.GetFloat (name), keyIndex, name);
 				data = valFloat;
 			}
 			else if (objectType == typeof(string)) {
