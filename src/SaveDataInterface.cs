@@ -52,24 +52,19 @@ public class SaveDataInterface : MonoBehaviour {
 			Type objectType = data.GetType ();
 			if (objectType == typeof(int)) {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
-				int valInt = (int)data;
-				PlayerPrefs.SetInt (name, MD5.TransformValueInt (valInt, encryptionKeyIndex, name) );
+				PlayerPrefs.SetInt (name, MD5.TransformValueInt ((int)data, encryptionKeyIndex, name) );
 			} else if (objectType == typeof(float)) {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
-				float valFloat = (float)data;
-				PlayerPrefs.SetFloat (name, MD5.TransformValueFloat (valFloat, encryptionKeyIndex, name) );
+				PlayerPrefs.SetFloat (name, MD5.TransformValueFloat ((float)data, encryptionKeyIndex, name) );
 			} else if (objectType == typeof(string)) {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
-				string valStr = (string)data;
-				PlayerPrefs.SetString (name, MD5.TransformValueString (valStr, encryptionKeyIndex, name) );
+				PlayerPrefs.SetString (name, MD5.TransformValueString ((string)data, encryptionKeyIndex, name) );
 			} else if (objectType == typeof(bool)) {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
-				bool valBool = (bool)data;
-				PlayerPrefs.SetInt (name, MD5.TransformValueBool (valBool, encryptionKeyIndex, name) );
+				PlayerPrefs.SetInt (name, MD5.TransformValueBool ((bool)data, encryptionKeyIndex, name) );
 			} else if (objectType == typeof(System.DateTime)) {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
-				System.DateTime valDate = (System.DateTime)data;
-				PlayerPrefs.SetString (name, MD5.TransformValueString (valDate.ToString("o"), encryptionKeyIndex, name) );
+				PlayerPrefs.SetString (name, MD5.TransformValueString (((System.DateTime)data).ToString("o"), encryptionKeyIndex, name) );
 			} else  {
 				encryptionKeyIndex = (encryptionKeyIndex+1)%MD5.passwords.Length;
 				Debug.LogWarning("AAAA");
@@ -85,32 +80,22 @@ public class SaveDataInterface : MonoBehaviour {
 				return;
 			}
 			int keyIndex = PlayerPrefs.GetInt (name+"key");
-			int valInt;
-			float valFloat;
-			string valString;
-			bool valBool;
-			System.DateTime valDate;
 			Type objectType = defaultData.GetType ();
 			if(objectType == typeof(int)) {
-				valInt = MD5.ReverseTransformValueInt (PlayerPrefs.GetInt (name), keyIndex, name);
-				data = valInt;
+				data = MD5.ReverseTransformValueInt (PlayerPrefs.GetInt (name), keyIndex, name);
 			}
 			else if (objectType == typeof(float)) {
-				valFloat = MD5.ReverseTransformValueFloat (PlayerPrefs.GetFloat (name), keyIndex, name);
-				data = valFloat;
+				data = MD5.ReverseTransformValueFloat (PlayerPrefs.GetFloat (name), keyIndex, name);
 			}
 			else if (objectType == typeof(string)) {
-				valString = MD5.ReverseTransformValueString (PlayerPrefs.GetString (name), keyIndex, name);
-				data = valString;
+				data = MD5.ReverseTransformValueString (PlayerPrefs.GetString (name), keyIndex, name);
 			}
 			else if (objectType == typeof(bool)) {
-				valBool = MD5.ReverseTransformValueBool (PlayerPrefs.GetInt (name), keyIndex, name);
-				data = valBool;
+				data = MD5.ReverseTransformValueBool (PlayerPrefs.GetInt (name), keyIndex, name);
 			}
 			else if (objectType == typeof(System.DateTime)) {
 				string str = MD5.ReverseTransformValueString (PlayerPrefs.GetString (name), keyIndex, name);
-				valDate = System.DateTime.Parse (str, null, System.Globalization.DateTimeStyles.RoundtripKind);
-				data = valDate;
+				data = System.DateTime.Parse (str, null, System.Globalization.DateTimeStyles.RoundtripKind);
 			}
 			else {
 				Debug.LogWarning("BBBB");
