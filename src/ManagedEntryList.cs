@@ -32,9 +32,9 @@ public abstract class ListEntryData : ManagedEntry
             RefreshEntry(list, i);
     } //RefreshEntries()
 
-    public static void RefreshEntry(MUIList list, int pageIndex)
+    public static void RefreshEntry(MUIList list, int rowIndex)
     {
-        Transform row = list.elementParent.GetChild(pageIndex);
+        Transform row = list.elementParent.GetChild(rowIndex);
         Replaceable r = row.GetComponent<Replaceable>();
         ListEntryData entry = r == null ? null : r.customData as ListEntryData;
         if (entry != null)

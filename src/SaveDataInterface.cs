@@ -182,9 +182,9 @@ public class SaveDataInterface : MonoBehaviour {
 		PlayerPrefs.Save ();
 	}
 
-	private static void SaveKVP(string s, object o) {
-		DataEntry dataEntry = SaveEntriesDictionary [s];
-		dataEntry.Set (o);
+	private static void SaveKVP(string key, object value) {
+		DataEntry dataEntry = SaveEntriesDictionary [key];
+		dataEntry.Set (value);
 		dataEntry.Save ();
 		SaveEntries.Add (dataEntry);
 	}
@@ -215,11 +215,11 @@ public class SaveDataInterface : MonoBehaviour {
 		}
 	}
 
-	private static void LoadKVP(string s, object o) {
-		if(SaveEntriesDictionary.ContainsKey(s))
+	private static void LoadKVP(string key, object value) {
+		if(SaveEntriesDictionary.ContainsKey(key))
 		{
-			DataEntry dataEntry = SaveEntriesDictionary [s];
-			Debug.Log ("### LOAD AS VALUE : "+o+" "+s);
+			DataEntry dataEntry = SaveEntriesDictionary [key];
+			Debug.Log ("### LOAD AS VALUE : "+value+" "+key);
 			dataEntry.Load ();
 		}
 	}
