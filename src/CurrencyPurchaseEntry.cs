@@ -19,7 +19,7 @@ public class CurrencyPurchaseEntry : ListEntryData
 		if (currencyEntries == null || currencyEntries.Length == 0)
 			return null;
 		Transform row = prefab.Get<Transform>();
-		return row == null ? new GameObject(displayName).transform : (Transform)UnityEngine.Object.Instantiate(row);
+		return row == null ? new GameObject(displayName).transform : UnityEngine.Object.Instantiate(row);
 	}
 	
 	// one slot per product: its heading, icon, amount and price, and its buy button

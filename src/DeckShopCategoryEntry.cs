@@ -35,7 +35,7 @@ public class DeckShopCategoryEntry : ListEntryData
 		if (map != null)
 		{
 			
-			var cat = map.GetData<MapEntry>() as MapEntry;
+			var cat = map.GetData<MapEntry>();
 			if( cat != null )
 			{
 				Util.DoReplacements(t, new Dictionary<string, object> { { "locked", !MapEntry.IsUnlocked(cat.unlock) }, { "comingSoon", cat.comingSoon } });
