@@ -35,10 +35,10 @@ public class DeckShopCategoryEntry : ListEntryData
 		if (map != null)
 		{
 			
-			var cat = map.GetData<MapEntry>();
-			if( cat != null )
+			var mapEntry = map.GetData<MapEntry>();
+			if( mapEntry != null )
 			{
-				Util.DoReplacements(t, new Dictionary<string, object> { { "locked", !MapEntry.IsUnlocked(cat.unlock) }, { "comingSoon", cat.comingSoon } });
+				Util.DoReplacements(t, new Dictionary<string, object> { { "locked", !MapEntry.IsUnlocked(mapEntry.unlock) }, { "comingSoon", mapEntry.comingSoon } });
 			}
 		}
 	}	
