@@ -7,6 +7,6 @@ public partial class ListHeadingEntry
 	protected override Transform CreateIfValid()
 	{
 		GameObject row = prefab == null ? null : prefab.Get<GameObject>();
-		return row != null ? ((GameObject)Object.Instantiate(row)).transform : new GameObject(displayName).transform;
+		return row != null ? Object.Instantiate(row).transform : new GameObject(displayName).transform;
 	}
 }

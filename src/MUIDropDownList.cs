@@ -190,7 +190,7 @@ public class MUIDropDownList : MUISimpleButton
         list.Clear(true);
         foreach (Dictionary<string, object> data in entryReplacementDataList)
         {
-            Transform entry = (Transform)Instantiate(listEntryPrefab);
+            Transform entry = Instantiate(listEntryPrefab);
             entry.gameObject.SetActive(true);
             SkinManager skin = entry.gameObject.AddComponent<SkinManager>();
             skin.Replace(data);

@@ -188,11 +188,11 @@ public class MUIList : MUIElement
         emptyPills = new List<MUIImage>();
         for (int i = 0; i < pageCount; i++)
         {
-            Transform pill = (Transform)Instantiate(pillEmptyPrefab, transform);
+            Transform pill = Instantiate(pillEmptyPrefab, transform);
             pill.localPosition = new Vector3((i - (pageCount - 1) / 2.0f) * pillSpacing, -height * MUISystem.UI_WORLD_SCALE / 2.0f, 0);
             emptyPills.Add(pill.GetComponent<MUIImage>());
         }
-        filledPill = ((Transform)Instantiate(pillFilledPrefab, transform)).GetComponent<MUIImage>();
+        filledPill = Instantiate(pillFilledPrefab, transform).GetComponent<MUIImage>();
         UpdatePagePills();
 	}
 
