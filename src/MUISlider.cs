@@ -45,19 +45,19 @@ public class MUISlider : MUIElement
 			{
 				case MUIListDirection.Horizontal:
 				{
-					float num = (width - Indicator.transform.localScale.x) / 2f;
-					float num2 = transform.localPosition.x + sliderOffset - num;
-					float num3 = transform.localPosition.x + sliderOffset + num;
-					float value = Mathf.InverseLerp(num2, num3, mousePosition.x);
+					float halfTrack = (width - Indicator.transform.localScale.x) / 2f;
+					float trackStart = transform.localPosition.x + sliderOffset - halfTrack;
+					float trackEnd = transform.localPosition.x + sliderOffset + halfTrack;
+					float value = Mathf.InverseLerp(trackStart, trackEnd, mousePosition.x);
 					SetScrollValue(Mathf.Clamp01(value));
 					break;
 				}
 				case MUIListDirection.Vertical:
 				{
-					float num = (height - Indicator.transform.localScale.y) / 2f;
-					float num2 = transform.localPosition.y + sliderOffset - num;
-					float num3 = transform.localPosition.y + sliderOffset + num;
-					float value = Mathf.InverseLerp(num2, num3, mousePosition.y);
+					float halfTrack = (height - Indicator.transform.localScale.y) / 2f;
+					float trackStart = transform.localPosition.y + sliderOffset - halfTrack;
+					float trackEnd = transform.localPosition.y + sliderOffset + halfTrack;
+					float value = Mathf.InverseLerp(trackStart, trackEnd, mousePosition.y);
 					SetScrollValue(Mathf.Clamp01(value));
 					break;
 				}
