@@ -192,8 +192,7 @@ public class MUIDropDownList : MUISimpleButton
         {
             Transform entry = Instantiate(listEntryPrefab);
             entry.gameObject.SetActive(true);
-            SkinManager skin = entry.gameObject.AddComponent<SkinManager>();
-            skin.Replace(data);
+            entry.gameObject.AddComponent<SkinManager>().Replace(data);
             list.AddListElement(entry.gameObject);
         }
         SetObjectAndChildrenLayer(listPanel);

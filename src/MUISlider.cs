@@ -48,8 +48,7 @@ public class MUISlider : MUIElement
 					float halfTrack = (width - Indicator.transform.localScale.x) / 2f;
 					float trackStart = transform.localPosition.x + sliderOffset - halfTrack;
 					float trackEnd = transform.localPosition.x + sliderOffset + halfTrack;
-					float value = Mathf.InverseLerp(trackStart, trackEnd, mousePosition.x);
-					SetScrollValue(Mathf.Clamp01(value));
+					SetScrollValue(Mathf.Clamp01(Mathf.InverseLerp(trackStart, trackEnd, mousePosition.x)));
 					break;
 				}
 				case MUIListDirection.Vertical:
@@ -57,8 +56,7 @@ public class MUISlider : MUIElement
 					float halfTrack = (height - Indicator.transform.localScale.y) / 2f;
 					float trackStart = transform.localPosition.y + sliderOffset - halfTrack;
 					float trackEnd = transform.localPosition.y + sliderOffset + halfTrack;
-					float value = Mathf.InverseLerp(trackStart, trackEnd, mousePosition.y);
-					SetScrollValue(Mathf.Clamp01(value));
+					SetScrollValue(Mathf.Clamp01(Mathf.InverseLerp(trackStart, trackEnd, mousePosition.y)));
 					break;
 				}
 			}
