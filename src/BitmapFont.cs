@@ -62,21 +62,21 @@ public class BitmapFont
 		this.originalFontSize = originalFontSize;
 		charInfos = new Dictionary<char, BitmapCharInfo>();
 		maxHeight = 0f;
-		foreach (SerializableBitmapCharInfo c in fontData.charInfos)
+		foreach (SerializableBitmapCharInfo charData in fontData.charInfos)
 		{
-			Texture2D page = fontTextures[c.Page];
-			Rect r = c.Region;
+			Texture2D page = fontTextures[charData.Page];
+			Rect region = charData.Region;
 			BitmapCharInfo info = new BitmapCharInfo();
-			info.Character = (char)c.Character;
-			info.Region = r;
-			info.UVRegion = new Rect(r.x / page.width, 1f - (r.y + r.height) / page.height, r.width / page.width, r.height / page.height);
-			info.XOffset = c.XOffset;
-			info.YOffset = c.YOffset;
-			info.XAdvance = c.XAdvance;
-			info.Page = c.Page;
-			info.KerningPairs = Array.ConvertAll(c.KerningPairs ?? new SerializableKerningPair[0], k => new KerningPair((char)k.LeftChar, (char)k.RightChar, k.Amount));
+			info.Character = (char)charData.Character;
+			info.Region = region;
+			info.UVRegion = new Rect(region.x / page.width, 1f - (region.y + region.height) / page.height, region.width / page.width, region.height / page.height);
+			info.XOffset = charData.XOffset;
+			info.YOffset = charData.YOffset;
+			info.XAdvance = charData.XAdvance;
+			info.Page = charData.Page;
+			info.KerningPairs = Array.ConvertAll(charData.KerningPairs ?? new SerializableKerningPair[0], k => new KerningPair((char)k.LeftChar, (char)k.RightChar, k.Amount));
 			charInfos[info.Character] = info;
-			maxHeight = Math.Max(maxHeight, c.YOffset + r.height);
+			maxHeight = Math.Max(maxHeight, charData.YOffset + region.height);
 		}
 		characters = new List<char>(charInfos.Keys).ToArray();
 	}

@@ -67,13 +67,13 @@ public class MUIBoundedList : MUIList
     {
         for (int i = index; i < index + count; i++)
         {
-            GameObject obj = showElementCallback(i);
-            obj.transform.SetParent(listParent.transform, false);
-            obj.transform.localPosition = Vector3.zero;
-            _boundsObject.AddEmulatedBoundsObject(obj, vertical, i);
+            GameObject element = showElementCallback(i);
+            element.transform.SetParent(listParent.transform, false);
+            element.transform.localPosition = Vector3.zero;
+            _boundsObject.AddEmulatedBoundsObject(element, vertical, i);
             if (shownElements.Count == 0 || i < firstShownElement)
                 firstShownElement = i;
-            shownElements.Insert(i - firstShownElement, obj);
+            shownElements.Insert(i - firstShownElement, element);
         }
     }
     
@@ -82,11 +82,11 @@ public class MUIBoundedList : MUIList
     {
         for (int i = index + count - 1; i >= index; i--)
         {
-            GameObject obj = shownElements[i - firstShownElement];
+            GameObject element = shownElements[i - firstShownElement];
             shownElements.RemoveAt(i - firstShownElement);
             if (i == firstShownElement)
                 firstShownElement++;
-            hideElementCallback(obj, i);
+            hideElementCallback(element, i);
         }
     }
     #endregion

@@ -164,10 +164,10 @@ public class MUIDropDownList : MUISimpleButton
     {
         if (refreshCurrent && currentReplacementData != null)
         {
-            foreach (Replaceable r in GetComponentsInChildren<Replaceable>(true))
-                if (!r.transform.IsChildOf(listPanel.transform))
+            foreach (Replaceable replaceable in GetComponentsInChildren<Replaceable>(true))
+                if (!replaceable.transform.IsChildOf(listPanel.transform))
                     foreach (KeyValuePair<string, object> pair in currentReplacementData)
-                        r.Replace(pair.Key, pair.Value);
+                        replaceable.Replace(pair.Key, pair.Value);
             refreshCurrent = false;
         }
         if (refreshChoices && entryReplacementDataList != null && listPanel.activeSelf)

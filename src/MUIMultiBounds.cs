@@ -41,22 +41,22 @@ public class MUIMultiBounds : MonoBehaviour
     // The box of the object's meshes in this object's space (empty, at its position, when it has none).
     private Bounds ObjectBounds(GameObject obj)
     {
-        Bounds b = new Bounds(transform.InverseTransformPoint(obj.transform.position), Vector3.zero);
+        Bounds objectBounds = new Bounds(transform.InverseTransformPoint(obj.transform.position), Vector3.zero);
         bool first = true;
         foreach (MeshFilter filter in obj.GetComponentsInChildren<MeshFilter>())
         {
             if (filter.sharedMesh == null || filter.sharedMesh.vertexCount == 0)
                 continue;
-            Bounds m = filter.sharedMesh.bounds;
-            Vector3 a = transform.InverseTransformPoint(filter.transform.TransformPoint(m.min));
-            Vector3 c = transform.InverseTransformPoint(filter.transform.TransformPoint(m.max));
+            Bounds meshBounds = filter.sharedMesh.bounds;
+            Vector3 min = transform.InverseTransformPoint(filter.transform.TransformPoint(meshBounds.min));
+            Vector3 max = transform.InverseTransformPoint(filter.transform.TransformPoint(meshBounds.max));
             if (first)
-                b = new Bounds(a, Vector3.zero);
+                objectBounds = new Bounds(min, Vector3.zero);
             first = false;
-            b.Encapsulate(a);
-            b.Encapsulate(c);
+            objectBounds.Encapsulate(min);
+            objectBounds.Encapsulate(max);
         }
-        return b;
+        return objectBounds;
     }
     
     // Any new objects won't be tracked in bounds unless they are visible or Activated before adding them.
@@ -74,25 +74,25 @@ public class MUIMultiBounds : MonoBehaviour
     public void AddBoundsObject(GameObject newObject, bool isVertical, float overlapPercent)
     {
         Init();
-        Bounds b = ObjectBounds(newObject);
+        Bounds objectBounds = ObjectBounds(newObject);
         bool first = boundsObjects.Count == 0;
         Vector3 move = isVertical
-            ? new Vector3(0, (first ? 0 : bounds.min.y + overlapPercent * b.size.y) - b.max.y, 0)
-            : new Vector3((first ? 0 : bounds.max.x - overlapPercent * b.size.x) - b.min.x, 0, 0);
+            ? new Vector3(0, (first ? 0 : bounds.min.y + overlapPercent * objectBounds.size.y) - objectBounds.max.y, 0)
+            : new Vector3((first ? 0 : bounds.max.x - overlapPercent * objectBounds.size.x) - objectBounds.min.x, 0, 0);
         newObject.transform.localPosition += move;
-        b.center += move;
+        objectBounds.center += move;
         if (first)
-            bounds = b;
-        bounds.Encapsulate(b);
+            bounds = objectBounds;
+        bounds.Encapsulate(objectBounds);
         boundsObjects.Add(newObject);
     }
     
     public void AddEmulatedBoundsObject(GameObject newObject, bool isVertical, int index)
     {
-        Bounds b = ObjectBounds(newObject);
+        Bounds objectBounds = ObjectBounds(newObject);
         newObject.transform.localPosition += isVertical
-            ? new Vector3(0, -index * emulateElementBounds.size.y - b.max.y, 0)
-            : new Vector3(index * emulateElementBounds.size.x - b.min.x, 0, 0);
+            ? new Vector3(0, -index * emulateElementBounds.size.y - objectBounds.max.y, 0)
+            : new Vector3(index * emulateElementBounds.size.x - objectBounds.min.x, 0, 0);
     }
     
     // Untracks the object and moves the ones after it back into its place.

@@ -91,9 +91,9 @@ public class MUIScreenAnchor : MonoBehaviour
 	}
     
     // For dynamic use
-    public void SetAnchor(TextAnchor a, float xOffset = 0, float yOffset = 0)
+    public void SetAnchor(TextAnchor anchor, float xOffset = 0, float yOffset = 0)
     {
-        screenAnchor = a;
+        screenAnchor = anchor;
         x = xOffset;
         y = yOffset;
         worldAnchor = null;
@@ -101,9 +101,9 @@ public class MUIScreenAnchor : MonoBehaviour
     }
     
     // For dynamic use
-    public void SetAnchor(GameObject a, float xOffset = 0, float yOffset = 0)
+    public void SetAnchor(GameObject anchor, float xOffset = 0, float yOffset = 0)
     {
-        worldAnchor = a;
+        worldAnchor = anchor;
         x = xOffset;
         y = yOffset;
         RefreshPosition();

@@ -22,8 +22,8 @@ public class MUISpriteBounds : MonoBehaviour
 		if (!(muiimage.MaterialDesc == null))
 		{
 			boxCollider.center = muiimage.Bounds.center;
-			Vector3 vector = muiimage.Bounds.size * 0.01f;
-			boxCollider.size = new Vector3(vector.x * colliderScaleX, vector.y * colliderScaleY, 0.01f);
+			Vector3 size = muiimage.Bounds.size * 0.01f;
+			boxCollider.size = new Vector3(size.x * colliderScaleX, size.y * colliderScaleY, 0.01f);
 		}
 	}
 	public void OnDestroy()
