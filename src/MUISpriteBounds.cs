@@ -22,7 +22,7 @@ public class MUISpriteBounds : MonoBehaviour
 		if (!(muiimage.MaterialDesc == null))
 		{
 			boxCollider.center = muiimage.Bounds.center;
-			Vector3 size = muiimage.Bounds.size * 0.01f;
+			Vector3 size = muiimage.Bounds.size * MUISystem.UI_WORLD_SCALE;
 			boxCollider.size = new Vector3(size.x * colliderScaleX, size.y * colliderScaleY, 0.01f);
 		}
 	}

@@ -20,8 +20,8 @@ public class MUITextBounds : MonoBehaviour
 	public void Update()
 	{
 		Rect nonClippedBounds = muitext.bitmapText.nonClippedBounds;
-		boxCollider.center = nonClippedBounds.center * 0.01f;
-		boxCollider.size = new Vector3(nonClippedBounds.width * 0.01f * colliderScaleX, nonClippedBounds.height * 0.01f * colliderScaleY, 0.01f);
+		boxCollider.center = nonClippedBounds.center * MUISystem.UI_WORLD_SCALE;
+		boxCollider.size = new Vector3(nonClippedBounds.width * MUISystem.UI_WORLD_SCALE * colliderScaleX, nonClippedBounds.height * MUISystem.UI_WORLD_SCALE * colliderScaleY, 0.01f);
 	}
 	public void OnDestroy()
 	{
