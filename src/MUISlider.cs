@@ -71,16 +71,16 @@ public class MUISlider : MUIElement
 		switch (direction)
 		{
 			case MUIListDirection.Horizontal:
-				Indicator.transform.localPosition = new Vector3(Mathf.Lerp((0f - width + Indicator.transform.localScale.x) / 2f, (width - Indicator.transform.localScale.x) / 2f, scrollValue), 0f, 0f);
+				Indicator.transform.localPosition = new Vector3(Mathf.Lerp((-width + Indicator.transform.localScale.x) / 2f, (width - Indicator.transform.localScale.x) / 2f, scrollValue), 0f, 0f);
 				break;
 			case MUIListDirection.Vertical:
-				Indicator.transform.localPosition = new Vector3(0f, Mathf.Lerp((0f - height + Indicator.transform.localScale.y) / 2f, (height - Indicator.transform.localScale.y) / 2f, scrollValue), 0f);
+				Indicator.transform.localPosition = new Vector3(0f, Mathf.Lerp((-height + Indicator.transform.localScale.y) / 2f, (height - Indicator.transform.localScale.y) / 2f, scrollValue), 0f);
 				break;
 		}
 	}
 	public void ScrollScrollValue(bool right)
 	{
-		scrollValue = Mathf.Clamp(scrollValue + (right ? 0.05f : (-0.05f)), 0f, 1f);
+		scrollValue = Mathf.Clamp(scrollValue + (right ? 0.05f : -0.05f), 0f, 1f);
 		UpdateIndicatorPosition();
 	}
 	public void SetScrollValue(float ratio, bool doCallback = true)

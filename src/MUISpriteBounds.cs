@@ -19,7 +19,7 @@ public class MUISpriteBounds : MonoBehaviour
 	}
 	public void Update()
 	{
-		if (!(muiimage.MaterialDesc == null))
+		if (muiimage.MaterialDesc != null)
 		{
 			boxCollider.center = muiimage.Bounds.center;
 			Vector3 size = muiimage.Bounds.size * MUISystem.UI_WORLD_SCALE;
