@@ -28,10 +28,10 @@ public class DebugMenu : MonoBehaviour
 	// the toggle button and the info panel (its list and debug text) are made under this object
 	public void Init()
 	{
-		_button = ((Transform)Instantiate(oneButtonPrefab, transform)).GetComponent<MUIButton>();
+		_button = Instantiate(oneButtonPrefab, transform).GetComponent<MUIButton>();
 		_button.GetComponentInChildren<BitmapTextRenderer>().SetText("Debug");
 		_button.SetClickCallback(ToggleListCallback);
-		Transform info = (Transform)Instantiate(infoPrefab, transform);
+		Transform info = Instantiate(infoPrefab, transform);
 		_list = info.GetComponentInChildren<MUIList>();
 		debugText = info.GetComponentInChildren<BitmapTextRenderer>();
 		
@@ -43,7 +43,7 @@ public class DebugMenu : MonoBehaviour
 		InitList();
 		foreach (MUIActionCallback.CallbackData action in debugActions)
 		{
-			Transform button = (Transform)Instantiate(oneButtonPrefab);
+			Transform button = Instantiate(oneButtonPrefab);
 			button.GetComponentInChildren<BitmapTextRenderer>().SetText(action.name);
 			button.GetComponent<MUIButton>().SetClickCallback(action.callback);
 			_list.AddListElement(button.gameObject);

@@ -174,7 +174,7 @@ public class DialogManagerBase : MonoBehaviour
 			return;
 		}
 		data.id = ++lastId;
-		data.transform = (Transform)Instantiate(data.transform);
+		data.transform = Instantiate(data.transform);
 		data.transform.gameObject.SetActive(false);
 		data.transform.parent = transform;
 		data.animation = data.transform.GetComponent<Animation>();
