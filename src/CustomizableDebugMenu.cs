@@ -152,8 +152,7 @@ public class CustomizableDebugMenu : DebugMenu
 	{
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
-		GoToScreenCommand command = new GoToScreenCommand( DeckShopManager.ScanDecisionScreen );
-		MMenu.ExecuteCommand( command );
+		MMenu.ExecuteCommand( new GoToScreenCommand( DeckShopManager.ScanDecisionScreen ) );
 	}
 	
 	void DumpProgression( MUIElement elem )
@@ -307,8 +306,7 @@ public class CustomizableDebugMenu : DebugMenu
 		
 		System.Text.StringBuilder output = new System.Text.StringBuilder();
 		
-		AssetDependencyGraph graph = new AssetDependencyGraph( AssetLibrary.assets );
-		graph.DumpStats( output );
+		new AssetDependencyGraph( AssetLibrary.assets ).DumpStats( output );
 		
 		debugText.text = output.ToString();
 		

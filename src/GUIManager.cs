@@ -176,8 +176,7 @@ public class GUIManager : MonoBehaviour {
 			BackButtonClick();
 		}
 		if( backButtonData != null && backButtonData.Count > 0 ) {
-			GUIScreenBase newScreen = backButtonData[backButtonData.Count-1];
-			GUIManager.ChangeScreen( newScreen, (backButtonData.Count>1) );
+			GUIManager.ChangeScreen( backButtonData[backButtonData.Count-1], (backButtonData.Count>1) );
 			backButtonData.RemoveAt( backButtonData.Count-1 );
 		}
 		else{

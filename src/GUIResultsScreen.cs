@@ -133,8 +133,7 @@ public class GUIResultsScreen : GUIScreenBase
 			
 				if(SceneUtil.IsInGarage() == false)
 				{
-					string scene = SceneUtil.GetSceneAssetName(SceneUtil.SceneID.Garage);
-					GameManager_FlowManager.changeToScene = scene;
+					GameManager_FlowManager.changeToScene = SceneUtil.GetSceneAssetName(SceneUtil.SceneID.Garage);
 					GameManager.flowManager.SceneSwitcherStart();
 				}
 				
@@ -277,8 +276,7 @@ public class GUIResultsScreen : GUIScreenBase
 		
 		if( child != null )
 		{
-			var kitName = "wideColumns";
-			child.Setup(heading, kitName);
+			child.Setup(heading, "wideColumns");
 		}
 		else
 		{
