@@ -166,15 +166,15 @@ public class CustomizableDebugMenu : DebugMenu
 			{
 				CharacterEntry data = meta as CharacterEntry;
 				
-				int V = 0;
+				int trickCount = 0;
 				
 				ProgressionData progressionData = entry as ProgressionData;
 				foreach( TrickName trick in progressionData.tricksToLand )
 				{
-					V += 1;
+					trickCount += 1;
 				}
 
-				txt.Append( data.character.data.name + "\tv" + V + " total tricks\r\n" );
+				txt.Append( data.character.data.name + "\tv" + trickCount + " total tricks\r\n" );
 			}
 		}
 		Debug.LogWarning( "DumpProgression (VIP):\r\n" + txt.ToString() );

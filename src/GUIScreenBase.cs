@@ -45,16 +45,16 @@ public class GUIScreenBase : MonoBehaviour {
     /// <param name="isHighEnd"></param>
     private void EnableQualityElements(bool isHighEnd)
     {
-        foreach (GameObject gameObject in lowEndOnlyElements)
+        foreach (GameObject element in lowEndOnlyElements)
         {
-            if (gameObject != null) 
-                gameObject.SetActive(!isHighEnd);
+            if (element != null) 
+                element.SetActive(!isHighEnd);
         }
 
-        foreach (GameObject gameObject in highEndOnlyElements)
+        foreach (GameObject element in highEndOnlyElements)
         {
-            if (gameObject != null) 
-                gameObject.SetActive(isHighEnd);
+            if (element != null) 
+                element.SetActive(isHighEnd);
         }
     }
 }
