@@ -53,10 +53,10 @@ public class QuaternionPrecise
 	// Divides by the 4D length when it exceeds 0.00001; a shorter one becomes all zeros, as Vector4d.
 	public void Normalize()
 	{
-		double num = System.Math.Sqrt(x * x + y * y + z * z + w * w);
-		if (num > 0.000010)
+		double length = System.Math.Sqrt(x * x + y * y + z * z + w * w);
+		if (length > 0.000010)
 		{
-			Set(x / num, y / num, z / num, w / num);
+			Set(x / length, y / length, z / length, w / length);
 		}
 		else
 		{

@@ -69,11 +69,11 @@ public partial struct Vector2d
 	/// </summary>
 	public void Normalize()
 	{
-		double num = Magnitude;
-		if (num > kEpsilon)
+		double length = Magnitude;
+		if (length > kEpsilon)
 		{
-			x /= num;
-			y /= num;
+			x /= length;
+			y /= length;
 		}
 		else
 		{

@@ -92,12 +92,12 @@ public class Vector3d
 	/// </summary>
 	public void Normalize()
 	{
-		double num = System.Math.Sqrt(x * x + y * y + z * z);
-		if (num > 0.000010)
+		double length = System.Math.Sqrt(x * x + y * y + z * z);
+		if (length > 0.000010)
 		{
-			x /= num;
-			y /= num;
-			z /= num;
+			x /= length;
+			y /= length;
+			z /= length;
 		}
 		else
 		{

@@ -114,13 +114,13 @@ namespace UnityEngine
         /// </summary>
         public void Normalize()
         {
-            double num = Magnitude;
-            if (num > kEpsilon)
+            double length = Magnitude;
+            if (length > kEpsilon)
             {
-                x /= num;
-                y /= num;
-                z /= num;
-                w /= num;
+                x /= length;
+                y /= length;
+                z /= length;
+                w /= length;
             }
             else
             {
