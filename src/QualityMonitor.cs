@@ -15,9 +15,9 @@ public class QualityMonitor : MonoBehaviour
 	{
 		frames++;
 		float realtimeSinceStartup = Time.realtimeSinceStartup;
-		if ((double)realtimeSinceStartup > lastInterval + (double)updateInterval)
+		if (realtimeSinceStartup > lastInterval + updateInterval)
 		{
-			fps = (float)frames / (realtimeSinceStartup - (float)lastInterval);
+			fps = frames / (realtimeSinceStartup - (float)lastInterval);
 			frames = 0;
 			lastInterval = realtimeSinceStartup;
 		}
