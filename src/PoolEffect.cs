@@ -80,7 +80,7 @@ public class PoolEffect : MonoBehaviour
 			if(maxTimeLeft < 5f)
 				killTime = maxTimeLeft;
             else
-				killTime = 5f;;
+				killTime = 5f;
         }
         else if (killTimeFromMyParticles && system)
             killTime = system.startLifetime;
