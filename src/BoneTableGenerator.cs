@@ -94,7 +94,7 @@ public static class BoneTableGenerator
     public static List<BonePair> GenerateBonePairs(List<string> animatedBones, GameObject targetObject)
     {
         List<BonePair>   pairs = new List<BonePair>();
-        HashSet<BonePair> nameToMatchIndexTempDictionary = new HashSet<BonePair>();
+        HashSet<BonePair> foundPairs = new HashSet<BonePair>();
 
         int animatedBonesCount = animatedBones.Count;
         //FullMatch
@@ -116,7 +116,7 @@ public static class BoneTableGenerator
                     if(!isFound)
                     {
                         pairs.Add(new BonePair(currentIndex, matchIndex));
-                        nameToMatchIndexTempDictionary.Add(new BonePair(currentIndex, matchIndex));
+                        foundPairs.Add(new BonePair(currentIndex, matchIndex));
                         isFound = true;
                     }
                 }
@@ -127,7 +127,7 @@ public static class BoneTableGenerator
                     if(pattA.Any(p => Regex.IsMatch(currentNameAtPath,p)))// make sure that there was a match
                     {
                         pairs.Add(new BonePair(currentIndex, -1));
-                        nameToMatchIndexTempDictionary.Add(new BonePair(currentIndex, -1));
+                        foundPairs.Add(new BonePair(currentIndex, -1));
                     }
                 }
 
@@ -143,7 +143,7 @@ public static class BoneTableGenerator
             for (int currentIndex = 0; currentIndex < animatedBonesCount; ++currentIndex)
             {
                 string currentPath = animatedBones[currentIndex];
-                if(nameToMatchIndexTempDictionary.Any(x => x.LeftBoneIndex == currentIndex || x.RightBoneIndex == currentIndex)) continue;
+                if(foundPairs.Any(x => x.LeftBoneIndex == currentIndex || x.RightBoneIndex == currentIndex)) continue;
                 
                 bool patternMatch = false;
                 string match;
@@ -153,10 +153,10 @@ public static class BoneTableGenerator
                 {
                     int matchIndex = animatedBones.IndexOf(match);
                     
-                    if(matchIndex >= 0 && !nameToMatchIndexTempDictionary.Any(x => (x.LeftBoneIndex == matchIndex ^ x.RightBoneIndex == matchIndex))) //Reverse Check
+                    if(matchIndex >= 0 && !foundPairs.Any(x => (x.LeftBoneIndex == matchIndex ^ x.RightBoneIndex == matchIndex))) //Reverse Check
                     {
                         pairs.Add(new BonePair(currentIndex, matchIndex));
-                        nameToMatchIndexTempDictionary.Add(new BonePair(currentIndex, matchIndex));
+                        foundPairs.Add(new BonePair(currentIndex, matchIndex));
                         patternMatch = true;
                     }
                 }
@@ -166,7 +166,7 @@ public static class BoneTableGenerator
                 {
                     if(pattA.Any(p => Regex.IsMatch(currentNameAtPath,p)))// make sure that there was a match
                     {
-                        if(!nameToMatchIndexTempDictionary.Any(x => (x.LeftBoneIndex == currentIndex ^ x.RightBoneIndex == currentIndex)))
+                        if(!foundPairs.Any(x => (x.LeftBoneIndex == currentIndex ^ x.RightBoneIndex == currentIndex)))
                         {
                             pairs.Add(new BonePair(currentIndex, -1));
                         }
@@ -174,8 +174,8 @@ public static class BoneTableGenerator
                 }
                 else
                 {
-                    nameToMatchIndexTempDictionary.RemoveWhere(x => x.LeftBoneIndex == -1 && x.RightBoneIndex == currentIndex);
-                    nameToMatchIndexTempDictionary.RemoveWhere(x => x.RightBoneIndex == -1 && x.LeftBoneIndex == currentIndex);
+                    foundPairs.RemoveWhere(x => x.LeftBoneIndex == -1 && x.RightBoneIndex == currentIndex);
+                    foundPairs.RemoveWhere(x => x.RightBoneIndex == -1 && x.LeftBoneIndex == currentIndex);
                 }
 
                 patternMatch = false;
