@@ -56,12 +56,12 @@ public class SoundEventManager : MonoBehaviour
                 audioBunnies[i].FollowTransform(parentTransform);
             }
         }
-        public void SetVolume(float v)
+        public void SetVolume(float volume)
         {
-            _volume = v;
+            _volume = volume;
             for (int i = 0; i < audioBunnies.Count; ++i)
             {
-                audioBunnies[i].SetVol(v);
+                audioBunnies[i].SetVol(volume);
             }
         }
         public void Scrub(float deltaT)
@@ -76,24 +76,24 @@ public class SoundEventManager : MonoBehaviour
                 {
                     GameObject soundEntity = new GameObject("SoundEventPlayer");
                     soundEntity.transform.position = _position;
-                    Bunny b = new Bunny(soundEntity, 1);
-                    audioBunnies.Add(b);
+                    Bunny bunny = new Bunny(soundEntity, 1);
+                    audioBunnies.Add(bunny);
                     if (_parent != null)
-                        b.FollowTransform(_parent);
+                        bunny.FollowTransform(_parent);
                     soundEntity.AddComponent<SoundEventFX>().Init(subEvent);
-                    b.baseVolume = (subEvent.randomizeVolume ? Random.Range(subEvent.minVol, subEvent.maxVol) : subEvent.volume) * _volumeMultiplier;
-                    b.audioSource.pitch = subEvent.randomizePitch ? Random.Range(subEvent.minPitch, subEvent.maxPitch) : subEvent.pitch;
-                    b.audioSource.clip = subEvent.clip;
-                    float clipDuration = b.audioSource.clip.length;
+                    bunny.baseVolume = (subEvent.randomizeVolume ? Random.Range(subEvent.minVol, subEvent.maxVol) : subEvent.volume) * _volumeMultiplier;
+                    bunny.audioSource.pitch = subEvent.randomizePitch ? Random.Range(subEvent.minPitch, subEvent.maxPitch) : subEvent.pitch;
+                    bunny.audioSource.clip = subEvent.clip;
+                    float clipDuration = bunny.audioSource.clip.length;
                     if (loop == true)
                     {
-                        b.SetVol(_volume);
-                        b.audioSource.loop = true;
+                        bunny.SetVol(_volume);
+                        bunny.audioSource.loop = true;
                     }
                     else
                     {
-                        b.SetVol(_volume);
-                        b.audioSource.loop = false;
+                        bunny.SetVol(_volume);
+                        bunny.audioSource.loop = false;
                     }
 
 
@@ -101,7 +101,7 @@ public class SoundEventManager : MonoBehaviour
                     unplayedComponents.RemoveAt(0);
                     playedComponents.Add(subEvent);
 
-                    b.audioSource.Play();
+                    bunny.audioSource.Play();
                     _endTime = Mathf.Max(_endTime, timer + clipDuration);
                 }
                 else
@@ -168,26 +168,26 @@ public class SoundEventManager : MonoBehaviour
         }
         public class Bunny
         {
-            private GameObject obj;
+            private GameObject soundEntity;
             internal AudioSource audioSource;
             internal float baseVolume;
-            public Bunny(GameObject g, float v)
+            public Bunny(GameObject entity, float volume)
             {
-                obj = g;
-                audioSource = g.AddComponent<AudioSource>();
+                soundEntity = entity;
+                audioSource = entity.AddComponent<AudioSource>();
             }
-            public void SetVol(float V)
+            public void SetVol(float volume)
             {
-                audioSource.volume = baseVolume * V;
+                audioSource.volume = baseVolume * volume;
             }
-            public void FollowTransform(Transform t)
+            public void FollowTransform(Transform target)
             {
-                obj.transform.SetParent(t);
-                obj.transform.localPosition = Vector3.zero;
+                soundEntity.transform.SetParent(target);
+                soundEntity.transform.localPosition = Vector3.zero;
             }
             public void Kill()
             {
-                Destroy(obj);
+                Destroy(soundEntity);
             }
         }
     }
