@@ -527,12 +527,12 @@ public class AnalyticsManager : Saveable
     /// <summary>
     /// Logs a social network event
     /// </summary>
-    /// <param name="t">The type of event shared (Tumblr, Twitter)</param>
+    /// <param name="type">The type of event shared (Tumblr, Twitter)</param>
     /// <param name="key">The arugment for the event</param>
     /// <param name="val">additional data about the event</param>
-    public static void SendSocialEvent(SocialEventType t, string key, string val)
+    public static void SendSocialEvent(SocialEventType type, string key, string val)
     {
-        SendSocialEvent(t.ToString() + key, val);
+        SendSocialEvent(type.ToString() + key, val);
     }
 
     /// <summary>
